@@ -190,7 +190,7 @@ namespace dalridor
         }
 
         //count byte num
-        public static int bytes_findnum(byte[] con,byte f)
+        public static int bytes_findnum(byte[] con,char f)
         {
             int count = 0;
             for (int i = 0; i < con.Length; i++)
@@ -201,7 +201,7 @@ namespace dalridor
         }
 
         //find the beninde with find byte,return the byte index
-        public static int bytes_findbyte(byte[] con, byte f,int benindex)
+        public static int bytes_findbyte(byte[] con, char f,int benindex)
         {
             // benindex counts occurrences from 1: for "a,b,c" with ',' and benindex 2 the result
             // is 3. Zero, negative or too large gives -1.
