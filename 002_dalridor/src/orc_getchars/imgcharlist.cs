@@ -2153,7 +2153,7 @@ namespace orc_getchars
                 {
                     if (lattice_str[i * img_weight + j] <= 2)
                     {
-                        parentcore.change_black(quoterm, quotero);
+                        parentcore.change_black(quotero, quoterm);
                     }
                     quotero++;
                 }

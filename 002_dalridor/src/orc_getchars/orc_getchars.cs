@@ -688,6 +688,7 @@ namespace orc_getchars
         public string chapterendreplace = "";//替换
         public int sectionbranknum = 2;//当小于此数字时分行。
         public int sectionbrankrow = 1;//默认分行数
+        public static bool issetXYline = false;//显示图像时画出十字线
         //识别字符宏设定
         public bool usemacro = false;//使用识别宏
         public bool fastocr = false;//是否快速识别字符
