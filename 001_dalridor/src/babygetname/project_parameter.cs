@@ -14,6 +14,10 @@ namespace babygetname
         void clear()
         {
             keyword = "";
+            surname = "";
+            nowtime = "";
+            // Reset so that the write probe (set 1, save, load) sees 0 when the save did not stick.
+            checksavesuc = 0;
         }
         public bool loadinifile(string filepath)
         {
@@ -32,8 +36,8 @@ namespace babygetname
                 {
                     return false;
                 }
-                // clear() resets only keyword. The integer fields keep their current values when a
-                // key is missing.
+                // clear() resets keyword, surname, nowtime and checksavesuc. The other integer
+                // fields keep their current values when a key is missing.
                 string value;
                 value = inifile.IniReadValue("value", "keyword");
                 if (value != null)
@@ -93,6 +97,62 @@ namespace babygetname
                         shownamezero = Convert.ToInt32(value);
                     }
                 }
+                value = inifile.IniReadValue("value", "surname");
+                if (value != null)
+                {
+                    if (value.Length != 0)
+                    {
+                        surname = value;
+                    }
+                }
+                value = inifile.IniReadValue("value", "nowtime");
+                if (value != null)
+                {
+                    if (value.Length != 0)
+                    {
+                        nowtime = value;
+                    }
+                }
+                value = inifile.IniReadValue("value", "babyinfo");
+                if (value != null)
+                {
+                    if (value.Length != 0)
+                    {
+                        babyinfo = Convert.ToInt32(value);
+                    }
+                }
+                value = inifile.IniReadValue("value", "checksavesuc");
+                if (value != null)
+                {
+                    if (value.Length != 0)
+                    {
+                        checksavesuc = Convert.ToInt32(value);
+                    }
+                }
+                value = inifile.IniReadValue("value", "help0");
+                if (value != null)
+                {
+                    if (value.Length != 0)
+                    {
+                        help0 = Convert.ToInt32(value);
+                    }
+                }
+                value = inifile.IniReadValue("value", "runtime");
+                if (value != null)
+                {
+                    if (value.Length != 0)
+                    {
+                        runtime = Convert.ToInt32(value);
+                    }
+                }
+                value = inifile.IniReadValue("value", "showknows");
+                if (value != null)
+                {
+                    if (value.Length != 0)
+                    {
+                        showknows = Convert.ToInt32(value);
+                    }
+                }
                 return true;
             }
             catch
@@ -120,6 +180,13 @@ namespace babygetname
                 inifile.IniWriteValue("value", "ifshowupdate", ifshowupdate.ToString());
                 inifile.IniWriteValue("value", "shownamesex", shownamesex.ToString());
                 inifile.IniWriteValue("value", "shownamezero", shownamezero.ToString());
+                inifile.IniWriteValue("value", "surname", surname);
+                inifile.IniWriteValue("value", "nowtime", nowtime);
+                inifile.IniWriteValue("value", "babyinfo", babyinfo.ToString());
+                inifile.IniWriteValue("value", "checksavesuc", checksavesuc.ToString());
+                inifile.IniWriteValue("value", "help0", help0.ToString());
+                inifile.IniWriteValue("value", "runtime", runtime.ToString());
+                inifile.IniWriteValue("value", "showknows", showknows.ToString());
             }
             catch { }
         }
@@ -130,5 +197,33 @@ namespace babygetname
         public int ifshowupdate = 1;
         public int shownamesex = 1;
         public int shownamezero = 1;
+        /// <summary>
+        /// The baby's surname; "" until the user gives one.
+        /// </summary>
+        public string surname = "";
+        /// <summary>
+        /// 1 once the baby's information has been filled in and is shown.
+        /// </summary>
+        public int babyinfo = 0;
+        /// <summary>
+        /// The write probe: 1 when a saved value came back on loading.
+        /// </summary>
+        public int checksavesuc = 0;
+        /// <summary>
+        /// 1 once the first help has been shown.
+        /// </summary>
+        public int help0 = 0;
+        /// <summary>
+        /// The last time the update server reported, as DateTime.ToString() gives it; "" when none.
+        /// </summary>
+        public string nowtime = "";
+        /// <summary>
+        /// How many times the program has started (and reported); 0 on the first start.
+        /// </summary>
+        public int runtime = 0;
+        /// <summary>
+        /// 1 while the notice is shown at start.
+        /// </summary>
+        public int showknows = 1;
     }
 }
