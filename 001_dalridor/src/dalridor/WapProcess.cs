@@ -208,7 +208,7 @@ namespace dalridor
                 suoying[j] = i;
                 ++j;
             }
-            while (j != 255);
+            while (j != 0);
             //生成初始数组结束
         }
         /// <summary>

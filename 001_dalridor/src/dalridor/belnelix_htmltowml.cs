@@ -285,7 +285,7 @@ namespace dalridor
                         }
                         else
                         {
-                            sb.Append("&gt;"); i += 1;
+                            sb.Append("&lt;"); i += 1;
                         }
 
                     }
@@ -311,7 +311,7 @@ namespace dalridor
                         }
                         else
                         {
-                            sb.Append("&gt;"); i += 1;
+                            sb.Append("&lt;"); i += 1;
                         }
                     }
                     else

@@ -101,14 +101,13 @@ namespace dalridor
                     {
                         str = "W";
                     }
-                    else if (total >= 52980 && total <= 53640)
+                    else if (total >= 52980 && total <= 53688)
                     {
                         str = "X";
                     }
                     else if (total >= 53689 && total <= 54480)
                     {
-                        // Values 53641–53688 lie between the X and Y ranges and return "". No
-                        // range yields I, U or V.
+                        // No range yields I, U or V.
                         str = "Y";
                     }
                     else if (total >= 54481 && total <= 55289)
