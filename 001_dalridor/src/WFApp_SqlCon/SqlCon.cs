@@ -56,6 +56,7 @@ namespace WFApp_SqlCon
             {
                 DataSet ds = new DataSet();
                 OdbcCommand cmd = new OdbcCommand("SET NAMES GBK", this.con);
+                try { cmd.ExecuteNonQuery(); } catch { }
                 cmd.CommandType = CommandType.Text;
                 cmd.CommandText = sql;
                 OdbcDataAdapter da = new OdbcDataAdapter();
