@@ -3,6 +3,7 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Threading.Tasks;
 using babygetname;
 using c_namefunction;
 using dalridor;
@@ -76,7 +77,7 @@ namespace tests
         }
 
         [Fact]
-        public void FileStoreGivesBackUploadByItsIds()
+        public async Task FileStoreGivesBackUploadByItsIds()
         {
             using (standin server = new standin("fileserver.py", "--store", tempdir()))
             {
@@ -84,9 +85,9 @@ namespace tests
                 new Random(5).NextBytes(content);
                 con_server_single store = new con_server_single("127.0.0.1", server.port, "babyname");
                 // refercontenttoserver retries without end on any failure.
-                System.Threading.Tasks.Task<string> upload = System.Threading.Tasks.Task.Run(() => store.refercontenttoserver(content));
-                Assert.True(upload.Wait(30000));
-                string ids = upload.Result;
+                Task<string> upload = Task.Run(() => store.refercontenttoserver(content));
+                Assert.Same(upload, await Task.WhenAny(upload, Task.Delay(30000)));
+                string ids = await upload;
                 Assert.Matches("^fid=[0-9]{10}&rid=[0-9A-Za-z]{10}$", ids);
                 store.closecon();
 
