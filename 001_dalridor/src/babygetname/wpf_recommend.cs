@@ -62,7 +62,7 @@ namespace babygetname
             //对每个排序
             //基礎評價系統是一組以十萬為倍數的隨機數，作爲吉兇加成的系數
             Random sb = new Random(DateTime.Now.Millisecond);
-            wuhang wholewuhang = new quadeto.wuhang();
+            wuhang wholewuhang = new wuhang();
             // With an empty birthday, wholewuhang stays as newly constructed and does not reflect
             // the birth date.
             if (babyinfo.getbirthday() != "")
@@ -111,11 +111,11 @@ namespace babygetname
                             // chart, is put in front of the base score. For example, marking 80
                             // and base 34567 give 8,034,567.
                             int wholepoint = 100;
-                            wuhang mainwuhang = new quadeto.wuhang();
+                            wuhang mainwuhang = new wuhang();
                             string newname = babyinfo.babysurname + single.name;
                             foreach (char st in newname)
                             {
-                                wuhang t = new quadeto.wuhang();
+                                wuhang t = new wuhang();
                                 localdict.outwuhang(st.ToString(), t);
                                 mainwuhang.add(t);
                             }
@@ -153,7 +153,7 @@ namespace babygetname
             }
             return list.Count;
         }
-        public int getlistbaseofrequire(selectnamelist allselectname, quadeto.requirelist guiderequire , dictlist localdict, int sexsortstyle)//基于要求生成命名列表
+        public int getlistbaseofrequire(selectnamelist allselectname, requirelist guiderequire , dictlist localdict, int sexsortstyle)//基于要求生成命名列表
         {
             showpage = 0;
             list.Clear();
@@ -193,16 +193,16 @@ namespace babygetname
                 // thiswuhang stays null without a birthday, and addname receives that null.
                 if (babyinfo.getbirthday() != "")
                 {
-                    thiswuhang = new quadeto.wuhang();
+                    thiswuhang = new wuhang();
                     foreach (char temp in fullname)
                     {
-                        var t = new quadeto.wuhang();
+                        var t = new wuhang();
                         localdict.outwuhang(temp.ToString(), t);
                         thiswuhang.add(t);
                     }
                     chinesedatetime tempreck = new chinesedatetime();
                     tempreck.calculate(Convert.ToDateTime(babyinfo.getapplybirthday()), Convert.ToDateTime(babyinfo.getbirthday()));
-                    var anotherwuhang = new quadeto.wuhang();
+                    var anotherwuhang = new wuhang();
                     tempreck.getinfo(anotherwuhang);
                     thiswuhang.add(anotherwuhang);
                 }
@@ -331,8 +331,8 @@ namespace babygetname
                 tempguide.style = 0;
                 tempguide.userequire = true;
                 tempguide.operatestyle = 23;
-                tempguide.require_info1 = localdict.getnamepinyin(cankaozi);
-                tempguide.require_info2 = localdict.getnamesoundwithoutshendiao(cankaozi);
+                tempguide.require_info1 = localdict.getnamepinyin(cankaozi, 0);
+                tempguide.require_info2 = localdict.getnamesoundwithoutshendiao(cankaozi, 0);
                 requireguide.add(tempguide);
             }
             if (babyinfo.usefrequency == 1)
@@ -348,8 +348,8 @@ namespace babygetname
                 tempguide.style = 0;
                 tempguide.userequire = true;
                 tempguide.operatestyle = 24;
-                tempguide.require_info1 = localdict.getnamepinyin(babyinfo.notusedict);
-                tempguide.require_info2 = localdict.getnamesoundwithoutshendiao(babyinfo.notusedict);
+                tempguide.require_info1 = localdict.getnamepinyin(babyinfo.notusedict, 0);
+                tempguide.require_info2 = localdict.getnamesoundwithoutshendiao(babyinfo.notusedict, 0);
                 requireguide.add(tempguide);
             }
             //宝宝生辰八字与姓名的分析

@@ -78,9 +78,8 @@ namespace babygetname
                 }
 
 
-                if (element is Grid)
                 {
-                    foreach (UIElement e in ((Grid)element).Children)
+                    foreach (UIElement e in element is Grid ? ((Grid)element).Children.Cast<UIElement>() : new UIElement[] { element })
                     {
                         if (e is TextBlock)
                         {
@@ -187,7 +186,7 @@ namespace babygetname
             if (single.score == 100)
             {
                 ImageSourceConverter imgSourceConverter = new ImageSourceConverter();
-                string url = "pack://application:,,/w_image/score/score5.png";
+                string url = "pack://application:,,,/w_image/score/score5.png";
                 ImageSource img_souce = (ImageSource)imgSourceConverter.ConvertFromString(url);
                 i_show_score.Source = img_souce;
 
@@ -195,28 +194,28 @@ namespace babygetname
             else if (single.score == 99)
             {
                 ImageSourceConverter imgSourceConverter = new ImageSourceConverter();
-                string url = "pack://application:,,/w_image/score/score4.png";
+                string url = "pack://application:,,,/w_image/score/score4.png";
                 ImageSource img_souce = (ImageSource)imgSourceConverter.ConvertFromString(url);
                 i_show_score.Source = img_souce;
             }
             else if (single.score == 98)
             {
                 ImageSourceConverter imgSourceConverter = new ImageSourceConverter();
-                string url = "pack://application:,,/w_image/score/score3.png";
+                string url = "pack://application:,,,/w_image/score/score3.png";
                 ImageSource img_souce = (ImageSource)imgSourceConverter.ConvertFromString(url);
                 i_show_score.Source = img_souce;
             }
             else if (single.score == 97)
             {
                 ImageSourceConverter imgSourceConverter = new ImageSourceConverter();
-                string url = "pack://application:,,/w_image/score/score2.png";
+                string url = "pack://application:,,,/w_image/score/score2.png";
                 ImageSource img_souce = (ImageSource)imgSourceConverter.ConvertFromString(url);
                 i_show_score.Source = img_souce;
             }
             else if (single.score == 96)
             {
                 ImageSourceConverter imgSourceConverter = new ImageSourceConverter();
-                string url = "pack://application:,,/w_image/score/score1.png";
+                string url = "pack://application:,,,/w_image/score/score1.png";
                 ImageSource img_souce = (ImageSource)imgSourceConverter.ConvertFromString(url);
                 i_show_score.Source = img_souce;
             }

@@ -3046,7 +3046,7 @@ namespace quadeto
                                 try
                                 {
                                     firstpost++;
-                                    if (Convert.ToDateTime(timestring) > musetupdatetime.AddDays(10))
+                                    if (Convert.ToDateTime(gettimeurl) > musetupdatetime.AddDays(10))
                                     {
                                         MessageBox.Show("版本过期，请下载最新版");
                                         try
@@ -3313,11 +3313,6 @@ namespace quadeto
             return sd.ToString();
         }
         #endregion
-
-        private void window_endWiden(object sender, MouseButtonEventArgs e)
-        {
-
-        }
 
         private void gotopageclick(object sender, RoutedEventArgs e)
         {
