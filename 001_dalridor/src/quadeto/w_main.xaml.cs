@@ -3314,11 +3314,6 @@ namespace quadeto
         }
         #endregion
 
-        private void window_endWiden(object sender, MouseButtonEventArgs e)
-        {
-
-        }
-
         private void gotopageclick(object sender, RoutedEventArgs e)
         {
             if (usestyle != 10)
