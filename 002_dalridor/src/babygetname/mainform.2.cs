@@ -8,9 +8,6 @@ using System.Text.RegularExpressions;
 using System.Media;
 using System.Threading;
 using System.Windows.Forms;
-using belnelix_wav;
-using belnelix_drawing;
-using belnelix_excel;
 using dalridor;
 
 
@@ -59,6 +56,9 @@ namespace babygetname
         private DateTime musetupdatetime = Convert.ToDateTime("2016-1-1");
 
         public string serverip = "www.babyname.example";
+        public string FileVersion;                          //版本号
+        public string exefilepath;                          //启动目录，数据在其下 data\
+        public string inifilepath;                          //setting.ini 和 userdata 所在目录
         private bool closeprogram = false;
 
 
