@@ -84,7 +84,7 @@ namespace babygetname
         /// A null stream is ignored, so the queue never holds null. getread uses null to mean the
         /// queue is empty.
         /// </summary>
-        private void addread(Stream read)
+        internal void addread(Stream read)
         {
             lock (readqueue)
             {

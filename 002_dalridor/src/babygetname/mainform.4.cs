@@ -810,7 +810,7 @@ namespace babygetname
             }
         }
         //写入网页信息的函数
-        private bool WriteHtml(string s, WebBrowser axWb)
+        internal bool WriteHtml(string s, WebBrowser axWb)
         {
             try
             {

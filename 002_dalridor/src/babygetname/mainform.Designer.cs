@@ -2,8 +2,8 @@ namespace babygetname {
 	public partial class mainform {
 		private System.Windows.Forms.TabControl tc_main;
 		private System.Windows.Forms.TabPage tp_nameguide;
-		private System.Windows.Forms.RadioButton rb_paixu3;
-		private System.Windows.Forms.RadioButton rb_paixu2;
+		internal System.Windows.Forms.RadioButton rb_paixu3;
+		internal System.Windows.Forms.RadioButton rb_paixu2;
 		private System.Windows.Forms.RadioButton rb_paixu1;
 		private System.Windows.Forms.CheckBox cb_autoreadname;
 		private System.Windows.Forms.Button btn_babyinfo_init;
