@@ -42,6 +42,7 @@ namespace tests
             mainform f = w.Form;
             w.Run(() =>
             {
+                w.Get<TabControl>("tc_main").SelectedTab = w.Get<TabPage>("tp_nameguide");
                 Candidates(f);
                 f.babyinfo = new babyname_babyinfo();
                 f.projectparameter.babyinfo = 0;
@@ -194,7 +195,7 @@ namespace tests
             Assert.Empty(Saved(folder));
         }
 
-        static string Html(WebBrowser wb)
+        internal static string Html(WebBrowser wb)
         {
             // Mono's WebBrowser shows nothing here and keeps the stream it was given.
             MemoryStream data = (MemoryStream)typeof(WebBrowser).GetField("data", any).GetValue(wb);

@@ -39,6 +39,9 @@ namespace tests
         WelravanHarness()
         {
             Folder = NewFolder(null);
+            // No sound card here: ALSA's null device lets SoundPlayer.PlaySync return (without it, it never does).
+            File.WriteAllText(Path.Combine(Folder, "alsa.conf"), "pcm.!default { type null }\n");
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", Path.Combine(Folder, "alsa.conf"));
             ManualResetEvent shown = new ManualResetEvent(false);
             Exception failed = null;
             Thread ui = new Thread(() =>
