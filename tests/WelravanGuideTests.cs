@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using babygetname;
 using dalridor;
@@ -145,30 +143,14 @@ namespace tests
 
         static Dictionary<string, string> RunShortlist(string folder, params string[] ops)
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory, exe = Path.Combine(bin, "welravan_shortlist.exe");
-            if (!File.Exists(exe))
-            {
-                string source = Path.Combine(folder, "welravan_shortlist.cs");
-                File.WriteAllText(source, "class welravan_shortlist { [System.STAThread] static void Main(string[] a) { typeof(tests.WelravanGuideTests).GetMethod(\"ShortlistChild\", (System.Reflection.BindingFlags)40).Invoke(null, new object[] { a }); } }");
-                Process mcs = Process.Start("mcs", string.Format("-out:\"{0}\" -r:\"{1}\" -r:\"{2}\" -r:System.Windows.Forms \"{3}\"",
-                    exe, Path.Combine(bin, "tests.dll"), Path.Combine(bin, "welravan.exe"), source));
-                mcs.WaitForExit();
-                Assert.Equal(0, mcs.ExitCode);
-            }
-            ProcessStartInfo info = new ProcessStartInfo("mono", string.Format("\"{0}\" update.invalid {1}", exe, string.Join(" ", ops)));
-            info.WorkingDirectory = folder;
-            info.UseShellExecute = false;
-            info.RedirectStandardOutput = true;
-            info.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process child = Process.Start(info))
-            {
-                Task<string> output = child.StandardOutput.ReadToEndAsync();
-                if (!child.WaitForExit(120000)) { child.Kill(); Assert.Fail("the program did not end"); }
-                Dictionary<string, string> lines = new Dictionary<string, string>();
-                foreach (string l in output.Result.Split('\n').Where(l => l.Contains(":")))
-                    lines[l.Substring(0, l.IndexOf(':'))] = l.Substring(l.IndexOf(':') + 1).TrimEnd('\r');
-                return lines;
-            }
+            int? exitcode;
+            List<string> output = WelravanHarness.RunChild(folder, 120, out exitcode,
+                new[] { "WelravanGuideTests.ShortlistChild", "update.invalid" }.Concat(ops).ToArray());
+            if (exitcode == null) Assert.Fail("the program did not end");
+            Dictionary<string, string> lines = new Dictionary<string, string>();
+            foreach (string l in output.Where(l => l.Contains(":")))
+                lines[l.Substring(0, l.IndexOf(':'))] = l.Substring(l.IndexOf(':') + 1);
+            return lines;
         }
 
         static List<string> Saved(string folder)

@@ -175,12 +175,21 @@ namespace tests
             timer.Start();
         }
 
-        /// <summary>Child mode: welravan as Main starts it, with serverip set, every message box answered
-        /// with OK and its text written to stdout.</summary>
-        public static void Child(string[] args)
+        /// <summary>Child mode: a[0] names the static method of the tests (Class.Method) that runs with the rest of a.</summary>
+        public static void Child(string[] a)
+        {
+            string[] entry = a[0].Split('.');
+            typeof(WelravanHarness).Assembly.GetType("tests." + entry[0])
+                .GetMethod(entry[1], BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { a.Skip(1).ToArray() });
+        }
+
+        /// <summary>welravan as Main starts it, with serverip args[0], every message box answered with OK and
+        /// its text written to stdout.</summary>
+        static void Program(string[] args)
         {
             mainform form = new mainform();
-            if (args.Length > 0) form.serverip = args[0];
+            form.serverip = args[0];
             Answer(form, null, true);
             Application.Run(form);
         }
@@ -188,6 +197,14 @@ namespace tests
         /// <summary>Runs welravan in a child process in folder (its report thread calls serverip); returns
         /// the texts of the message boxes it showed, and the exit code, or null when it did not end in time.</summary>
         public static List<string> RunProgram(string folder, string serverip, int seconds, out int? exitcode)
+        {
+            return RunChild(folder, seconds, out exitcode, "WelravanHarness.Program", serverip)
+                .Where(l => l.StartsWith("message: ")).Select(l => l.Substring(9)).ToList();
+        }
+
+        /// <summary>Runs Child(args) in a child process in folder; returns the lines it wrote, and the exit
+        /// code, or null when it did not end within seconds.</summary>
+        public static List<string> RunChild(string folder, int seconds, out int? exitcode, params string[] args)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory, exe = Path.Combine(bin, "welravan_child.exe");
             lock (main)
@@ -202,20 +219,18 @@ namespace tests
                     Assert.Equal(0, mcs.ExitCode);
                 }
             }
-            ProcessStartInfo info = new ProcessStartInfo("mono", string.Format("\"{0}\" {1}", exe, serverip));
+            ProcessStartInfo info = new ProcessStartInfo("mono", string.Format("\"{0}\" {1}", exe, string.Join(" ", args)));
             info.WorkingDirectory = folder;
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
-            List<string> messages = new List<string>();
             using (Process child = Process.Start(info))
             {
-                child.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.StartsWith("message: ")) lock (messages) messages.Add(e.Data.Substring(9)); };
-                child.BeginOutputReadLine();
+                System.Threading.Tasks.Task<string> output = child.StandardOutput.ReadToEndAsync();
                 if (child.WaitForExit(seconds * 1000)) { child.WaitForExit(); exitcode = child.ExitCode; }
                 else { child.Kill(); exitcode = null; }
+                return output.Result.Split('\n').Select(l => l.TrimEnd('\r')).ToList();
             }
-            return messages;
         }
     }
 
