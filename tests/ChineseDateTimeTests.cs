@@ -44,8 +44,7 @@ namespace tests
                 single.addsingle("text", gbk("<p>" + name + "</p>"));
                 file.addsingle("star", single.makebyte());
             }
-            string dir = Path.Combine(Path.GetTempPath(), "dalridor_tests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            string dir = TempFolder.Create();
             string path = Path.Combine(dir, "star.data");
             Assert.True(belnelix_classsave_function.savefile_Compress(path, file.makebyte(), 1));
             Assert.Equal("<p>水瓶座</p>", new stars(path).showhtml(after.getxinzuo()));

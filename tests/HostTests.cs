@@ -43,13 +43,6 @@ namespace tests
             }
         }
 
-        static string tempdir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "dalridor_hosts_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         static string get(string url)
         {
             belnelix_http http = new belnelix_http();
@@ -61,7 +54,7 @@ namespace tests
         [Fact]
         public void UpdateServerOffersNewerVersionAndRefusesActivation()
         {
-            using (standin server = new standin("updateserver.py", "--reports", Path.Combine(tempdir(), "reports.txt")))
+            using (standin server = new standin("updateserver.py", "--reports", Path.Combine(TempFolder.Create(), "reports.txt")))
             {
                 // w_main.countusernamethread: version.html read by versionupdate.
                 versionupdate version = new versionupdate();
@@ -79,7 +72,7 @@ namespace tests
         [Fact]
         public async Task FileStoreGivesBackUploadByItsIds()
         {
-            using (standin server = new standin("fileserver.py", "--store", tempdir()))
+            using (standin server = new standin("fileserver.py", "--store", TempFolder.Create()))
             {
                 byte[] content = new byte[300000];
                 new Random(5).NextBytes(content);

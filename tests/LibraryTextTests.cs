@@ -16,13 +16,6 @@ namespace tests
     {
         static byte[] gbk(string s) { return Encoding.GetEncoding(936).GetBytes(s); }
 
-        static string tempdir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "dalridor_text_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         // L6
         [Fact]
         public void ChineseTextHelpers()
@@ -52,7 +45,7 @@ namespace tests
         [Fact]
         public void LogRotatesAndMonitorSendsOverUdp()
         {
-            string dir = tempdir();
+            string dir = TempFolder.Create();
             using (UdpClient monitor = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {
                 monitor.Client.ReceiveTimeout = 5000;
@@ -86,7 +79,7 @@ namespace tests
         public void NameCheckOverUdpAddsThenFinds()
         {
             one_and_only store = new one_and_only();
-            Assert.True(store.one_and_only_initformhislist(12, tempdir(), 2, null));
+            Assert.True(store.one_and_only_initformhislist(12, TempFolder.Create(), 2, null));
             store.setcheckmark("批次1");
             using (UdpClient server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {

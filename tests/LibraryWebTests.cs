@@ -76,13 +76,6 @@ namespace tests
     {
         static byte[] gbk(string s) { return localweb.gbk(s); }
 
-        static string tempdir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "dalridor_web_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         // L1
         [Fact]
         public void DownloadFollowsRedirectAndUnzips()
@@ -172,7 +165,7 @@ namespace tests
                 Assert.Contains("<font color=\"purple\">论坛里面的讨论帖子</font>", marked);
                 Assert.Contains("<font color=\"red\">体育</font>", marked);
 
-                string file = Path.Combine(tempdir(), "rule.url");
+                string file = Path.Combine(TempFolder.Create(), "rule.url");
                 Assert.True(rule.savetofile(file));
                 belnelix_news_initurl back = new belnelix_news_initurl();
                 Assert.True(back.loadfromfile(file));
@@ -207,7 +200,7 @@ namespace tests
                 rule.catchlist.Add(body);
                 rule.multirun = 1;
                 rule.multigather.add_operate(new operate_single(5, gbk("<a[^>]*>下一页</a>"), gbk("")));
-                string file = Path.Combine(tempdir(), "rule.dis");
+                string file = Path.Combine(TempFolder.Create(), "rule.dis");
                 Assert.True(rule.savetofile(file));
 
                 distillcontent loaded = new distillcontent();
@@ -301,7 +294,7 @@ namespace tests
                 Assert.Equal("这是简介。", book.booksynopsis);
                 Assert.False(new novelinfo().initfromurl(web.url("/book/none.html"), bookrule));
 
-                string file = Path.Combine(tempdir(), "book.info");
+                string file = Path.Combine(TempFolder.Create(), "book.info");
                 Assert.True(book.savetofile_Compress(file));
                 novelinfo back = new novelinfo();
                 Assert.True(back.loadfromfile_Compress(file));

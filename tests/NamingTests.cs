@@ -11,13 +11,6 @@ namespace tests
 {
     public class NamingTests
     {
-        static string tempdir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "dalridor_tests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         static single_dict dict(string d, string pinyin, string busou, int bihua, int structure, string weakness = "", string commentpinyin = "")
         {
             single_dict one = new single_dict();
@@ -86,7 +79,7 @@ namespace tests
             belnelix_classsave_function sounds = new belnelix_classsave_function();
             sounds.addsingle("shan4", wav(10, 20, 30));
             sounds.addsingle("hao4", wav(40, 50));
-            string file = Path.Combine(tempdir(), "dictsound.data");
+            string file = Path.Combine(TempFolder.Create(), "dictsound.data");
             belnelix_classsave_function.savefile_Compress(file, sounds.makebyte(), 1);
             dictsoundlist list = new dictsoundlist();
             Assert.True(list.loadfromfile_Compress(file));
@@ -117,7 +110,7 @@ namespace tests
                 one.addsingle("areapicurl", Encoding.GetEncoding(936).GetBytes((string)p[3]));
                 file.addsingle("list", one.makebyte());
             }
-            string dir = tempdir();
+            string dir = TempFolder.Create();
             belnelix_classsave_function.savefile_Compress(Path.Combine(dir, "area.data"), file.makebyte(), 1);
             baby_area_list areas = new baby_area_list();
             Assert.True(areas.loadfromfile_Compress(dir + "\\area.data"));
@@ -135,7 +128,7 @@ namespace tests
         [Fact]
         public void ProjectParameterKeepsTheProgramsValuesAndTheWriteProbeStartsAtZero()
         {
-            string dir = tempdir();
+            string dir = TempFolder.Create();
             project_parameter p = new project_parameter();
             Assert.True(p.loadinifile(dir));
             Assert.Equal(1, p.showknows);
@@ -150,7 +143,7 @@ namespace tests
                 new object[] { back.surname, back.nowtime, back.babyinfo, back.checksavesuc, back.help0, back.runtime, back.showknows });
 
             // mainform's probe sets 1 and loads again: a file that never took the save gives 0.
-            back.loadinifile(tempdir());
+            back.loadinifile(TempFolder.Create());
             Assert.Equal(new object[] { "", "", 0 }, new object[] { back.surname, back.nowtime, back.checksavesuc });
         }
     }

@@ -18,16 +18,9 @@ namespace tests
             return lists;
         });
 
-        static string tempfile(string name)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "dalridor_tests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return Path.Combine(dir, name);
-        }
-
         static imgcharlist cut(string text)
         {
-            string file = tempfile("page.png");
+            string file = Path.Combine(TempFolder.Create(), "page.png");
             using (Bitmap page = new Bitmap(300, 60))
             using (Graphics g = Graphics.FromImage(page))
             using (Font f = new Font(font, 16))
@@ -61,7 +54,7 @@ namespace tests
         [Fact]
         public void SavedGlyphListLoadsTheSameGlyphs()
         {
-            string file = tempfile("glyphs.data");
+            string file = Path.Combine(TempFolder.Create(), "glyphs.data");
             Assert.True(glyphs.Value.savetofile_Compress(file));
             char_lattice_lists back = new char_lattice_lists();
             Assert.True(back.loadfromfile_Compress(file));

@@ -8,13 +8,6 @@ namespace tests
 {
     public class StorageTests
     {
-        static string tempfile(string name)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "dalridor_tests_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return Path.Combine(dir, name);
-        }
-
         [Fact]
         public void NestedRecordWithRepeatedKeysSurvivesCompressedFile()
         {
@@ -24,7 +17,7 @@ namespace tests
             belnelix_classsave_function outer = new belnelix_classsave_function();
             outer.addsingle("list", inner.makebyte());
             outer.addsingle("list", BitConverter.GetBytes(7));
-            string file = tempfile("nested.data");
+            string file = Path.Combine(TempFolder.Create(), "nested.data");
 
             Assert.True(belnelix_classsave_function.savefile_Compress(file, outer.makebyte(), 3));
             belnelix_classsave_function back = new belnelix_classsave_function();
@@ -43,7 +36,7 @@ namespace tests
         [Fact]
         public void MissingOrDamagedCompressedFileGivesNull()
         {
-            string file = tempfile("damaged.data");
+            string file = Path.Combine(TempFolder.Create(), "damaged.data");
             Assert.Null(belnelix_classsave_function.loadtofile_Compress(file));
             File.WriteAllBytes(file, new byte[] { 1, 2, 3, 4, 5 });
             Assert.Null(belnelix_classsave_function.loadtofile_Compress(file));
@@ -52,7 +45,7 @@ namespace tests
         [Fact]
         public void IniKeepsChineseValuesAndAnswersEmptyForMissingKey()
         {
-            string file = tempfile("setting.ini");
+            string file = Path.Combine(TempFolder.Create(), "setting.ini");
             File.WriteAllBytes(file, new byte[0]);
             INIClass ini = new INIClass(file);
             ini.IniWriteValue("value", "surname", "欧阳");

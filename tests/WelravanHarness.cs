@@ -70,7 +70,7 @@ namespace tests
         /// (surname 王, no notice, not the first start, so Shown asks nothing); change(p) may alter it.</summary>
         public static string NewFolder(Action<project_parameter> change)
         {
-            string folder = Path.Combine(Path.GetTempPath(), "welravan_" + Guid.NewGuid().ToString("N"));
+            string folder = TempFolder.Create();
             Directory.CreateDirectory(Path.Combine(folder, "data"));
             foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")))
                 File.Copy(file, Path.Combine(folder, "data", Path.GetFileName(file)));
