@@ -125,6 +125,15 @@ namespace tests
             Assert.Equal(120, areas.getjindu("北京", "深圳"));
         }
 
+        // quadeto's 喜好双名 (likenamestyle 3) becomes this preference; the names it is given have no surname.
+        [Fact]
+        public void DoubleNamePreferenceTakesTwoDifferentCharacters()
+        {
+            personprefer like = new personprefer { use = true, style = 1, operatestyle = 3 };
+            Assert.Equal(new[] { true, false, false },
+                new[] { "浩然", "婷婷", "浩" }.Select(n => like.personlike(new selectname(n), null)));
+        }
+
         [Fact]
         public void ProjectParameterKeepsTheProgramsValuesAndTheWriteProbeStartsAtZero()
         {

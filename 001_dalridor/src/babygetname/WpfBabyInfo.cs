@@ -38,10 +38,6 @@ namespace babygetname
         /// </summary>
         private string birthday = "";//0000/00/00 00:01:02
         public string solarbirthday = "";
-        /// <summary>
-        /// Saved under the key "usesolarbirthday " with a trailing space, so the lookup in init
-        /// uses a different name.
-        /// </summary>
         public int usesolarbirthday = 0;
         public int birthday_accurate = 0;
         public int weather = 0;
@@ -86,7 +82,7 @@ namespace babygetname
             save.addsingle("birthday", System.Text.Encoding.GetEncoding(936).GetBytes(birthday));
             save.addsingle("birthday_accurate", BitConverter.GetBytes(birthday_accurate));
             save.addsingle("solarbirthday", System.Text.Encoding.GetEncoding(936).GetBytes(solarbirthday));
-            save.addsingle("usesolarbirthday ", BitConverter.GetBytes(usesolarbirthday));
+            save.addsingle("usesolarbirthday", BitConverter.GetBytes(usesolarbirthday));
             save.addsingle("weather", BitConverter.GetBytes(weather));
             save.addsingle("avoidparent", BitConverter.GetBytes(avoidparent));
             save.addsingle("nameshowsex", BitConverter.GetBytes(nameshowsex));

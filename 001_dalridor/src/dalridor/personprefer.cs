@@ -78,8 +78,8 @@ namespace dalridor
                 else
                 {
                     // Every other operatestyle value, including 0 and 3, falls here. It accepts
-                    // three-character names whose first two characters differ.
-                    if (singlename.name.Length ==3)
+                    // two-character names whose two characters differ.
+                    if (singlename.name.Length ==2)
                     {
                         if (singlename.name[0] != singlename.name[1])
                             return true;

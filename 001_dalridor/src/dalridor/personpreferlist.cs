@@ -67,7 +67,7 @@ namespace dalridor
                 sp.prefername = "名字类型";
                 sp.style = 1;
                 // The UI value becomes operatestyle unchanged. 1 means one character, 2 means a
-                // repeated pair, and any other positive value means three characters.
+                // repeated pair, and 3 means two different characters.
                 sp.operatestyle = babyinfo.likenamestyle;
                 sp.use = true;
                 list.Add(sp);

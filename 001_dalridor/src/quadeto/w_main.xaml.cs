@@ -1584,12 +1584,12 @@ namespace quadeto
             if (!showclickchange) return;
             bool ifuse = false;
             int stylevalue = 0;
-            // Index 1 (single character) and index 2 (two characters) are passed as stylevalue.
-            // Index 0 turns the rule off.
+            // Index 1 (single character) is sent as namestyle 1, index 2 (two different characters)
+            // as namestyle 3. Index 0 turns the rule off.
             if (cbb_require_namestyle.SelectedIndex > 0)
             {
                 ifuse = true;
-                stylevalue = cbb_require_namestyle.SelectedIndex;
+                stylevalue = cbb_require_namestyle.SelectedIndex == 2 ? 3 : 1;
             }
             userrequire.change("名字形式", ifuse, 0, stylevalue, "", "");
             initrecommendandshow();
