@@ -64,6 +64,8 @@ namespace tests
             baby_area_list areas = new baby_area_list();
             Assert.True(areas.loadfromfile_Compress(file("area.data")));
             Assert.Equal(75.99, areas.getjindu("新疆", "喀什"));
+            baby_area_manage kashgar = areas.getsingle("喀什", "新疆");
+            Assert.All(new[] { kashgar.map_x, kashgar.map_y }, spot => Assert.InRange(spot, 1.0, 700.0));
 
             poemlist poems = new poemlist();
             Assert.True(poems.loadfromfile_Compress(file("poem.data")));
