@@ -163,12 +163,18 @@ namespace WFApp_SqlCon
                 mycom.CommandText = query;
                 mycom.Connection = con;
                 OdbcDataReader read = mycom.ExecuteReader();
-                while (read.Read())
+                try
                 {
-                    ima = (byte[])read.GetValue(0);
+                    while (read.Read())
+                    {
+                        ima = (byte[])read.GetValue(0);
+                    }
                 }
-                read.Close();
-                mycom.Dispose();
+                finally
+                {
+                    read.Close();
+                    mycom.Dispose();
+                }
                 return ima;
             }
             catch
