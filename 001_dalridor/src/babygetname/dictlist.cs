@@ -32,7 +32,7 @@ namespace babygetname
             wuhanginfo.Add("舟", "木舟，木制品属‘木’。");
             wuhanginfo.Add("谷", "粮食，植物属‘木’。山谷，两山之间属‘土’。");
             wuhanginfo.Add("叶", "叶子，植物一部分属‘木’。");
-            wuhanginfo.Add(" 冫", "两点水，属‘水’。");
+            wuhanginfo.Add("冫", "两点水，属‘水’。");
             wuhanginfo.Add("氵", "三点水，属‘水’。");
             wuhanginfo.Add("水", "五行属性之一，属‘水’。");
             wuhanginfo.Add("鱼", "生物，生活在水中属‘水’。");
