@@ -1051,7 +1051,7 @@ namespace babygetname
             list.Add("庄", 11);
             list.Add("辛", 11);
 
-            list.Add("管 ", 11);
+            list.Add("管", 11);
             list.Add("祝", 10);
             list.Add("左", 10);
             list.Add("涂", 10);
