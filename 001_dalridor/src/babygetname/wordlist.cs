@@ -50,6 +50,7 @@ namespace babygetname
             int icompare = hcf.find("list", inumber);
             soundlist soundlist = new soundlist();
             list.Clear();
+            listtemp.Clear();
             while (icompare >= 0)
             {
                 singleword singleword = new singleword("");
