@@ -500,7 +500,7 @@ namespace babygetname
                     // The surname figure is read as a share in ten-thousandths. For example, sgnum
                     // 200 and 50 000 people with the given name give 1000. Integer arithmetic
                     // drops the remainder.
-                    namenum = sgnum * namenum / 10000;
+                    namenum = (int)((long)sgnum * namenum / 10000);
                     namecountinfo.AppendFormat("其中全国约{0}人为“{1}”。\r\n", namenum, (surname + name));
 
                     // Both tiers test from the largest threshold down, so each name falls into the

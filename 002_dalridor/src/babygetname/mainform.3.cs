@@ -147,7 +147,7 @@ namespace babygetname
                     // pm is in units of one ten-thousandth. For example, 50,000 people with the
                     // name and pm 86 give 50000 * 86 / 10000 = 430 people with this surname and
                     // name.
-                    peoplenum = pm * peoplenum / 10000;//pm 实际上是万分之
+                    peoplenum = (int)((long)pm * peoplenum / 10000);//pm 实际上是万分之
                     allstring.AppendFormat("其中全国约{0}人为“{1}”。<br/>\r\n",
                                             peoplenum,
                                             surname + name);
