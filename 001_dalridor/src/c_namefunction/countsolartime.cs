@@ -42,8 +42,9 @@ namespace c_namefunction
         private static UInt32 UNIX_TIMESTAMP(DateTime dateTime)
         {
             // Counts whole seconds from the DateTime's own clock value, with no time-zone
-            // conversion. 1970-01-02 00:00:00 gives 86400. Dates before 1970 do not fit in UInt32.
-            return (UInt32)((dateTime.Ticks - DateTime.Parse("1970-01-01 00:00:00").Ticks) / 10000000);
+            // conversion. 1970-01-02 00:00:00 gives 86400. Dates before 1970 do not fit in UInt32
+            // and throw, so the callers return the input time.
+            return checked((UInt32)((dateTime.Ticks - DateTime.Parse("1970-01-01 00:00:00").Ticks) / 10000000));
         }
     }
 }
