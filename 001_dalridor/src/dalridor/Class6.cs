@@ -136,29 +136,31 @@ namespace dalridor
                 System.Net.IPAddress All_iPaddress = System.Net.IPAddress.Parse(ip);
                 System.Net.IPEndPoint tempEndPoint = new System.Net.IPEndPoint(All_iPaddress, port);
                 byte[] sendbyte = singlecon.madetobyte();
-                System.Net.Sockets.UdpClient up = new System.Net.Sockets.UdpClient();
-                int sendterm = up.Send(sendbyte, sendbyte.Length, tempEndPoint);
-                // Receive replaces this endpoint with the sender's address.
-                System.Net.IPEndPoint retipEndpoint = new System.Net.IPEndPoint(All_iPaddress, 1);
-                int i = 0;
-                while (up.Client.Available == 0)
+                using (System.Net.Sockets.UdpClient up = new System.Net.Sockets.UdpClient())
                 {
-                    System.Threading.Thread.Sleep(i);
-                    i++;
-                    if (i > 100) break;
-                }
-                if (up.Client.Available > 0)
-                {
-                    try
+                    int sendterm = up.Send(sendbyte, sendbyte.Length, tempEndPoint);
+                    // Receive replaces this endpoint with the sender's address.
+                    System.Net.IPEndPoint retipEndpoint = new System.Net.IPEndPoint(All_iPaddress, 1);
+                    int i = 0;
+                    while (up.Client.Available == 0)
                     {
-                        byte[] revinfo = up.Receive(ref retipEndpoint);
-
-                        singlecon.init(revinfo);
-                        re = singlecon.show_ret_style();
+                        System.Threading.Thread.Sleep(i);
+                        i++;
+                        if (i > 100) break;
                     }
-                    catch
+                    if (up.Client.Available > 0)
                     {
-                        Console.WriteLine("接收失败!");
+                        try
+                        {
+                            byte[] revinfo = up.Receive(ref retipEndpoint);
+
+                            singlecon.init(revinfo);
+                            re = singlecon.show_ret_style();
+                        }
+                        catch
+                        {
+                            Console.WriteLine("接收失败!");
+                        }
                     }
                 }
             }
