@@ -29,10 +29,10 @@ namespace dalridor
             string retu = null;
             if (url == null) { return retu; }
             // query becomes part of the pattern as written, so it should be a plain name. The name
-            // must follow '?', '&' or ';' and is matched ignoring case; the value runs to the next
-            // '&', space or end. For example, "?id=2345&time=345" gives "2345". Returns null when
-            // there is no match.
-            Regex function = new Regex("(?<=[\\?&;]" + query + "=)([^ &]+)(?=&|$|,| )", RegexOptions.IgnoreCase);
+            // must follow '?', '&', ';', '#' or ',' and is matched ignoring case; the value runs to
+            // the next '&', ',', space or end. For example, "?id=2345&time=345" gives "2345".
+            // Returns null when there is no match.
+            Regex function = new Regex("(?<=[\\?&;#,]" + query + "=)([^ &,]+)(?=&|$|,| )", RegexOptions.IgnoreCase);
             Match m = function.Match(url);
             if (m.Success) retu = m.Value;
             return retu;
