@@ -90,12 +90,12 @@ namespace dalridor
 					// Backslashes (92) become forward slashes (47) before the address is resolved
 					// against the parent URL.
 					if (url[i] == 92) url[i] = 47;
-					// A ':' not preceded by 'p' or 'P' is taken as a port separator, so the
-					// "http:" scheme is passed over. A port of 0 or above 10000 discards the whole
-					// base address.
+					// A ':' not preceded by 'p', 'P', 's' or 'S' is taken as a port separator, so the
+					// "http:" and "https:" schemes are passed over. A port of 0 or above 10000 discards
+					// the whole base address.
 					if (url[i] == ':' && (i + 1) < url.Length)
 					{
-						if (url[i - 1] != 'P' && url[i - 1] != 'p')
+						if (url[i - 1] != 'P' && url[i - 1] != 'p' && url[i - 1] != 'S' && url[i - 1] != 's')
 						{
 							int port = belnelix_byte_function.bytetoint(url, i + 1);
 							if (port == 0 || port > 10000) return ret;
