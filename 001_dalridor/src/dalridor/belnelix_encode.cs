@@ -47,7 +47,7 @@ namespace dalridor
                         else return 0;
                     }
                     else
-                        p++;
+                        return 0;
                 }
                 return 1;
             }
