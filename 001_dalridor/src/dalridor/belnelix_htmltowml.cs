@@ -34,8 +34,8 @@ namespace dalridor
                     {
                         int the = i + 2;
                         bool num = true;
-                        if (content[the] == ';') num = false;
-                        while (content[the] != ';')
+                        if (the >= content.Length || content[the] == ';') num = false;
+                        while (the < content.Length && content[the] != ';')
                         {
                             if (content[the] < '0' || content[the] > '9')
                                 num = false;
@@ -112,7 +112,7 @@ namespace dalridor
                 }
                 else
                 {
-                    sb.Append(Encoding.GetEncoding(936).GetString(content, i, 2));
+                    sb.Append(Encoding.GetEncoding(936).GetString(content, i, (i + 1 < content.Length) ? 2 : 1));
                     i += 2;
                 }
             }
@@ -146,8 +146,8 @@ namespace dalridor
                     {
                         the = i + 2;
                         num = true;
-                        if (content[the] == ';') num = false;
-                        while (content[the] != ';')
+                        if (the >= content.Length || content[the] == ';') num = false;
+                        while (the < content.Length && content[the] != ';')
                         {
                             if (content[the] < '0' || content[the] > '9')
                                 num = false;
@@ -260,8 +260,8 @@ namespace dalridor
                     else if (belnelix_byte_function.byte_cmp(content, i, Encoding.GetEncoding(936).GetBytes("<img src="), 9))
                     {
                         int tag = i + 9;
-                        bool flag = true;
-                        while (content[tag] != '>')
+                        bool flag = tag < content.Length;
+                        while (flag && content[tag] != '>')
                         {
                             if (content[tag] == '<')
                             {
@@ -338,7 +338,7 @@ namespace dalridor
                 }
                 else
                 {
-                    sb.Append(Encoding.GetEncoding(936).GetString(content, i, 2));
+                    sb.Append(Encoding.GetEncoding(936).GetString(content, i, (i + 1 < content.Length) ? 2 : 1));
                     i += 2;
                 }
             }
