@@ -342,6 +342,14 @@ namespace dalridor
                 IPHostEntry obtainip = Dns.GetHostEntry(str);
                 IPAddress[] address = obtainip.AddressList;
                 Ip = address[0].ToString();
+                foreach (IPAddress a in address)
+                {
+                    if (a.AddressFamily == AddressFamily.InterNetwork)
+                    {
+                        Ip = a.ToString();
+                        break;
+                    }
+                }
             }
             catch (System.Exception e)
             {
