@@ -280,6 +280,12 @@ namespace dalridor
 
         }
         
+        private static void ensurespace(ref byte[] buf, int need)
+        {
+            if (need > buf.Length)
+                Array.Resize(ref buf, Math.Max(need, buf.Length * 2));
+        }
+
         /// <summary>
         /// 获取一个网页，并完成修改该网页（主要是修改URL）
         /// 返回null表示 无法使用指定方式获取网页
@@ -340,7 +346,7 @@ namespace dalridor
             // The page is re-encoded as code page 936 so the scanner below can walk it byte by
             // byte. For pages decoded as UTF-8, characters outside 936 are replaced here.
             byte[] htmldatat = System.Text.Encoding.GetEncoding(936).GetBytes(strhtml);
-            // Rewritten output must stay within twice the input length, or Array.Copy throws.
+            // Starts at twice the input length and grows when the rewritten output needs more.
             byte[] outtempbyte = new byte[htmldatat.Length * 2];
             int j, k;
             j = 0;
@@ -363,6 +369,7 @@ namespace dalridor
                         tempstring = string.Format("<a href=\"{0}\"><font color=\"red\">{1}</font></a>",
                             tempuser.showurl(), tempuser.showlabel());
                         tempinfo = Encoding.GetEncoding(936).GetBytes(tempstring);
+                        ensurespace(ref outtempbyte, k + tempinfo.Length);
                         Array.Copy(tempinfo, 0, outtempbyte, k, tempinfo.Length);
                         k = k + tempinfo.Length;
                     }
@@ -386,6 +393,7 @@ namespace dalridor
                                 tempuser.showurl(), tempuser.showlabel());
                         }
                         tempinfo = Encoding.GetEncoding(936).GetBytes(tempstring);
+                        ensurespace(ref outtempbyte, k + tempinfo.Length);
                         Array.Copy(tempinfo, 0, outtempbyte, k, tempinfo.Length);
                         k = k + tempinfo.Length;
                     }
@@ -401,6 +409,7 @@ namespace dalridor
                                 tempuser.showurl(), tempuser.showlabel());
                         }
                         tempinfo = Encoding.GetEncoding(936).GetBytes(tempstring);
+                        ensurespace(ref outtempbyte, k + tempinfo.Length);
                         Array.Copy(tempinfo, 0, outtempbyte, k, tempinfo.Length);
                         k = k + tempinfo.Length;
                     }
@@ -408,6 +417,7 @@ namespace dalridor
                     {
                         // A byte above 128 is copied together with the following byte so a
                         // double-byte character is never split.
+                        ensurespace(ref outtempbyte, k + 2);
                         if (htmldatat[j] <= 128)
                         {
                             outtempbyte[k] = htmldatat[j];
