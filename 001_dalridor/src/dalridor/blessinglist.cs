@@ -205,7 +205,7 @@ namespace dalridor
             {
                 dictblessing db = getsingle(c.ToString());
                 if (db == null) continue;
-                if (db.boy_or_girl == 3)
+                if (db.boy_or_girl == 0)
                 {
                     // Add-one smoothing, e.g. boynum 7 and girlnum 1 give 8*100/10 = 80, a boy
                     // warning. Counts of 0 and 0 give 50.
