@@ -317,12 +317,13 @@ namespace dalridor
                 while (_Index < img_addr.Length)  //过滤特殊符号 /
                 {
                     if (img_addr[_Index] == '\\') img_addr[_Index] = (byte)'/';
-                    // A ':' preceded by 'p' or 'P' is taken as part of the scheme, as in "http:".
+                    // A ':' preceded by 'p', 'P', 's' or 'S' is taken as part of the scheme, as in
+                    // "http:" or "https:".
                     // Any other ':' must be followed by a bytetoint value from 1 to 10000, or the
                     // image is dropped.
                     if (img_addr[_Index] == ':' && _Index + 1 < img_addr.Length)
                     {
-                        if (img_addr[_Index - 1] != 'p' && img_addr[_Index - 1] != 'P')
+                        if (img_addr[_Index - 1] != 'p' && img_addr[_Index - 1] != 'P' && img_addr[_Index - 1] != 's' && img_addr[_Index - 1] != 'S')
                         {
                             int _Portnum = belnelix_byte_function.bytetoint(img_addr, _Index + 1);
                             if (_Portnum == 0 || _Portnum > 10000) return ans;
@@ -525,6 +526,7 @@ namespace dalridor
             int NUM_LastUrl = -1;
             byte[] http = Encoding.GetEncoding("gb2312").GetBytes("http");
             int _Url_Offset = 0;
+            bool ifSchemeRelative = false;
             if (belnelix_byte_function.byte_icmp(url, http, http.Length)) NUM_LastUrl = -1;
             else if (belnelix_byte_function.bytes_findnum(parent, '/') < 2) NUM_LastUrl = -1;
             else
@@ -551,6 +553,7 @@ namespace dalridor
 
                         {
                             NUM_LastUrl = 10;
+                            if (_Url_Offset == 1) ifSchemeRelative = true;
                         }
                         else
                         {
@@ -585,7 +588,12 @@ namespace dalridor
                 else
                 {
                     _Temp = parent.Length;
-                    if (dalridor.belnelix_byte_function.bytes_findnum(parent, '/') > 2)
+                    if (ifSchemeRelative)
+                    {
+                        _Temp = dalridor.belnelix_byte_function.bytes_findbyte(parent, '/', 2);
+                        if (_Temp == -1) _Temp = parent.Length;
+                    }
+                    else if (dalridor.belnelix_byte_function.bytes_findnum(parent, '/') > 2)
                     {
                         int LLLLEEEE = dalridor.belnelix_byte_function.bytes_findnum(parent, '/') - NUM_LastUrl;
                         if (LLLLEEEE <= 2) LLLLEEEE = 3;
