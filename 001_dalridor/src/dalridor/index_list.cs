@@ -44,9 +44,9 @@ namespace dalridor
         public System.Collections.Generic.List<Obejct_int> list = new System.Collections.Generic.List<Obejct_int>();
         private static int CompareDinosByLength(Obejct_int x, Obejct_int y)
         {
-            // Sorts by num descending, then by mark descending. The combined key keeps that order
-            // only while marks stay under 10000.
-            return (y.num * 10000 + y.mark) - (x.num * 10000 + x.mark);
+            // Sorts by num descending, then by mark descending.
+            if (y.num != x.num) return y.num.CompareTo(x.num);
+            return y.mark.CompareTo(x.mark);
         }
     }
 
@@ -193,6 +193,7 @@ namespace dalridor
                 System.Collections.Generic.List<int> geteigen = single.show_geteigen();
                 foreach (int index in geteigen)
                 {
+                    if (index >= max_index_num) continue;
                     foreach (int groupid in indexlist[index])
                     {
                         if (index < max_index_num)
@@ -336,53 +337,59 @@ namespace dalridor
         }
         public System.Collections.Generic.List<getgroupnewsstore> showmaxindex()
         {
-            int mypercent = 200;
-            System.Collections.Generic.List<int>[] rettemp = new System.Collections.Generic.List<int>[mypercent];
-            System.Array.Clear(rettemp, 0, mypercent);
-            // Keeps the 200 largest posting lists of size 4 or more, in descending size. A tie is
-            // placed ahead of the list already there.
-            foreach (System.Collections.Generic.List<int> temp in indexlist )//提取出最大前200个索引
+            lock (this)
             {
-                if (temp.Count < 4) continue;
-                for (int i = 0; i < mypercent; i++)
+                int mypercent = 200;
+                System.Collections.Generic.List<int>[] rettemp = new System.Collections.Generic.List<int>[mypercent];
+                System.Array.Clear(rettemp, 0, mypercent);
+                // Keeps the 200 largest posting lists of size 4 or more, in descending size. A tie is
+                // placed ahead of the list already there.
+                foreach (System.Collections.Generic.List<int> temp in indexlist )//提取出最大前200个索引
                 {
-                    if (rettemp[i] == null)
+                    if (temp.Count < 4) continue;
+                    for (int i = 0; i < mypercent; i++)
                     {
-                        rettemp[i] = temp;
-                        break;
-                    }
-                    if (temp.Count >= rettemp[i].Count)
-                    {
-                        for (int j = mypercent - 1; j > i; j--)
+                        if (rettemp[i] == null)
                         {
-                            rettemp[j] = rettemp[j - 1];
+                            rettemp[i] = temp;
+                            break;
                         }
-                        rettemp[i] = temp;
-                        break;
+                        if (temp.Count >= rettemp[i].Count)
+                        {
+                            for (int j = mypercent - 1; j > i; j--)
+                            {
+                                rettemp[j] = rettemp[j - 1];
+                            }
+                            rettemp[i] = temp;
+                            break;
+                        }
                     }
                 }
+                int[] getmark = new int[mypercent];
+                System.Array.Clear(getmark, 0, mypercent) ;
+                //最简单直接的寻找最大数
+                System.Collections.Generic.List<getgroupnewsstore> ss = new System.Collections.Generic.List<getgroupnewsstore>();
+                getgroupnewsstore retfristgroup = getnewsgroup(rettemp, getmark);//第一组
+                // The loop stops at the first empty result. That also happens when a found cluster has
+                // no id shared twice. Only clusters with more than 4 ids are returned.
+                while(retfristgroup.groupid.Count != 0) {
+                    if (retfristgroup.groupid.Count > 4) ss.Add(retfristgroup);
+                    retfristgroup = getnewsgroup(rettemp, getmark);
+                }
+                return ss;
             }
-            int[] getmark = new int[mypercent];
-            System.Array.Clear(getmark, 0, mypercent) ;
-            //最简单直接的寻找最大数
-            System.Collections.Generic.List<getgroupnewsstore> ss = new System.Collections.Generic.List<getgroupnewsstore>();
-            getgroupnewsstore retfristgroup = getnewsgroup(rettemp, getmark);//第一组
-            // The loop stops at the first empty result. That also happens when a found cluster has
-            // no id shared twice. Only clusters with more than 4 ids are returned.
-            while(retfristgroup.groupid.Count != 0) {
-                if (retfristgroup.groupid.Count > 4) ss.Add(retfristgroup);
-                retfristgroup = getnewsgroup(rettemp, getmark);
-            }
-            return ss;
         }
         public byte[] madetobyte()
         {
             //主要元素有三个，采用自带的二进制转换函数
             belnelix_classsave_function ss = new belnelix_classsave_function();
             // Three named entries are saved: postings, next group id and posting count.
-            ss.addsingle("indexlist", indexlistmadetobyte());
-            ss.addsingle("bengroupid", BitConverter.GetBytes(bengroupid));
-            ss.addsingle("indexlistnum", BitConverter.GetBytes(indexlistnum));
+            lock (this)
+            {
+                ss.addsingle("indexlist", indexlistmadetobyte());
+                ss.addsingle("bengroupid", BitConverter.GetBytes(bengroupid));
+                ss.addsingle("indexlistnum", BitConverter.GetBytes(indexlistnum));
+            }
             return ss.makebyte();
         }
         public bool init(byte[] con)
