@@ -115,7 +115,7 @@ namespace dalridor
         public int init(byte[] content)
         {
             int finger = 5;
-            int len = content.Length;
+            int len = content.Length - finger;
 
 
             int num = 0;
