@@ -276,8 +276,8 @@ namespace quadeto
                     bitmap.EndInit();
                     i_chinamap.Source = bitmap;
                 }
-                // The flag position below uses i_chinamap.ActualWidth and ActualHeight. It is only
-                // right if the map has been laid out by this point.
+                // The flag position below uses i_chinamap.ActualWidth and ActualHeight, which stay
+                // zero until the map is laid out; Window_ContentRendered places the flag again.
                 this.Show();
                 //显示地图内容
                 baby_area_manage ba = mainareadata.getsingle(this.cbb_area.Text, this.cbb_bigarea.Text);
@@ -1168,14 +1168,17 @@ namespace quadeto
         }
 
         /// <summary>
-        /// On page 2 this adds the area picture after the first render. It also removes the
-        /// "loading picture" suffix from the title.
+        /// On page 2 this places the flag on the laid-out map and adds the area picture after the
+        /// first render. It also removes the "loading picture" suffix from the title.
         /// </summary>
         private void Window_ContentRendered(object sender, EventArgs e)
         {
             if (babyinfo.changeposition == 2)
             {
                 baby_area_manage babyarea = mainareadata.getsingle(this.cbb_area.Text, this.cbb_bigarea.Text);
+                double nmargin_left = babyarea.map_x / 700 * i_chinamap.ActualWidth - 10;
+                double nmargin_top = babyarea.map_y / 700 * i_chinamap.ActualHeight - 15;
+                i_flag.Margin = new Thickness(nmargin_left, nmargin_top, 0, 0);
                 this.rtb_area_info.Document.Blocks.Clear();
                 rtb_area_info.Document.Blocks.AddRange(get_area_document(babyarea, true).Blocks.ToArray());
                 title_bar.Text = "取名导向-出生地设定";
