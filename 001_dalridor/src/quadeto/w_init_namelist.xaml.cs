@@ -128,6 +128,7 @@ namespace quadeto
             catch
             {
                 MessageBox.Show("初始化名字线程出错!");
+                close = true;
             }
         }
 
