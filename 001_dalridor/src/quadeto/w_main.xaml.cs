@@ -206,6 +206,8 @@ namespace quadeto
         public bool showclickchange = true;
         //用户选中的名字
         public babygetname.wpf_userselectresult userselect = new babygetname.wpf_userselectresult();       
+        //用户选中列表是否已从文件加载
+        private bool userselectloaded = false;
 
 
         //9个姓名显示列表
@@ -294,11 +296,12 @@ namespace quadeto
             {
                 //加载用户选中列表
                 string selectfilename = string.Format("{0}\\userselect.user", userdatapath);
-                // Reads the saved shortlist each time this runs.
-                if (File.Exists(selectfilename))
+                // Reads the saved shortlist only the first time this runs.
+                if (!userselectloaded && File.Exists(selectfilename))
                 {
                     userselect.loadfromfile_Compress(selectfilename);
                 }
+                userselectloaded = true;
 
                 f_showbabyinfo.Document.Blocks.Clear();
                 f_showbabyinfo.Document.Blocks.AddRange(babyinfo.showbabyinfo(localdict).Blocks.ToArray());
@@ -580,7 +583,7 @@ namespace quadeto
                 program_main.Visibility = Visibility.Hidden;
 
                 //获取可执行文件目录
-                exefilepath = Directory.GetCurrentDirectory().ToString();
+                exefilepath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
                 //创建用户目录
                 user_file_path = Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
