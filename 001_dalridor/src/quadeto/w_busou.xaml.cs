@@ -246,8 +246,8 @@ namespace quadeto
         //添加快捷键ESC退出界面
         private void CommandBinding_closewindow_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            // Escape closes the window only when Activate reports success.
-            if (this.Activate())
+            // Escape closes the window only while it is active.
+            if (this.IsActive)
             {
                 e.CanExecute = true;
             }

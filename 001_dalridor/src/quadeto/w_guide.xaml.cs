@@ -1131,9 +1131,8 @@ namespace quadeto
 
         private void CommandBinding_closewindow_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            // Activate() runs on every CanExecute query, so the query itself brings the window to
-            // the front. Close is enabled only when activation succeeds.
-            if (this.Activate())
+            // Close is enabled only while this window is active.
+            if (this.IsActive)
             {
                 e.CanExecute = true;
             }

@@ -45,8 +45,8 @@ namespace quadeto
 
         private void CommandBinding_closewindow_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            // The Close command is enabled only while Activate() succeeds for this window.
-            if (this.Activate())
+            // The Close command is enabled only while this window is active.
+            if (this.IsActive)
             {
                 e.CanExecute = true;
             }

@@ -76,7 +76,7 @@ namespace quadeto
 
         private void CommandBinding_closewindow_CanExecute(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e)
         {
-            if (this.Activate())
+            if (this.IsActive)
             {
                 e.CanExecute = true;
             }

@@ -262,9 +262,8 @@ namespace quadeto
 
         private void CommandBinding_closewindow_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            // Both commands are enabled only while Activate succeeds in bringing this window
-            // forward.
-            if (this.Activate())
+            // Both commands are enabled only while this window is active.
+            if (this.IsActive)
             {
                 e.CanExecute = true;
             }
