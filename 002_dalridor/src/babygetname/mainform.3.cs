@@ -60,7 +60,7 @@ namespace babygetname
             //名字评估
             string targetstr = localdict.getnamepinyin(surname + name, surname.Length).Replace(",", " ");
             string baiduzhidaostring="";
-            string showstr = estimatename(surlist, namelist, tb_surname.Text, tb_name.Text, localnames, targetstr,ref baiduzhidaostring);
+            string showstr = estimatename(surlist, namelist, surname, name, localnames, targetstr,ref baiduzhidaostring);
             WriteHtml(showstr, wb_nameestimate_estimateshow);
             //取名评价
             string critstr=critiquename(surname, name, localnames);
@@ -77,7 +77,7 @@ namespace babygetname
             //跳转页面
             tb_estimate_show.SelectTab(tp_estimate_total);
             //相似姓名
-            List<singlefamous> samelist = famouslist.getsimilarlist(tb_name.Text, tb_surname.Text, localdict);
+            List<singlefamous> samelist = famouslist.getsimilarlist(name, surname, localdict);
             
             dgv_nameestimate_similarname.Rows.Clear();
             foreach (singlefamous onefamous in samelist)
