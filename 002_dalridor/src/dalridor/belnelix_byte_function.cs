@@ -98,9 +98,8 @@ namespace dalridor
             int i = 0;
             for (int j = ben; j < end; j++)
             {
-                // Bytes of 32 or below are skipped but still advance i, so con[k] always stays
-                // paired with sor[ben+k] and a skipped slot keeps whatever con held. Copying stops
-                // once con is full.
+                // Bytes of 32 or below are skipped and do not advance i, so the kept bytes are
+                // packed together at the start of con. Copying stops once con is full.
                 if (sor[j] > 32)
                 {
                     if (i >= con.Length) return;
@@ -109,7 +108,7 @@ namespace dalridor
                 }
                 else
                 {
-                    i++;
+                    continue;
                 }
             }
         }
@@ -222,11 +221,10 @@ namespace dalridor
             try
             {
                 int j = pInput.Length;
-                // Output room is twice the input, and growth past that throws and returns null.
-                // Four one-byte matches replaced by three bytes each need 12 bytes, but only 8
-                // exist.
-                byte[] ret = new byte[j*2];
-                Array.Clear(ret, 0, j * 2);
+                // Output room is the input length times the larger of 2 and the replacement
+                // length, enough even when every input byte starts a match.
+                byte[] ret = new byte[j * Math.Max(2, pDst.Length)];
+                Array.Clear(ret, 0, ret.Length);
                 int i = 0;
                 int num = 0;
                 while (i < j)
