@@ -295,6 +295,8 @@ namespace orc_getchars
             {
                 lattice_str = new byte[(fun.savelist[find]).con.Length];
                 Array.Copy(fun.savelist[find].con, lattice_str, fun.savelist[find].con.Length);
+                soucepic = new byte[lattice_str.Length];
+                Array.Copy(lattice_str, soucepic, lattice_str.Length);
             }
 
             find = fun.find("img_length", 0);
@@ -439,7 +441,7 @@ namespace orc_getchars
             // y is a display coordinate. Each kept row ending above y, after earlier strips are
             // taken off, adds a 24-line strip that is subtracted. With rows ending at 30 and 70
             // and y = 120, 30 < 120 and then 70 < 96, so y becomes 72.
-            if ((y < 0) || (y >= show_img_length())) return;
+            if ((y < 0) || (y >= this.show_length)) return;
             int addnum = 0;
             foreach (rowcharslist rowchars in this.charslistfromimg.chars)
             {
