@@ -204,8 +204,9 @@ namespace dalridor
         /// </summary>
         public static string autosave(byte[] savecon,string path)
         {
-            // Loops without limit, retrying every second until a file named by the current
-            // millisecond with extension gif can be created. Returns that path.
+            // Retries every second until a file named by the current millisecond with extension
+            // gif can be created, and returns that path. A missing or unwritable folder throws to
+            // the caller.
             FileStream fs;
             BinaryWriter bytewriter;
             StringBuilder filename = new StringBuilder(100);
@@ -228,6 +229,14 @@ namespace dalridor
                     {
                         System.Threading.Thread.Sleep(1000);
                     }
+                }
+                catch (DirectoryNotFoundException)
+                {
+                    throw;
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    throw;
                 }
                 catch
                 {

@@ -104,7 +104,7 @@ namespace orc_getchars
                 cli.addsingle("imglist", imglist[i].madetobyte());
             }
             cli.addsingle("warning", BitConverter.GetBytes(warning));
-            cli.addsingle("parenturl", System.Text.Encoding.GetEncoding(936).GetBytes(parenturl));
+            cli.addsingle("parenturl", System.Text.Encoding.GetEncoding(936).GetBytes(parenturl ?? ""));
             return cli.makebyte();
         }
         //从字节初始
@@ -335,12 +335,12 @@ namespace orc_getchars
                 {
                     tempdis[k] = 47;
                 }
-                // A colon after 'p' or 'P', as in "http:", counts as the scheme separator. Any
-                // other colon must be followed by a port that bytetoint reads as 1 to 30000, or
-                // the address is rejected.
+                // A colon after 'p', 'P', 's' or 'S', as in "http:" or "https:", counts as the
+                // scheme separator. Any other colon must be followed by a port that bytetoint
+                // reads as 1 to 30000, or the address is rejected.
                 if (tempdis[k] == ':' && (k + 1) < tempdis.Length)
                 {
-                    if (tempdis[k - 1] != 'p' && tempdis[k - 1] != 'P')
+                    if (tempdis[k - 1] != 'p' && tempdis[k - 1] != 'P' && tempdis[k - 1] != 's' && tempdis[k - 1] != 'S')
                     {
                         int portns = belnelix_byte_function.bytetoint(tempdis, k + 1);
                         if (portns == 0 || portns > 30000)
@@ -477,7 +477,8 @@ namespace orc_getchars
         {
             // The file name comes from the local time to the millisecond and always ends in
             // ".gif", whatever the content. If the name exists or creating the file throws, it
-            // waits one second and tries again; the loop has no other exit.
+            // waits one second and tries again, except that a missing or unwritable folder
+            // throws to the caller.
             System.IO.FileStream tempfilest;
             System.Text.StringBuilder strb = new System.Text.StringBuilder(100);
             System.IO.BinaryWriter bitwt;
@@ -500,6 +501,14 @@ namespace orc_getchars
                     {
                         System.Threading.Thread.Sleep(1000);
                     }
+                }
+                catch (System.IO.DirectoryNotFoundException)
+                {
+                    throw;
+                }
+                catch (System.UnauthorizedAccessException)
+                {
+                    throw;
                 }
                 catch
                 {
@@ -528,10 +537,10 @@ namespace orc_getchars
         public void deltempimg()
         {
             // Entries from loadfilesfrompath and addsinglepic point at the source file itself, so
-            // those files are deleted too. Delete errors are ignored.
+            // those files are skipped. Delete errors are ignored.
             foreach (orcimg node in imglist)
             {
-                if (node.downloadsuc == true)
+                if (node.downloadsuc == true && node.imgsavefilename != node.imgurl)
                 {
                     try
                     {
