@@ -28,11 +28,15 @@ namespace tests
 
             Assert.Equal(1UL, belnelix_encode.IsUTF8(Encoding.UTF8.GetBytes("你好"), 6));
             Assert.Equal(0UL, belnelix_encode.IsUTF8(gbk("你好"), 4));
+            Assert.Equal(0UL, belnelix_encode.IsUTF8(new byte[] { (byte)'A', 0xA1, (byte)'B' }, 3));
             Assert.Equal("你好!", Encoding.UTF8.GetString(belnelix_encode.ToChangeCode(Encoding.ASCII.GetBytes("&#20320;&#x597D;!"))));
 
             GetQueryString query = new GetQueryString("http://www/page/index?id=2345&time=345");
             Assert.Equal("2345", query.getguery("ID"));
             Assert.Null(query.getguery("name"));
+            query = new GetQueryString("http://www/page/index#time=345,id=2345");
+            Assert.Equal("345", query.getguery("time"));
+            Assert.Equal("2345", query.getguery("id"));
 
             bool yearmissing = true;
             Assert.Equal(new DateTime(2011, 12, 28).ToString(), TraditionalToSimplified.SourceTime("发布于2011年12月28日", ref yearmissing));

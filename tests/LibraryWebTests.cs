@@ -164,6 +164,12 @@ namespace tests
                 Assert.Contains("<font color=\"green\">第二条本地新闻标题</font>", marked);
                 Assert.Contains("<font color=\"purple\">论坛里面的讨论帖子</font>", marked);
                 Assert.Contains("<font color=\"red\">体育</font>", marked);
+                // short links written out in full take more than twice the page's size
+                web.page("/links.html", string.Concat(Enumerable.Repeat("<a href=\"/n/1.html\">新</a>", 30)));
+                marked = localweb.ungbk(rule.getchangehtml(web.url("/links.html")));
+                Assert.Equal(30, marked.Split(new[] { web.url("/n/1.html") }, StringSplitOptions.None).Length - 1);
+                // "//host/path" keeps the page's scheme and leaves its host
+                Assert.Equal("http://g.cn/css/a.css", localweb.ungbk(html_operate.bytes_addhttp(gbk("//g.cn/css/a.css"), gbk("http://a.com/x/y.html"))));
 
                 string file = Path.Combine(TempFolder.Create(), "rule.url");
                 Assert.True(rule.savetofile(file));
@@ -210,6 +216,7 @@ namespace tests
                 Assert.Equal(2, pages);
                 Assert.Equal("文章标题", loaded.showcatchlist("标题").result);
                 Assert.Equal("第一页正文。第二页正文。", loaded.showcatchlist("内容").result);
+                Assert.Equal("https://a.com/news/", localweb.ungbk(belnelix_distill_function.getbaseurl(gbk("<base href=\"https://a.com/news/\">"), gbk("http://b.com/x.html"))));
 
                 ret_stringoperate all = belnelix_distill_function.catchcontent("<i>甲</i><i>乙</i>", 0, "<i>", "</i>", false, false, true);
                 Assert.Equal(2, all.ret);
@@ -227,6 +234,10 @@ namespace tests
                 belnelix_htmltowml.htmltowmlcontent(gbk("<a href=\"/x\">看</a>甲<img src=\"p\"")));
             Assert.Equal("&lt;b&gt;A＆B&lt;/b&gt;",
                 belnelix_htmltowml.htmltowmltitle(gbk("<b>A&B</b>")));
+            // content cut off after "&#", "<img src=" or a lead byte ends without reading past it
+            Assert.Equal("A＆#", belnelix_htmltowml.htmltowmlcontent(gbk("A&#")));
+            Assert.Equal("甲&lt;img　src=", belnelix_htmltowml.htmltowmlcontent(gbk("甲<img src=")));
+            Assert.Equal("A", belnelix_htmltowml.htmltowmltitle(new byte[] { (byte)'A', 0xC4 }));
 
             using (localweb web = new localweb())
             {

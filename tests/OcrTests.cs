@@ -73,6 +73,19 @@ namespace tests
         }
 
         [Fact]
+        public void UsersPicturesAreKeptByTheTempCleanupAndTheirListSaves()
+        {
+            string folder = TempFolder.Create();
+            using (Bitmap page = new Bitmap(40, 40))
+                page.Save(Path.Combine(folder, "page.gif"), System.Drawing.Imaging.ImageFormat.Gif);
+            imglists imgs = new imglists();
+            Assert.Equal(1, imgs.loadfilesfrompath(folder, 170, false, 21, 32));
+            Assert.True(imgs.savetofile(Path.Combine(folder, "list.data")));
+            imgs.deltempimg();
+            Assert.True(File.Exists(Path.Combine(folder, "page.gif")));
+        }
+
+        [Fact]
         public void BlankImageYieldsNoCharacters()
         {
             imgcharlist img = cut("");

@@ -23,8 +23,15 @@ namespace tests
                 w.Get<TextBox>("tb_name").Text = "翔";
             });
             w.Call("btn_estimate_Click", null, EventArgs.Empty);
-            Assert.Contains("总分", w.Run(() => WelravanGuideTests.Html(w.Get<WebBrowser>("wb_nameestimate_estimateshow"))));
+            string estimate = w.Run(() => WelravanGuideTests.Html(w.Get<WebBrowser>("wb_nameestimate_estimateshow")));
+            Assert.Contains("总分", estimate);
             Assert.Contains("翔", w.Run(() => WelravanGuideTests.Html(w.Get<WebBrowser>("wb_dict_infoshow"))));
+            Assert.Contains("刘翔", w.Run(() => w.Get<DataGridView>("dgv_nameestimate_similarname").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToList()));
+
+            // Spaces typed around the names change neither the estimate nor the namesakes.
+            w.Run(() => { w.Get<TextBox>("tb_surname").Text = " 王"; w.Get<TextBox>("tb_name").Text = "翔 "; });
+            w.Call("btn_estimate_Click", null, EventArgs.Empty);
+            Assert.Equal(estimate, w.Run(() => WelravanGuideTests.Html(w.Get<WebBrowser>("wb_nameestimate_estimateshow"))));
             Assert.Contains("刘翔", w.Run(() => w.Get<DataGridView>("dgv_nameestimate_similarname").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToList()));
         }
 
