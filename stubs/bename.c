@@ -1,5 +1,5 @@
 /* Stand-in for the native library bename.dll that c_namefunction.countsolartime imports
- * (001_dalridor/src/c_namefunction/countsolartime.cs). Built by dalridor/dalridor.csproj into
+ * (src/c_namefunction/countsolartime.cs). Built by dalridor/dalridor.csproj into
  * libbename.so, which Mono finds for DllImport("bename.dll") beside the assemblies.
  *
  * Both calls take a longitude in degrees east and a clock time as seconds from 1970 counted on

@@ -1,13 +1,13 @@
 #!/usr/bin/env python3
 """Stand-in for the TCP file store server that dalridor.con_server_single talks to
-(001_dalridor/src/dalridor/con_server.cs: id_heartbeat, get_serverid, refercontent, recv_file).
+(src/dalridor/con_server.cs: id_heartbeat, get_serverid, refercontent, recv_file).
 
 Every packet: u32 length (bytes after this field), u16 type, u16 number, payload, u8 check
 (XOR of every byte from the type on), little-endian; ids (kid, fid, rid) are 16 zero-padded bytes.
   0x1101 heartbeat   u32 time                        -> 0x1102 u16 status, u32 time, 2 zero   (17 bytes)
   0x1001 get id      kid                             -> 0x1002 u16 status, kid, fid, rid      (59 bytes)
   0x1003 upload      kid, fid, rid, u32 n, n bytes   -> 0x1004 u16 status                     (11 bytes)
-         (0x1103 -> 0x1104 as in 002_dalridor/src/dalridor/refercontent.cs)
+         (0x1103 -> 0x1104 as in src/dalridor/refercontent.cs)
   0x1005 download    kid, fid, rid                   -> 0x1006 u16 status, kid, fid, rid, 2 zero,
                                                         u32 upload time, u32 n, n bytes (69+n bytes)
                                                         or, if nothing is stored, u16 status (11 bytes)
