@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for the update and activation server (www.babyname.example and www.vendor.example,
 port 8080) that both programs call: mainform.countusernamethread (src/babygetname/
-mainform.2.cs), w_main.countusernamethread and w_check_userstyle.user_register (src/
+mainform.Startup.cs), w_main.countusernamethread and w_check_userstyle.user_register (src/
 quadeto/).
 
   /update?computermark=...&error=...&edition=...&ios=...&memory=...&runtime=...

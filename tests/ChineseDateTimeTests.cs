@@ -19,7 +19,7 @@ namespace tests
             return Encoding.GetEncoding(936).GetBytes(s);
         }
 
-        // The 生日分析 tab (mainform.4 btn_jisuan_Click): 立春 2024 fell at 16:27 Beijing time, after
+        // The 生日分析 tab (mainform btn_jisuan_Click): 立春 2024 fell at 16:27 Beijing time, after
         // 1 January and before the lunar new year (10 February).
         [Fact]
         public void BirthdayTabPillarsChangeAtLichunAndShowTheStarSign()
