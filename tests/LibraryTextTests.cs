@@ -16,7 +16,6 @@ namespace tests
     {
         static byte[] gbk(string s) { return Encoding.GetEncoding(936).GetBytes(s); }
 
-        // L6
         [Fact]
         public void ChineseTextHelpers()
         {
@@ -45,7 +44,7 @@ namespace tests
             Assert.False(TraditionalToSimplified.IsBG2312('a'));
         }
 
-        // L7: log files rotate after lognum lines and are renamed when closed
+        // log files rotate after lognum lines and are renamed when closed
         [Fact]
         public void LogRotatesAndMonitorSendsOverUdp()
         {
@@ -78,7 +77,7 @@ namespace tests
             Assert.Equal("第三行\r\n", File.ReadAllText(files[1], Encoding.GetEncoding(936)));
         }
 
-        // L7: the UDP name check against a one_and_only store served on loopback
+        // the UDP name check against a one_and_only store served on loopback
         [Fact]
         public void NameCheckOverUdpAddsThenFinds()
         {
@@ -114,7 +113,6 @@ namespace tests
             Assert.Equal(1, store.show_his_num());
         }
 
-        // L9
         [Fact]
         public void NearIdenticalNewsAreSimilarAndGroupTogether()
         {
@@ -165,7 +163,6 @@ namespace tests
             }
         }
 
-        // L10
         [Fact]
         public void ImageFingerprintAndThumbnail()
         {

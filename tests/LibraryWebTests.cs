@@ -76,7 +76,6 @@ namespace tests
     {
         static byte[] gbk(string s) { return localweb.gbk(s); }
 
-        // L1
         [Fact]
         public void DownloadFollowsRedirectAndUnzips()
         {
@@ -102,7 +101,7 @@ namespace tests
             }
         }
 
-        // L2: the download queue's item fetched through a proxy; it counts only when its mark is on the page
+        // the download queue's item fetched through a proxy; it counts only when its mark is on the page
         [Fact]
         public void QueuedUrlDownloadsThroughProxyAndChecksItsMark()
         {
@@ -123,7 +122,6 @@ namespace tests
             }
         }
 
-        // L3
         [Fact]
         public void CrawlRuleCountsNewArticlesOfScreenedDomainsAndSurvivesSaving()
         {
@@ -187,7 +185,6 @@ namespace tests
             }
         }
 
-        // L4
         [Fact]
         public void ExtractionRulesCutFieldsAndFollowNextPages()
         {
@@ -224,7 +221,6 @@ namespace tests
             }
         }
 
-        // L5
         [Fact]
         public void HtmlBecomesWmlAndWapPagesAreRead()
         {
@@ -268,7 +264,6 @@ namespace tests
             Assert.False(seen.checkwap_and_addsingle(pages[2]));
         }
 
-        // L11
         [Fact]
         public void NovelPageAndChaptersAreParsed()
         {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace tests
 {
-    /// <summary>W2 guided recommendation, W4 name details, W5 the 备选 list, through mainform as Main creates it.</summary>
+    /// <summary>Guided recommendation, name details and the 备选 list, through mainform as Main creates it.</summary>
     [Collection("welravan")]
     public class WelravanGuideTests
     {

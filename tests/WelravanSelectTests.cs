@@ -8,7 +8,7 @@ using Xunit;
 
 namespace tests
 {
-    /// <summary>W3 self-service selection and W9 menu tools behind the checks, through mainform as Main creates it.</summary>
+    /// <summary>Self-service selection and the menu tools behind the checks, through mainform as Main creates it.</summary>
     [Collection("welravan")]
     public class WelravanSelectTests
     {

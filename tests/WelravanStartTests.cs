@@ -8,7 +8,7 @@ using Xunit;
 
 namespace tests
 {
-    /// <summary>W1 behind the checks: initform on the shipped data; the paths that end the program run as a child process.</summary>
+    /// <summary>The start behind the checks: initform on the shipped data; the paths that end the program run as a child process.</summary>
     [Collection("welravan")]
     public class WelravanStartTests
     {

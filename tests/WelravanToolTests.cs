@@ -8,7 +8,7 @@ using Xunit;
 
 namespace tests
 {
-    /// <summary>W6 name evaluation, W7 birthday analysis and W8 reading aloud, through mainform as Main creates it.</summary>
+    /// <summary>Name evaluation, birthday analysis and reading aloud, through mainform as Main creates it.</summary>
     [Collection("welravan")]
     public class WelravanToolTests
     {
