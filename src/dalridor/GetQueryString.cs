@@ -32,8 +32,8 @@ namespace dalridor
             // must follow '?', '&', ';', '#' or ',' and is matched ignoring case; the value runs to
             // the next '&', ',', space or end. For example, "?id=2345&time=345" gives "2345".
             // Returns null when there is no match.
-            Regex function = new Regex("(?<=[\\?&;#,]" + query + "=)([^ &,]+)(?=&|$|,| )", RegexOptions.IgnoreCase);
-            Match m = function.Match(url);
+            Regex regex = new Regex("(?<=[\\?&;#,]" + query + "=)([^ &,]+)(?=&|$|,| )", RegexOptions.IgnoreCase);
+            Match m = regex.Match(url);
             if (m.Success) retu = m.Value;
             return retu;
         }

@@ -58,7 +58,7 @@ namespace dalridor
                 }
                 return false;
             }
-            catch (Exception ex) { Console.WriteLine(ex.Message.ToString());return false; }
+            catch (Exception ex) { Console.WriteLine(ex.Message);return false; }
         }
         //进行字符转换
         public static String ToSimplified(String str)
@@ -111,9 +111,7 @@ namespace dalridor
                 {
                     str = str.Substring(str.IndexOf(".jpg"));
                 }
-                // Despite its name, this stays true only when the text has no digit at all, which
-                // returns null below.
-                bool onlyNum = true;
+                bool nodigit = true;
                 char[] chr = str.ToCharArray();
                 int numcount = 0;
                 bool havenum = false;
@@ -138,7 +136,7 @@ namespace dalridor
                     }
                     if (chr[i] >= '0' && chr[i] <= '9')
                     {
-                        onlyNum = false;
+                        nodigit = false;
                         numcount++;
                         // havenum marks a run of exactly four digits ended by a non-digit or the
                         // end of the text: "2020年" sets it, "12345" does not.
@@ -153,7 +151,7 @@ namespace dalridor
                         numcount = 0;
                     }
                 }
-                if (onlyNum) return null;
+                if (nodigit) return null;
                 //0000年00月00日
                 if (havenum && haveyear!=false && havemonth!=false && haveday)
                 {
@@ -335,8 +333,8 @@ namespace dalridor
                 {
                     return readCount;
                 }
-                String[] suffixes = Directory.GetFiles(strReadDictionaryPath,"*.txt");
-                foreach (String path in suffixes)
+                String[] files = Directory.GetFiles(strReadDictionaryPath,"*.txt");
+                foreach (String path in files)
                 {
                     StreamReader sr = new StreamReader(path,System.Text.Encoding.UTF8);
                     String line;
@@ -355,7 +353,7 @@ namespace dalridor
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message.ToString());
+                Console.WriteLine(ex.Message);
             }
             return readCount;
         }
@@ -397,7 +395,7 @@ namespace dalridor
                     sumOfErrorCodeNum = 0;
                     int maxErrorCodeNum = 0;
                     int num = 0;
-                    int noErrNum=0;
+                    int errnum=0;
                     while (i < tempStr.Length)
                     {
                         //先判断1个字，再判断2个字，3个字，4个字
@@ -418,35 +416,35 @@ namespace dalridor
                         if (findDic)
                         {
                             //超过5个错误单独统计
-                            if(noErrNum>5)
+                            if(errnum>5)
                             {
                                 // Only unmatched runs of 6 or more characters are counted and
                                 // added to sumOfErrorCodeNum.
-                                string errString=tempStr.Substring(i-noErrNum,noErrNum);
+                                string errString=tempStr.Substring(i-errnum,errnum);
                                 System.Console.WriteLine(errString);
-                                sumOfErrorCodeNum+=noErrNum;
+                                sumOfErrorCodeNum+=errnum;
                                 num++;
-                                if(noErrNum>maxErrorCodeNum)
-                                    maxErrorCodeNum=noErrNum;
+                                if(errnum>maxErrorCodeNum)
+                                    maxErrorCodeNum=errnum;
                             }
-                            noErrNum=0;
+                            errnum=0;
                             
                         }
                         else
                         {
-                            noErrNum++;
+                            errnum++;
                         }
                         // An unmatched character advances by one and lengthens the current
                         // unmatched run.
                         i = i + findlen;
                     }
                     //处理最后一次
-                    if(noErrNum>5)
+                    if(errnum>5)
                     {
-                        sumOfErrorCodeNum+=noErrNum;
+                        sumOfErrorCodeNum+=errnum;
                         num++;
-                        if(noErrNum>maxErrorCodeNum)
-                            maxErrorCodeNum=noErrNum;
+                        if(errnum>maxErrorCodeNum)
+                            maxErrorCodeNum=errnum;
                     }
 
                     // Runs of 6, 7 and 6 give num 3 and return true. A single run of 11 returns
@@ -458,7 +456,7 @@ namespace dalridor
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message.ToString());
+                Console.WriteLine(ex.Message);
                 return false;
             }
         }

@@ -19,11 +19,11 @@ namespace dalridor
         {
 
         }
-        public void initsingle(String i_url, String i_title, int i_wapsite, int i_contentsize, Byte[] i_contentcharacter, Byte[] suoying)
+        public void initsingle(String i_url, String i_title, int i_wapsize, int i_contentsize, Byte[] i_contentcharacter, Byte[] suoying)
         {
             url = i_url;
             title = i_title;
-            wapsize = i_wapsite;
+            wapsize = i_wapsize;
             contentsize = i_contentsize;
             contentcharacter = change864to27(i_contentcharacter, suoying);
         }

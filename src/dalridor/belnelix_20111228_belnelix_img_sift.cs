@@ -35,8 +35,8 @@ namespace dalridor
                 // Only the top three quarters of the rows are sampled. For example, a height of
                 // 100 gives h = 75.
                 int h = tempbmp.Height * 3 / 4;
-                int h2 = tempbmp.Width;
-                int[,] bmp = new int[h2, h];
+                int w = tempbmp.Width;
+                int[,] bmp = new int[w, h];
 
                 int tempmax = 0;
                 int tempmin = 255;
@@ -75,7 +75,7 @@ namespace dalridor
                 #region 灰度值
                 for (int j = 0; j < h; j++)
                 {
-                    for (int i = 0; i < h2; i++)//单行
+                    for (int i = 0; i < w; i++)//单行
                     {
                         tempB = rgbValues[computenum];
                         computenum++;
@@ -102,11 +102,11 @@ namespace dalridor
 
 
                 // The gray range is split into buckets so each pixel maps to 0..15, i.e. one hex
-                // digit; len is range/16 rounded up. For example, min 20 and max 219 give i1 = 200
+                // digit; len is range/16 rounded up. For example, min 20 and max 219 give grayrange = 200
                 // and len = 13, and the brightest pixel becomes (219-20)/13 = 15.
-                int i1 = tempmax - tempmin + 1;
-                int len = i1 / DEVIDE;
-                int len2 = i1 % DEVIDE;
+                int grayrange = tempmax - tempmin + 1;
+                int len = grayrange / DEVIDE;
+                int len2 = grayrange % DEVIDE;
                 if (len2 != 0)
                 {
                     len++;
@@ -116,7 +116,7 @@ namespace dalridor
 
                 #region 去最大最小
                 int jj;
-                for (int j = 0; j < h2; j++)//单行
+                for (int j = 0; j < w; j++)//单行
                 {
                     for (jj = 0; jj < h; jj++)
                     {
@@ -132,7 +132,7 @@ namespace dalridor
                 // are ignored. An image under 4 pixels wide, or under 4 sampled rows high, makes
                 // ew*eh zero; the division below then throws and the method returns null.
                 int unitWidth = (int)System.Math.Sqrt(PIXEL_NUM);
-                int ew = h2 / unitWidth;
+                int ew = w / unitWidth;
                 int eh = h / unitWidth;
 
                 int avr = 0;
@@ -142,7 +142,7 @@ namespace dalridor
                 int ehh = eh;
                 int bb = 0;
                 int z = 0;
-                string aa="";
+                string hashstr="";
                 // The outer loop walks bands of rows top to bottom and the inner loop walks cells
                 // left to right, so digit order is row-major.
                 while (z < unitWidth)
@@ -163,7 +163,7 @@ namespace dalridor
                         ewl += ew;
                         avr = avr / (ew * eh);
                         // The average is at most 15, so it always adds exactly one hex digit.
-                        aa += Convert.ToString(avr, 16);
+                        hashstr += Convert.ToString(avr, 16);
 
                         bb++;
                     }
@@ -175,7 +175,7 @@ namespace dalridor
                     bb = 0;
                     z++;
                 }
-                result = aa;
+                result = hashstr;
                 return result;
             }
             catch
@@ -197,8 +197,8 @@ namespace dalridor
                 if (strMark1.Length != 16 || strMark2.Length != 16)
                     return false;
 
-                Dictionary<int, int> ambt1 = new Dictionary<int, int>();
-                Dictionary<int, int> ambt2 = new Dictionary<int, int>();
+                Dictionary<int, int> digitcount1 = new Dictionary<int, int>();
+                Dictionary<int, int> digitcount2 = new Dictionary<int, int>();
 
                 int[] ch_str1 = new int[16];
                 int[] ch_str2 = new int[16];
@@ -212,21 +212,21 @@ namespace dalridor
 
 
 
-                    if (ambt1.Keys.Contains(ch_str1[i]))
+                    if (digitcount1.Keys.Contains(ch_str1[i]))
                     {
-                        ambt1[ch_str1[i]] = ambt1[ch_str1[i]] + 1;
+                        digitcount1[ch_str1[i]] = digitcount1[ch_str1[i]] + 1;
 
                     }
                     else
-                        ambt1.Add(ch_str1[i], 1);
+                        digitcount1.Add(ch_str1[i], 1);
 
-                    if (ambt2.Keys.Contains(ch_str2[i]))
+                    if (digitcount2.Keys.Contains(ch_str2[i]))
                     {
-                        ambt2[ch_str2[i]] = ambt2[ch_str2[i]] + 1;
+                        digitcount2[ch_str2[i]] = digitcount2[ch_str2[i]] + 1;
 
                     }
                     else
-                        ambt2.Add(ch_str2[i], 1);
+                        digitcount2.Add(ch_str2[i], 1);
 
                 }
 
@@ -234,7 +234,7 @@ namespace dalridor
 
 
 
-                Dictionary<int, int> lll = null;
+                Dictionary<int, int> digitcount = null;
                 // The caller's tolerances are replaced according to each mark's digit histogram.
                 // The second mark is checked after the first and can overwrite its values. More
                 // than 10 zeros or more than 8 fifteens gives 1/1/1. At most 4 distinct digits
@@ -243,31 +243,31 @@ namespace dalridor
                 for (int i = 0; i < 2; i++)//判断是否包括15 和0
                 {
                     if (i == 0)
-                        lll = ambt1;
+                        digitcount = digitcount1;
                     else
-                        lll = ambt2;
+                        digitcount = digitcount2;
 
-                    int i2 = lll.Values.Max();
+                    int maxcount = digitcount.Values.Max();
 
-                    if (lll.Keys.Contains(0) && lll[0] > 10)
+                    if (digitcount.Keys.Contains(0) && digitcount[0] > 10)
                     {
                         iCharDiff = 1;
                         iTotalDiffNumber = 1;
                         iTotalLimit = 1;
                     }
-                    else if (lll.Keys.Contains(15) && lll[15] > 8)
+                    else if (digitcount.Keys.Contains(15) && digitcount[15] > 8)
                     {
                         iCharDiff = 1;
                         iTotalDiffNumber = 1;
                         iTotalLimit = 1;
                     }
-                    else if (lll.Keys.Count <= 4)
+                    else if (digitcount.Keys.Count <= 4)
                     {
                         iCharDiff = 1;
                         iTotalDiffNumber = 5;
                         iTotalLimit = 5;
                     }
-                    else if (i2 > 8)
+                    else if (maxcount > 8)
                     {
                         iCharDiff = 1;
                         iTotalDiffNumber = 7;
@@ -357,8 +357,8 @@ namespace dalridor
                 }
 
 
-                Dictionary<int, int> ambt1 = new Dictionary<int, int>();
-                Dictionary<int, int> ambt2 = new Dictionary<int, int>();
+                Dictionary<int, int> digitcount1 = new Dictionary<int, int>();
+                Dictionary<int, int> digitcount2 = new Dictionary<int, int>();
 
 
                 for (int i = 0; i < 16; i++)
@@ -369,21 +369,21 @@ namespace dalridor
 
 
 
-                    if (ambt1.Keys.Contains(b1[i]))
+                    if (digitcount1.Keys.Contains(b1[i]))
                     {
-                        ambt1[b1[i]] = ambt1[b1[i]] + 1;
+                        digitcount1[b1[i]] = digitcount1[b1[i]] + 1;
 
                     }
                     else
-                        ambt1.Add(b1[i], 1);
+                        digitcount1.Add(b1[i], 1);
 
-                    if (ambt2.Keys.Contains(b2[i]))
+                    if (digitcount2.Keys.Contains(b2[i]))
                     {
-                        ambt2[b2[i]] = ambt2[b2[i]] + 1;
+                        digitcount2[b2[i]] = digitcount2[b2[i]] + 1;
 
                     }
                     else
-                        ambt2.Add(b2[i], 1);
+                        digitcount2.Add(b2[i], 1);
 
                 }
 
@@ -392,35 +392,35 @@ namespace dalridor
 
 
 
-                Dictionary<int, int> lll = null;
+                Dictionary<int, int> digitcount = null;
                 for (int i = 0; i < 2; i++)//判断是否包括15 和0
                 {
                     if (i == 0)
-                        lll = ambt1;
+                        digitcount = digitcount1;
                     else
-                        lll = ambt2;
+                        digitcount = digitcount2;
 
-                    int i2 = lll.Values.Max();
+                    int maxcount = digitcount.Values.Max();
 
-                    if (lll.Keys.Contains(0) && lll[0] > 10)
+                    if (digitcount.Keys.Contains(0) && digitcount[0] > 10)
                     {
                         singleChar_minDiff = 1;
                         iTotalDiffNumber = 1;
                         iTotalLimit = 1;
                     }
-                    else if (lll.Keys.Contains(15) && lll[15] > 8)
+                    else if (digitcount.Keys.Contains(15) && digitcount[15] > 8)
                     {
                         singleChar_minDiff = 1;
                         iTotalDiffNumber = 1;
                         iTotalLimit = 1;
                     }
-                    else if (lll.Keys.Count <= 4)
+                    else if (digitcount.Keys.Count <= 4)
                     {
                         singleChar_minDiff = 1;
                         iTotalDiffNumber = 5;
                         iTotalLimit = 5;
                     }
-                    else if (i2 > 8)
+                    else if (maxcount > 8)
                     {
                         singleChar_minDiff = 1;
                         iTotalDiffNumber = 7;

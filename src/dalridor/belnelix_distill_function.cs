@@ -120,13 +120,13 @@ namespace dalridor
 
 
 
-			System.Text.RegularExpressions.Match currentend = regprefix.Match(con, ben);
+			System.Text.RegularExpressions.Match prematch = regprefix.Match(con, ben);
 
 
-			while (currentend.Success == true)
+			while (prematch.Success == true)
 			{
-				if (ret.ret == 0) ret.benchange = currentend.Index;
-				ben = currentend.Index + currentend.Length;
+				if (ret.ret == 0) ret.benchange = prematch.Index;
+				ben = prematch.Index + prematch.Length;
 				System.Text.RegularExpressions.Match postmatch = regpostfix.Match(con, ben);
 
 				// A prefix with no postfix after it ends the scan, and captures made so far are
@@ -139,9 +139,9 @@ namespace dalridor
 
 
 				if (containpre)
-					ret.result += currentend.ToString();
+					ret.result += prematch.ToString();
 
-				ret.result += con.Substring(currentend.Index + currentend.Length, postmatch.Index - (currentend.Index + currentend.Length));
+				ret.result += con.Substring(prematch.Index + prematch.Length, postmatch.Index - (prematch.Index + prematch.Length));
 
 				if (containpost)
 					ret.result += postmatch.ToString();
@@ -152,7 +152,7 @@ namespace dalridor
 
 				if (!multi) break;
 				ben = ret.con_offset;
-				currentend = regprefix.Match(con, ben);
+				prematch = regprefix.Match(con, ben);
 			}
 			return ret;
 		}
@@ -298,10 +298,10 @@ namespace dalridor
 			if (circlenum <= 1) return ret;
 
 			int period = parenturl.LastIndexOf(".");
-			int looklash = parenturl.LastIndexOf("/");
+			int lastslash = parenturl.LastIndexOf("/");
 			// The URL needs a '.' extension after its last '/'. Otherwise no template can be
 			// built.
-			if (period <= 0 || period < looklash) return ret;
+			if (period <= 0 || period < lastslash) return ret;
 
 			//找出模板
 			string searchurl1 = parenturl.Substring(0, period);
@@ -324,7 +324,7 @@ namespace dalridor
 				}
 			}
 			//搜索下一页的后缀变量值
-			string searchnextnum = parenturl.Substring(period, parenturl.Length - period);
+			string extension = parenturl.Substring(period, parenturl.Length - period);
 
 			//循环产生出这些都连接
 			ret.ret = 1;
@@ -340,7 +340,7 @@ namespace dalridor
 				if (strtemp.Length != 0) strtemp.Append("\t");
 				strtemp.Append(searchurl1);
 				strtemp.Append(itmp);
-				strtemp.Append(searchnextnum);
+				strtemp.Append(extension);
 			}
 			ret.result = strtemp.ToString();
 
@@ -399,9 +399,9 @@ namespace dalridor
 			if (parenturl == null) return ret;
 
 			int period = parenturl.LastIndexOf(".");
-			int looklash = parenturl.LastIndexOf("/");
+			int lastslash = parenturl.LastIndexOf("/");
 
-			if (period <= 0 || period < looklash) return ret;
+			if (period <= 0 || period < lastslash) return ret;
 
 
 
@@ -411,11 +411,11 @@ namespace dalridor
 
 			int nextnum = belnelix_byte_function.bytetoint(prefix, 0);
 
-			string lid;
+			string pagesuffix;
 			if (searchurl1.Length - pp < 4)
 			{
-				lid = searchurl1.Substring(pp, searchurl1.Length - pp);
-				nextnum = belnelix_byte_function.bytetoint(Encoding.GetEncoding(936).GetBytes(lid), 0);
+				pagesuffix = searchurl1.Substring(pp, searchurl1.Length - pp);
+				nextnum = belnelix_byte_function.bytetoint(Encoding.GetEncoding(936).GetBytes(pagesuffix), 0);
 				nextnum++;
 				searchurl1 = searchurl1.Substring(0, pp);
 			}
@@ -424,14 +424,14 @@ namespace dalridor
 				pp = searchurl1.LastIndexOf("_");
 				if (searchurl1.Length - pp < 4)
 				{
-					lid = searchurl1.Substring(pp, searchurl1.Length - pp);
-					nextnum = belnelix_byte_function.bytetoint(Encoding.GetEncoding(936).GetBytes(lid), 0);
+					pagesuffix = searchurl1.Substring(pp, searchurl1.Length - pp);
+					nextnum = belnelix_byte_function.bytetoint(Encoding.GetEncoding(936).GetBytes(pagesuffix), 0);
 					nextnum++;
 					searchurl1 = searchurl1.Substring(0, pp);
 				}
 			}
 			//搜索下一页的后缀变量值
-			string searchnextnum = parenturl.Substring(period, parenturl.Length - period);
+			string extension = parenturl.Substring(period, parenturl.Length - period);
 
 			//循环产生出这些都连接
 			ret.ret = 2;
@@ -441,7 +441,7 @@ namespace dalridor
 			itmp.AppendFormat(postfix, nextnum);
 			strtemp.Append(searchurl1);
 			strtemp.Append(itmp);
-			strtemp.Append(searchnextnum);
+			strtemp.Append(extension);
 
 			ret.result = strtemp.ToString();
 
@@ -932,7 +932,7 @@ namespace dalridor
 				int i = 0;
 				while (i < con.Length)
 				{
-					bool hadadit = false;
+					bool hadmatch = false;
 					for (int j = 0; j < opreates.Count; j++)
 					{
 						operate_single s = opreates[j];
@@ -942,7 +942,7 @@ namespace dalridor
 						{
 							if (ret.result != null) strtmp.Append(Encoding.GetEncoding(936).GetString(ret.result));
 							i = ret.con_offset;
-							hadadit = true;
+							hadmatch = true;
 							break;
 						}
 						else if (ret.ret == 2)
@@ -952,11 +952,11 @@ namespace dalridor
 							strtmp.Remove(0, strtmp.Length);
 							if (ret.result != null) strtmp.Append(Encoding.GetEncoding(936).GetString(ret.result));
 							i = ret.con_offset;
-							hadadit = true;
+							hadmatch = true;
 							break;
 						}
 					}
-					if (hadadit) continue;
+					if (hadmatch) continue;
 
 
 					// A byte above 128 is read as the lead byte of a two-byte GBK character and
@@ -1129,10 +1129,9 @@ namespace dalridor
 		{
 			int num = 0;
 			char ch;
-			string src = con;
-			for (int i = 0; i < src.Length; i++)
+			for (int i = 0; i < con.Length; i++)
 			{
-				ch = src[i];
+				ch = con[i];
 				// Every character above 127 is counted, not only Chinese ones.
 				if (ch > 127) num++;
 			}

@@ -100,17 +100,17 @@ namespace dalridor
         {
             try
             {
-                belnelix_http single = new belnelix_http();
+                belnelix_http http = new belnelix_http();
                 while (true)
                 {
                     for(int j=1;j<3;j++)
                     {
                         string thisurl = string.Format("http://www.proxycn.cn/html_proxy/http-{0}.html",j);
-                        single.initurl(thisurl);
-                        if (single.autodownload())
+                        http.initurl(thisurl);
+                        if (http.autodownload())
                         {
                             // The page is decoded with code page 936.
-                            string html = System.Text.Encoding.GetEncoding(936).GetString(single.htmlcontent);
+                            string html = System.Text.Encoding.GetEncoding(936).GetString(http.htmlcontent);
 
                             // b is the search offset. Each match moves it to ret.con_offset, and
                             // the loop ends when catchcontent finds no further match.

@@ -55,12 +55,12 @@ namespace dalridor
                 int index = httphead.IndexOf(" ");
                 if (index == -1)
                     return 0;
-                string neweaddata = httphead.Remove(0, index + 1);
-                index = neweaddata.IndexOf(" ");
+                string statuscode = httphead.Remove(0, index + 1);
+                index = statuscode.IndexOf(" ");
                 if (index == -1)
                     return 0;
-                neweaddata = neweaddata.Remove(index);
-                return Convert.ToInt32(neweaddata);
+                statuscode = statuscode.Remove(index);
+                return Convert.ToInt32(statuscode);
             }
             catch
             {
@@ -142,7 +142,7 @@ namespace dalridor
                     if (childurl.Length == 0)
                         childurl = "/";
                     string testip = m.Value;
-                    char[] split = { (char)':' };
+                    char[] split = { ':' };
                     string[] aa = testip.Split(split);
                     if (aa.Length == 2)
                     {
@@ -179,20 +179,20 @@ namespace dalridor
                 {
                     packagesize *= 10;
 
-                    IPAddress gip = null;
-                    IPEndPoint gitphost = null;
+                    IPAddress address = null;
+                    IPEndPoint endpoint = null;
 
                     if (proxyip == "")
                     {
-                        gip = IPAddress.Parse(this.ip);
-                        gitphost
-                        = new IPEndPoint(gip, this.port);
+                        address = IPAddress.Parse(this.ip);
+                        endpoint
+                        = new IPEndPoint(address, this.port);
                     }
                     else
                     {
-                        gip = IPAddress.Parse(proxyip);
-                        gitphost
-                        = new IPEndPoint(gip, proxyport);
+                        address = IPAddress.Parse(proxyip);
+                        endpoint
+                        = new IPEndPoint(address, proxyport);
                     }
 
                     Socket curSocket = null;
@@ -200,7 +200,7 @@ namespace dalridor
                     curSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream,
                            ProtocolType.Tcp);
 
-                    curSocket.Connect(gitphost);
+                    curSocket.Connect(endpoint);
                     string messg;
                     if (proxyip == "")
                     {
@@ -269,7 +269,7 @@ namespace dalridor
             int len = 0;
             byte[] sourcedoublenewline = System.Text.Encoding.ASCII.GetBytes("\r\n\r\n");
             byte[] newline = System.Text.Encoding.ASCII.GetBytes("\r\n");
-            byte[] dslen = System.Text.Encoding.ASCII.GetBytes("Content-Length: ");
+            byte[] lengthmark = System.Text.Encoding.ASCII.GetBytes("Content-Length: ");
             while ((currenttime - starttime) / 10000000 < 10)
             {
                 try
@@ -291,11 +291,11 @@ namespace dalridor
                         if (length != -1)
                         {
                             length += 4;
-                            int fd = belnelix_byte_function.bytestr(content, dslen);
-                            if (fd != -1)
+                            int lengthpos = belnelix_byte_function.bytestr(content, lengthmark);
+                            if (lengthpos != -1)
                             {
-                                int ds = belnelix_byte_function.bytetoint(content, fd + 16);
-                                if (ds == sumlen - length)
+                                int bodylen = belnelix_byte_function.bytetoint(content, lengthpos + lengthmark.Length);
+                                if (bodylen == sumlen - length)
                                     return sumlen;
                             }
                         }

@@ -68,7 +68,7 @@ namespace dalridor
                 filename2 = Path.ChangeExtension(filename.ToString(),this.logextension);
                 // A name already used in this second, as temp or final file, makes the open fail.
                 // The writers then retry after sleeping.
-                if (File.Exists(filename.ToString()) || File.Exists(filename2.ToString()))
+                if (File.Exists(filename.ToString()) || File.Exists(filename2))
                     return false;
                 // FileShare.Read lets other programs read the log while it is being written.
                 this.fs = new FileStream(filename.ToString(), FileMode.Create, FileAccess.ReadWrite, FileShare.Read);
@@ -123,19 +123,19 @@ namespace dalridor
                 if (this.haveoutnum >= this.lognum || this.fs == null)
                 {
                     this.openfile();
-                    int kk;
-                    kk = 0;
+                    int retry;
+                    retry = 0;
                     // Up to 11 retries one second apart, 12 attempts in all. After that the write
                     // is dropped and false is returned.
                     while (this.fs == null)
                     {
-                        if (kk > 10)
+                        if (retry > 10)
                         {
                             break;
                         }
                         System.Threading.Thread.Sleep(1000);
                         openfile();
-                        kk++;
+                        retry++;
                     }
                     if (this.fs == null)
                         return false;
@@ -165,17 +165,17 @@ namespace dalridor
                 if (this.haveoutnum >= this.lognum || this.fs==null)
                 {
                     this.openfile();
-                    int kk;
-                    kk = 0;
+                    int retry;
+                    retry = 0;
                     while (this.fs == null)
                     {
-                        if (kk > 10)
+                        if (retry > 10)
                         {
                             break;
                         }
                         System.Threading.Thread.Sleep(1000);
                         openfile();
-                        kk++;
+                        retry++;
                     }
                     if (this.fs == null)
                         return false;
@@ -299,17 +299,17 @@ namespace dalridor
                 // console and the line is still written locally.
                 if (ifmonitor == 1)
                 {
-                    MonitorMSG te = new MonitorMSG(2,programuser,programexename,str,this.filename);
+                    MonitorMSG msg = new MonitorMSG(2,programuser,programexename,str,this.filename);
                     System.Net.Sockets.UdpClient myclient = new System.Net.Sockets.UdpClient();
                     myclient.Connect(monitorip, monitorport);
-                    byte[] ttt = te.madetobyte();
-                    myclient.Send(ttt, ttt.Length);
+                    byte[] msgbyte = msg.madetobyte();
+                    myclient.Send(msgbyte, msgbyte.Length);
                 }
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message.ToString());
-                Console.WriteLine(ex.StackTrace.ToString());
+                Console.WriteLine(ex.Message);
+                Console.WriteLine(ex.StackTrace);
             }
             return base.outlog(str);
         }
@@ -323,17 +323,17 @@ namespace dalridor
                 // refermonitor false writes only the local log, even when monitoring is on.
                 if (ifmonitor == 1 && refermonitor)
                 {
-                    MonitorMSG te = new MonitorMSG(2, programuser, programexename, str, this.filename);
+                    MonitorMSG msg = new MonitorMSG(2, programuser, programexename, str, this.filename);
                     System.Net.Sockets.UdpClient myclient = new System.Net.Sockets.UdpClient();
                     myclient.Connect(monitorip, monitorport);
-                    byte[] ttt = te.madetobyte();
-                    myclient.Send(ttt, ttt.Length);
+                    byte[] msgbyte = msg.madetobyte();
+                    myclient.Send(msgbyte, msgbyte.Length);
                 }
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message.ToString());
-                Console.WriteLine(ex.StackTrace.ToString());
+                Console.WriteLine(ex.Message);
+                Console.WriteLine(ex.StackTrace);
             }
             return base.outlog(str);
         }

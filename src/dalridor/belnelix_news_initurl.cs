@@ -195,14 +195,14 @@ namespace dalridor
         public bool loadfromfile(string filename)
         {
             // On a failed read nothing is changed and loadfrom still points at the previous file.
-            byte[] tttb = belnelix_classsave_function.loadtofileB(filename);
-            if (tttb == null) return false;
+            byte[] rulecon = belnelix_classsave_function.loadtofileB(filename);
+            if (rulecon == null) return false;
             this.loadfrom = filename;
             this.changerule = false;
             // Links gathered under the previous rule are dropped so they are not mixed with the
             // new one.
             this.urlgather.Clear();
-            this.init(tttb);
+            this.init(rulecon);
             return true;
         }
         /// <summary>
@@ -296,10 +296,10 @@ namespace dalridor
             // domain, a domain whose state is not 1, or an option link. Green means domain state
             // 1, passes screenurl, and a label count over a fixed 4. Purple covers the rest.
             bool iscatchutf8 = false;
-            byte[] retret = null;
+            byte[] ret = null;
             this.htmldown.initurl(url);
             if (this.htmldown.autodownload() == false)
-                return retret;
+                return ret;
             string strhtml;
             byte[] tb = this.htmldown.htmlcontent;
             if (this.char_utf8 == 0)
@@ -316,12 +316,12 @@ namespace dalridor
             }
             else if (this.char_utf8 == 2)
             {
-                string chardatatt = Encoding.UTF8.GetString(tb);
+                string utf8text = Encoding.UTF8.GetString(tb);
                 System.Text.RegularExpressions.Regex charutf8reg;
                 System.Text.RegularExpressions.Match charutf8match;
                 charutf8reg = new System.Text.RegularExpressions.Regex("<meta[^>]*?charset[ ]*=[\"']*utf-8",
                     System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                charutf8match = charutf8reg.Match(chardatatt);
+                charutf8match = charutf8reg.Match(utf8text);
                 if (charutf8match.Success)
                 {
                     strhtml = System.Text.Encoding.UTF8.GetString(tb);
@@ -356,18 +356,18 @@ namespace dalridor
             byte[] tempinfo;
             while (j < htmldatat.Length)
             {
-                urlinfo tempuser;
+                urlinfo linkinfo;
                 // On a match, ifurl advances j past the whole link, so the byte loop below never
                 // sees it.
-                tempuser = catchurllist.ifurl(htmldatat, ref j, thismyurl);
-                if (tempuser != null)
+                linkinfo = catchurllist.ifurl(htmldatat, ref j, thismyurl);
+                if (linkinfo != null)
                 {
                     string domain;
-                    domain = belnelix_http.getdomain(tempuser.showurl());
+                    domain = belnelix_http.getdomain(linkinfo.showurl());
                     if (domain == null)
                     {
                         tempstring = string.Format("<a href=\"{0}\"><font color=\"red\">{1}</font></a>",
-                            tempuser.showurl(), tempuser.showlabel());
+                            linkinfo.showurl(), linkinfo.showlabel());
                         tempinfo = Encoding.GetEncoding(936).GetBytes(tempstring);
                         ensurespace(ref outtempbyte, k + tempinfo.Length);
                         Array.Copy(tempinfo, 0, outtempbyte, k, tempinfo.Length);
@@ -375,22 +375,22 @@ namespace dalridor
                     }
                     else 
                     {
-                        int thislablelen = catchsinglecon.statisticsgb2312(tempuser.showlabel());
+                        int thislablelen = catchsinglecon.statisticsgb2312(linkinfo.showlabel());
                         if (this.domainlist.getdomainstate(domain) != 1)
                         {
                             tempstring = string.Format("<a href=\"{0}\"><font color=\"red\">{1}</font></a>",
-                            tempuser.showurl(), tempuser.showlabel());
+                            linkinfo.showurl(), linkinfo.showlabel());
                         }
-                        else if (this.screenurl.checkdomain(tempuser.showurl()) && thislablelen > 4)
+                        else if (this.screenurl.checkdomain(linkinfo.showurl()) && thislablelen > 4)
                         {
                             tempstring = string.Format("<a href=\"{0}\"><font color=\"green\">{1}</font></a>",
-                                tempuser.showurl(), tempuser.showlabel());
+                                linkinfo.showurl(), linkinfo.showlabel());
                             tint++;
                         }
                         else
                         {
                             tempstring = string.Format("<a href=\"{0}\"><font color=\"purple\">{1}</font></a>",
-                                tempuser.showurl(), tempuser.showlabel());
+                                linkinfo.showurl(), linkinfo.showlabel());
                         }
                         tempinfo = Encoding.GetEncoding(936).GetBytes(tempstring);
                         ensurespace(ref outtempbyte, k + tempinfo.Length);
@@ -400,13 +400,13 @@ namespace dalridor
                 }
                 else
                 {
-                    tempuser = catchurllist.ifoptionurl(htmldatat, ref j, thismyurl);
-                    if (tempuser != null)
+                    linkinfo = catchurllist.ifoptionurl(htmldatat, ref j, thismyurl);
+                    if (linkinfo != null)
                     {
                         
                         {
                             tempstring = string.Format("<a href=\"{0}\"><font color=\"red\">{1}</font></a>",
-                                tempuser.showurl(), tempuser.showlabel());
+                                linkinfo.showurl(), linkinfo.showlabel());
                         }
                         tempinfo = Encoding.GetEncoding(936).GetBytes(tempstring);
                         ensurespace(ref outtempbyte, k + tempinfo.Length);
@@ -437,16 +437,16 @@ namespace dalridor
                 }//else没有得到标准URL格式
             }
             //输出到文件
-            retret = new byte[k];
-            Array.Copy(outtempbyte, 0, retret, 0, k);
+            ret = new byte[k];
+            Array.Copy(outtempbyte, 0, ret, 0, k);
             // The buffer is in code page 936. A page that was decoded as UTF-8 is converted back
             // so the caller gets its original encoding.
             if (iscatchutf8)
             {
-                string utf8string = Encoding.GetEncoding(936).GetString(retret);
-                retret = Encoding.UTF8.GetBytes(utf8string);
+                string utf8string = Encoding.GetEncoding(936).GetString(ret);
+                ret = Encoding.UTF8.GetBytes(utf8string);
             }
-            return retret;
+            return ret;
         }
         /// <summary>
         /// 下载某个URL
@@ -476,12 +476,12 @@ namespace dalridor
             }
             else if (this.char_utf8 == 2)
             {
-                string chardatatt = Encoding.UTF8.GetString(tb);
+                string utf8text = Encoding.UTF8.GetString(tb);
                 System.Text.RegularExpressions.Regex charutf8reg;
                 System.Text.RegularExpressions.Match charutf8match;
                 charutf8reg = new System.Text.RegularExpressions.Regex("<meta[^>]*?charset[ ]*=[\"']*utf-8",
                     System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                charutf8match = charutf8reg.Match(chardatatt);
+                charutf8match = charutf8reg.Match(utf8text);
                 if (charutf8match.Success)
                 {
                     strhtml = System.Text.Encoding.UTF8.GetString(tb);
@@ -518,23 +518,19 @@ namespace dalridor
                 return ret;
             // Snapshot taken before this pass. A count of 0 means the entry has never been
             // scanned: its links then only seed url_gather and are not reported as new.
-            int thismypos = initurl.url_gather.gathercount();
+            int oldgathercount = initurl.url_gather.gathercount();
             // Runs over every link before the domain checks, so all later comparisons see the
             // altered URLs.
             if (this.del_url_add == 1)
             {
-                foreach (urlinfo te99 in this.catchurl.urllist)
+                foreach (urlinfo info in this.catchurl.urllist)
                 {
-                    urlinfo te0;
-                    te0 = te99;
-                    te0.selfdel();
+                    info.selfdel();
                 }
             }
-            foreach (urlinfo te9 in this.catchurl.urllist)
+            foreach (urlinfo info in this.catchurl.urllist)
             {
-                urlinfo te;
-                te = te9;
-                string domain = belnelix_http.getdomain(te.showurl());
+                string domain = belnelix_http.getdomain(info.showurl());
                 if (domain == null)
                     continue;
                 if (domain.Length == 0)
@@ -546,18 +542,18 @@ namespace dalridor
                 // excluded words and pass initscrean.
                 if (initurl.layernum == 0 && this.screengather.checkdomain(domain))
                 {
-                    int te1;
-                    te1 = this.domainlist.adddomain(domain, te.showurl());
-                    if (te1 == 1)
+                    int added;
+                    added = this.domainlist.adddomain(domain, info.showurl());
+                    if (added == 1)
                     {
-                        string label = te.showlabel();
+                        string label = info.showlabel();
                         int chinesenum = catchsinglecon.statisticsgb2312(label);
                         if (label.Length > 0 && chinesenum <= 4 && initurl.layernum < maxlayernum)
                         {
                             if (this.init_title_del.ifdeletecontainword(label) == false)
                             {
-                                if (this.initscrean.checkinit(te.showurl()))
-                                    this.initurllist.addiniturllist(te.showurl(), label, initurl.layernum + 1);
+                                if (this.initscrean.checkinit(info.showurl()))
+                                    this.initurllist.addiniturllist(info.showurl(), label, initurl.layernum + 1);
                             }
                         }
                     }
@@ -566,20 +562,20 @@ namespace dalridor
                 // recorded by adddomain above.
                 if (this.domainlist.getdomainstate(domain) == 1)
                 {
-                    string thislabel = te.showlabel().Trim();
+                    string thislabel = info.showlabel().Trim();
                     int thislablenum = catchsinglecon.statisticsgb2312(thislabel);
                     // Without checking, links go straight into urlgather and are not counted in
                     // the return value.
                     if (checkurl == false)
                     {
-                        if (this.screenurl.checkdomain(te.showurl()) && thislablenum > this.mintitlelen)
+                        if (this.screenurl.checkdomain(info.showurl()) && thislablenum > this.mintitlelen)
                         {
-                            urlinfo te1 = new urlinfo(te.showurl(), te.showlabel(), initurl.urlmark);
+                            urlinfo newinfo = new urlinfo(info.showurl(), info.showlabel(), initurl.urlmark);
                             try
                             {
                                 // Dictionary.Add throws on a duplicate URL; the catch keeps the
                                 // first entry and its label.
-                                this.urlgather.Add(te.showurl(), te1);
+                                this.urlgather.Add(info.showurl(), newinfo);
                             }
                             catch
                             { }
@@ -587,22 +583,22 @@ namespace dalridor
                     }
                     else
                     {
-                        if (thismypos > 0)
+                        if (oldgathercount > 0)
                         {
                             if (thislablenum > this.mintitlelen)
                             {
-                                if (this.screenurl.checkdomain(te.showurl()))
+                                if (this.screenurl.checkdomain(info.showurl()))
                                 {
                                     // A link is counted only when addurl accepts it into
                                     // url_gather.
-                                    if (initurl.url_gather.addurl(te.showurl()))
+                                    if (initurl.url_gather.addurl(info.showurl()))
                                     {
                                         initurl.today_update_num++;
                                         ret++;
-                                        urlinfo te1 = new urlinfo(te.showurl(), te.showlabel(), initurl.urlmark);
+                                        urlinfo newinfo = new urlinfo(info.showurl(), info.showlabel(), initurl.urlmark);
                                         try
                                         {
-                                            this.urlgather.Add(te.showurl(), te1);
+                                            this.urlgather.Add(info.showurl(), newinfo);
                                         }
                                         catch
                                         { }
@@ -612,13 +608,13 @@ namespace dalridor
                                 {
                                     // Recorded even though it fails screenurl, so url_gather holds
                                     // every URL seen on the page.
-                                    initurl.url_gather.addurl(te.showurl());
+                                    initurl.url_gather.addurl(info.showurl());
                                 }
                             }
                         }
                         else
                         {
-                            initurl.url_gather.addurl(te.showurl());
+                            initurl.url_gather.addurl(info.showurl());
                         }
 
                     }
@@ -633,9 +629,9 @@ namespace dalridor
                 {
                     //如果urlgather超过1000个,把他开始空掉,重新放进来原来搜索到的Url
                     initurl.url_gather.clear();
-                    foreach (urlinfo te in this.catchurl.urllist)
+                    foreach (urlinfo info in this.catchurl.urllist)
                     {
-                        initurl.url_gather.addurl(te.showurl());
+                        initurl.url_gather.addurl(info.showurl());
                     }
                 }
             }
@@ -662,15 +658,15 @@ namespace dalridor
             all = this.initurllist.initurllist.Count;
             for (int i = 0; i < all; i++)
             {
-                belnelix_initurlsingle ttt;
-                ttt = this.initurllist.initurllist[i];
-                if (ttt.circlesearch == 0)
+                belnelix_initurlsingle single;
+                single = this.initurllist.initurllist[i];
+                if (single.circlesearch == 0)
                 {
-                    ttt.url_gather.clear();
+                    single.url_gather.clear();
                 }
                 else
                 {
-                    this.download(ttt, true);
+                    this.download(single, true);
                     return;
                 }
             }

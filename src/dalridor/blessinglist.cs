@@ -8,11 +8,11 @@ namespace dalridor
     /// </summary>
     public class blessinglist
     {
-        private List<blessing> ac;
+        private List<blessing> listvalue;
         public List<blessing> list
         {
-            get { return ac; }
-            set { ac = value; }
+            get { return listvalue; }
+            set { listvalue = value; }
         }
         public blessinglist()
         {

@@ -95,13 +95,12 @@ namespace dalridor
             // Same scan as the string overload. con is expected to hold code page 936 bytes,
             // because labels are decoded with that page.
             clear();
-            byte[] con1 = con;
             int ben = 0;
             int n = 0;
             urlinfo info;
-            while (ben < con1.Length)
+            while (ben < con.Length)
             {
-                info = ifurl(con1, ref ben, parenturl);
+                info = ifurl(con, ref ben, parenturl);
                 if (info != null)
                 {
                     urllist.Add(info);
@@ -109,7 +108,7 @@ namespace dalridor
                 }
                 else
                 {
-                    info = ifoptionurl(con1, ref ben, parenturl);
+                    info = ifoptionurl(con, ref ben, parenturl);
                     if (info != null)
                     {
                         urllist.Add(info);
@@ -117,7 +116,7 @@ namespace dalridor
                     }
                     else
                     {
-                        if (con1[ben] <= 128)
+                        if (con[ben] <= 128)
                         {
                             ben++;
                         }
@@ -249,10 +248,9 @@ namespace dalridor
                 // An empty value, as in href="", gives no link.
                 if (endurl == begurl) { return url; }
                 byte[] buf1 = new byte[endurl - begurl];
-                byte[] buf2 = new byte[buf1.Length];
                 dalridor.belnelix_byte_function.byte_upblankcopy(con, begurl, endurl, buf1);
                 // A null from bytes_addhttp rejects the link.
-                buf2 = html_operate.bytes_addhttp(buf1, parenturl);
+                byte[] buf2 = html_operate.bytes_addhttp(buf1, parenturl);
                 if (buf2 == null) { return url; }
                 if (ben1 >= con.Length) { return url; }
                 // The label is the text up to "</a>" or the next "<a", whichever comes first, with
@@ -410,9 +408,8 @@ namespace dalridor
                 ben1++;
                 if (endurl == begurl) { return url; }
                 byte[] buf1 = new byte[endurl - begurl];
-                byte[] buf2 = new byte[buf1.Length];
                 dalridor.belnelix_byte_function.byte_upblankcopy(con, begurl, endurl, buf1);
-                buf2 = html_operate.bytes_addhttp(buf1, parenturl);
+                byte[] buf2 = html_operate.bytes_addhttp(buf1, parenturl);
                 if (buf2 == null) { return url; }
                 if (ben1 >= con.Length) { return url; }
                 StringBuilder str1 = new StringBuilder(128);

@@ -133,14 +133,14 @@ namespace dalridor
             try
             {
                 checkcononlysingle singlecon = new checkcononlysingle(con, style,mark);
-                System.Net.IPAddress All_iPaddress = System.Net.IPAddress.Parse(ip);
-                System.Net.IPEndPoint tempEndPoint = new System.Net.IPEndPoint(All_iPaddress, port);
+                System.Net.IPAddress ipaddress = System.Net.IPAddress.Parse(ip);
+                System.Net.IPEndPoint tempEndPoint = new System.Net.IPEndPoint(ipaddress, port);
                 byte[] sendbyte = singlecon.madetobyte();
                 using (System.Net.Sockets.UdpClient up = new System.Net.Sockets.UdpClient())
                 {
                     int sendterm = up.Send(sendbyte, sendbyte.Length, tempEndPoint);
                     // Receive replaces this endpoint with the sender's address.
-                    System.Net.IPEndPoint retipEndpoint = new System.Net.IPEndPoint(All_iPaddress, 1);
+                    System.Net.IPEndPoint retipEndpoint = new System.Net.IPEndPoint(ipaddress, 1);
                     int i = 0;
                     while (up.Client.Available == 0)
                     {
@@ -217,16 +217,16 @@ namespace dalridor
                 return 0;
             }
             // Keeps only the low bit_num bits of the hash as the bit index, so bit_num must be 32
-            // or less. Example with bit_num 20: yu is 4 and holdurl is 3. Bytes 3 to 15 are zeroed
+            // or less. Example with bit_num 20: yu is 4 and keepbytes is 3. Bytes 3 to 15 are zeroed
             // and byte 2 is masked with 15, leaving a value below 2^20. position is that value
             // shifted right by 3, so it stays below 131072. bytepostion becomes 1 shifted by the
             // value's low 3 bits.
             int yu = bit_num % 8;
-            int holdurl = 0;
+            int keepbytes = 0;
             if (yu == 0)
-                holdurl = bit_num / 8;
+                keepbytes = bit_num / 8;
             else
-                holdurl = bit_num / 8 + 1;
+                keepbytes = bit_num / 8 + 1;
             
 
             byte[] data = md5Hasher.ComputeHash(System.Text.Encoding.GetEncoding(936).GetBytes(con));
@@ -238,12 +238,12 @@ namespace dalridor
 
 
             //把mod的位数设置为0
-            Array.Clear(data, holdurl, data.Length - holdurl);
+            Array.Clear(data, keepbytes, data.Length - keepbytes);
             if (yu != 0)
             {
                 byte yumax;
                 yumax = (byte)(Math.Pow((double)2, (double)yu) - 1);
-                data[holdurl - 1] = (byte)(data[holdurl - 1] & yumax);
+                data[keepbytes - 1] = (byte)(data[keepbytes - 1] & yumax);
             }
 
             uint temp = BitConverter.ToUInt32(data, 0);
@@ -305,7 +305,7 @@ namespace dalridor
             uint filenum = 0;//max bitfile_num
             uint position = 0;//max bit_num/8
             byte bytepostion = 0;//max 8
-            uint md5值 = getmd5position(con, ref filenum, ref position, ref bytepostion);
+            uint md5value = getmd5position(con, ref filenum, ref position, ref bytepostion);
 
             //判断是否存在
             byte[] store;
@@ -331,7 +331,7 @@ namespace dalridor
             uint filenum = 0;//max bitfile_num
             uint position = 0;//max bit_num/8
             byte bytepostion = 0;//max 8
-            uint md5值 = getmd5position(con, ref filenum, ref position, ref bytepostion);
+            uint md5value = getmd5position(con, ref filenum, ref position, ref bytepostion);
 
             //判断是否存在
             byte[] store;
@@ -404,9 +404,9 @@ namespace dalridor
                 foreach (string ifile in listfiles)
                 {
                     Console.WriteLine("开始加载：{0}", ifile);
-                    StreamReader mana = new StreamReader(ifile, System.Text.Encoding.GetEncoding(936));
+                    StreamReader reader = new StreamReader(ifile, System.Text.Encoding.GetEncoding(936));
                     string templinestring;
-                    while ((templinestring = mana.ReadLine()) != null)
+                    while ((templinestring = reader.ReadLine()) != null)
                     {
                         if (addsinle(templinestring))
                         {
@@ -419,7 +419,7 @@ namespace dalridor
                         }
 
                     }
-                    mana.Close();
+                    reader.Close();
                 }
                 return true;
             }
@@ -537,9 +537,9 @@ namespace dalridor
             int offset= url.IndexOf("?");
             if (offset > 0)
             {
-                string hot = url.Substring(0,offset);
-                if (hot.IndexOf(".htm")>0 || hot.IndexOf(".html")>0)
-                    url = hot;
+                string path = url.Substring(0,offset);
+                if (path.IndexOf(".htm")>0 || path.IndexOf(".html")>0)
+                    url = path;
             }
         }
 

@@ -544,8 +544,8 @@ namespace dalridor
             try
             {
                 // Only one attempt is made here, and retrying is left to the caller.
-                byte[] packenew = build_packet(kid, fid, rid, con);
-                client.Send(packenew, packenew.Length, SocketFlags.None);
+                byte[] sendpacket = build_packet(kid, fid, rid, con);
+                client.Send(sendpacket, sendpacket.Length, SocketFlags.None);
                 int retpacketlen = id_heartbeat.socketreceive(client, retpacket, 100);
 
                 int ret = retpcaketresult(retpacket, retpacketlen);
@@ -946,7 +946,7 @@ namespace dalridor
             socket = null;
 
             IPAddress ip = IPAddress.Parse(serverip);
-            Int32 port = Convert.ToInt32(serverport);
+            Int32 port = serverport;
 
             iep = new IPEndPoint(ip, port);
 
@@ -1080,11 +1080,11 @@ namespace dalridor
 
             //获得url中的fid和rid
 
-            GetQueryString qsandu = new GetQueryString();
-            qsandu.init(wapurl);
+            GetQueryString query = new GetQueryString();
+            query.init(wapurl);
 
-            string fid = qsandu.getguery("fid");
-            string rid = qsandu.getguery("rid");
+            string fid = query.getguery("fid");
+            string rid = query.getguery("rid");
 
             //获得的id和rid必须是10位的
             if ((fid.Length) != 10 || (rid.Length != 10))
@@ -1202,13 +1202,13 @@ namespace dalridor
 
 
 
-            GetQueryString qsandu = new GetQueryString();
+            GetQueryString query = new GetQueryString();
             // A "?" is prepended here, while refercontenttoserverurl passes its string unchanged.
-            qsandu.init("?" + wapurl);
+            query.init("?" + wapurl);
 
 
-            string fid = qsandu.getguery("fid");
-            string rid = qsandu.getguery("rid");
+            string fid = query.getguery("fid");
+            string rid = query.getguery("rid");
 
             //获得的id和rid必须是10位的
             if ((fid.Length) != 10 || (rid.Length != 10))

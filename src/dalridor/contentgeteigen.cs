@@ -102,7 +102,7 @@ namespace dalridor
 
             finger = t.find("checkstyle", 0);
             if (finger >= 0)
-                checkstyle = (int)BitConverter.ToInt32(t.savelist[finger].con, 0);
+                checkstyle = BitConverter.ToInt32(t.savelist[finger].con, 0);
             else
             {
                 checkstyle = 0;

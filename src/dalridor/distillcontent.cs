@@ -245,9 +245,9 @@ namespace dalridor
                 // such as <meta charset="utf-8"> and content="text/html; charset=utf-8", in any
                 // letter case. Anything else falls back to code page 936.
                 System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex("<meta[^>]*?charset[ ]*=[\"']*utf-8", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                System.Text.RegularExpressions.Match math;
-                math = regex.Match(tcontent);
-                if (math.Success)
+                System.Text.RegularExpressions.Match match;
+                match = regex.Match(tcontent);
+                if (match.Success)
                 {
                     contentstring = System.Text.Encoding.UTF8.GetString(content);
                 }
@@ -306,9 +306,9 @@ namespace dalridor
             {
                 string tcontent = System.Text.Encoding.UTF8.GetString(content);
                 System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex("<meta[^>]*?charset[ ]*=[\"']*utf-8", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                System.Text.RegularExpressions.Match math;
-                math = regex.Match(tcontent);
-                if (math.Success)
+                System.Text.RegularExpressions.Match match;
+                match = regex.Match(tcontent);
+                if (match.Success)
                 {
                     contentstring = System.Text.Encoding.UTF8.GetString(content);
                 }
@@ -403,8 +403,8 @@ namespace dalridor
                     else
                     {
                        
-                        char[] windowsSplitWord = { '\t' };
-                        string[] everyurl = newresult.result.Split(windowsSplitWord);
+                        char[] tabsplit = { '\t' };
+                        string[] everyurl = newresult.result.Split(tabsplit);
                         foreach (string a in everyurl)
                         {
                             // A URL seen before ends the whole call, which stops link cycles
@@ -465,8 +465,7 @@ namespace dalridor
             // Null content returns a default ret_stringoperate without touching multigather.
             if (content == null)
             {
-                ret_stringoperate temp = new ret_stringoperate();
-                return temp;
+                return new ret_stringoperate();
             }
             //字符串转换
             string contentstring;
@@ -483,9 +482,9 @@ namespace dalridor
             {
                 string tcontent = System.Text.Encoding.UTF8.GetString(content);
                 System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex("<meta[^>]*?charset[ ]*=[\"']*utf-8", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                System.Text.RegularExpressions.Match math;
-                math = regex.Match(tcontent);
-                if (math.Success)
+                System.Text.RegularExpressions.Match match;
+                match = regex.Match(tcontent);
+                if (match.Success)
                 {
                     contentstring = System.Text.Encoding.UTF8.GetString(content);
                 }

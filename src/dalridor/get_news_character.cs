@@ -115,13 +115,13 @@ namespace dalridor
         //去除所有非中文字
         private string getchinesestr(string con)
         {
-            StringBuilder EmojiChina = new StringBuilder(con.Length);
+            StringBuilder chinesestr = new StringBuilder(con.Length);
             foreach (var data in con)
             {
-                if (ifchineseword(data)) EmojiChina.Append(data);
+                if (ifchineseword(data)) chinesestr.Append(data);
             }
 
-            return EmojiChina.ToString();
+            return chinesestr.ToString();
         }
         //处理标题标点符号，xs：标题 全角  每角
         private string fristdealwithtitle(string title)
@@ -154,8 +154,8 @@ namespace dalridor
             catch(Exception ex)
             {
                 // On failure the title is returned as far as it had been processed.
-                Console.WriteLine(ex.Message.ToString());//异常处理       
-                Console.WriteLine(ex.StackTrace.ToString());
+                Console.WriteLine(ex.Message);//异常处理       
+                Console.WriteLine(ex.StackTrace);
             }
             return title;
         }
@@ -168,13 +168,13 @@ namespace dalridor
             while (true)
             {
                 bool ifdelet = false;
-                int tit1num = con.IndexOf(pre);
-                if (tit1num >= 0)
+                int prepos = con.IndexOf(pre);
+                if (prepos >= 0)
                 {
-                    int strbkend = con.IndexOf(prost, tit1num);
+                    int strbkend = con.IndexOf(prost, prepos);
                     if (strbkend >= 0)
                     {
-                        con = con.Substring(0, tit1num) + con.Substring(strbkend + 1, con.Length - 1 - strbkend);
+                        con = con.Substring(0, prepos) + con.Substring(strbkend + 1, con.Length - 1 - strbkend);
                         ifdelet = true;
                     }
                 }

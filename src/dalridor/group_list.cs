@@ -9,17 +9,17 @@ namespace dalridor
         /// <summary>
         /// Groups are keyed by int id.
         /// </summary>
-        private System.Collections.Hashtable personlist = new System.Collections.Hashtable();
+        private System.Collections.Hashtable grouplist = new System.Collections.Hashtable();
         public void clear()
         {
-            personlist.Clear();
+            grouplist.Clear();
         }
         public void addsingle(int id, string con,  string wapurl)
         {
             singlegroup thependinggroup;
-            if (personlist.Contains(id)) 
+            if (grouplist.Contains(id)) 
             {
-                thependinggroup = (singlegroup)personlist[id];
+                thependinggroup = (singlegroup)grouplist[id];
                 thependinggroup.addsingle(con);
             }
             else 
@@ -28,23 +28,23 @@ namespace dalridor
                 // ignored.
                 thependinggroup = new singlegroup(id, wapurl);
                 thependinggroup.addsingle(con);
-                personlist.Add(id, thependinggroup);
+                grouplist.Add(id, thependinggroup);
             }
         }
         public string showgroupid(int id)
         {
-            if (personlist.Contains(id))
+            if (grouplist.Contains(id))
             {
-                return ((singlegroup)personlist[id]).showfirststr();
+                return ((singlegroup)grouplist[id]).showfirststr();
             }
             // An unknown id returns null.
             return null;
         }
         public string showwapurl(int id)
         {
-            if (personlist.Contains(id))
+            if (grouplist.Contains(id))
             {
-                return ((singlegroup)personlist[id]).showfristwapurl();
+                return ((singlegroup)grouplist[id]).showfristwapurl();
             }
             return null;
         }

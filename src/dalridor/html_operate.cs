@@ -121,15 +121,15 @@ namespace dalridor
         public static ret_byteoperate bytes_catchimg(byte[] con, int ben, byte[] img_pre, byte[] img_parameter, byte[] parenturl)
         {
             string getonly = "";
-            string toString = Encoding.GetEncoding("gb2312").GetString(img_pre);
+            string img_prestr = Encoding.GetEncoding("gb2312").GetString(img_pre);
             // img_pre may carry a "&getonly_" suffix naming a substring the final URL must
             // contain. For example, "<img&getonly_.jpg" gives prefix "<img" and filter ".jpg". The
             // test is > 0, so a suffix at index 0 is not split off.
-            int num2 = toString.IndexOf("&getonly_");
+            int num2 = img_prestr.IndexOf("&getonly_");
             if (num2 > 0)
             {
-                getonly = toString.Substring(num2 + "&getonly_".Length, toString.Length - num2 - "&getonly_".Length);
-                img_pre = Encoding.GetEncoding("gb2312").GetBytes(toString.Substring(0, num2));
+                getonly = img_prestr.Substring(num2 + "&getonly_".Length, img_prestr.Length - num2 - "&getonly_".Length);
+                img_pre = Encoding.GetEncoding("gb2312").GetBytes(img_prestr.Substring(0, num2));
             }
             ret_byteoperate ans = new ret_byteoperate();
             try
@@ -365,9 +365,9 @@ namespace dalridor
             ret_byteoperate ans = new ret_byteoperate();
             byte[] match_str = Encoding.GetEncoding("gb2312").GetBytes("<a");
             if (!belnelix_byte_function.byte_icmp(con, ben, match_str, match_str.Length)) return ans;
-            byte[] preview_str = Encoding.GetEncoding("gb2312").GetBytes("href");
+            byte[] href_str = Encoding.GetEncoding("gb2312").GetBytes("href");
             int pos = ben + match_str.Length;
-            while (!belnelix_byte_function.byte_icmp(con, pos, preview_str, preview_str.Length))
+            while (!belnelix_byte_function.byte_icmp(con, pos, href_str, href_str.Length))
             {
                 // Parenthesised text before href is skipped to its ')', with no length limit.
                 if (con[pos] == '(')
@@ -386,7 +386,7 @@ namespace dalridor
                 pos++;
                 if (pos >= con.Length) return ans;
             }
-            pos += preview_str.Length;
+            pos += href_str.Length;
             while (!(con[pos] == '='))
             {
                 if (con[pos] == '>') return ans;
@@ -437,7 +437,7 @@ namespace dalridor
             if (pos >= con.Length) return ans;
             while (!belnelix_byte_function.byte_icmp(con, pos, match_str2, match_str2.Length))
             {
-                if (belnelix_byte_function.byte_icmp(con, pos, Encoding.GetEncoding("gb2312").GetBytes("<a"), 2))
+                if (belnelix_byte_function.byte_icmp(con, pos, match_str, match_str.Length))
                     return ans;
                 if (belnelix_byte_function.byte_icmp(con, pos, Encoding.GetEncoding("gb2312").GetBytes("<img"), 4))
                     return ans;
@@ -523,17 +523,17 @@ namespace dalridor
             byte[] ans = null;
             if (url == null || parent == null) return ans;
             if (url.Length == 0) return ans;
-            int NUM_LastUrl = -1;
+            int uplevel = -1;
             byte[] http = Encoding.GetEncoding("gb2312").GetBytes("http");
             int _Url_Offset = 0;
             bool ifSchemeRelative = false;
-            if (belnelix_byte_function.byte_icmp(url, http, http.Length)) NUM_LastUrl = -1;
-            else if (belnelix_byte_function.bytes_findnum(parent, '/') < 2) NUM_LastUrl = -1;
+            if (belnelix_byte_function.byte_icmp(url, http, http.Length)) uplevel = -1;
+            else if (belnelix_byte_function.bytes_findnum(parent, '/') < 2) uplevel = -1;
             else
             {
-                NUM_LastUrl = 0;
+                uplevel = 0;
                 int NUM_PreDot = 0;
-                // Leading "../" steps are counted into NUM_LastUrl; "./" adds nothing; a '/' with
+                // Leading "../" steps are counted into uplevel; "./" adds nothing; a '/' with
                 // no dots before it (as in "/x" or "//host") sets 10. _Url_Offset ends past this
                 // run and can reach url.Length, leaving nothing of url to append.
                 while (url[_Url_Offset] == '.' || url[_Url_Offset] == '/')
@@ -546,13 +546,13 @@ namespace dalridor
                     {
                         if (2 == NUM_PreDot)
                         {
-                            NUM_LastUrl++;
+                            uplevel++;
                             NUM_PreDot = 0;
                         }
                         else if (0 == NUM_PreDot)  //不正常的http头, 即//g.csdn.net/css/
 
                         {
-                            NUM_LastUrl = 10;
+                            uplevel = 10;
                             if (_Url_Offset == 1) ifSchemeRelative = true;
                         }
                         else
@@ -567,44 +567,44 @@ namespace dalridor
                     }
                 }
             }
-            if (NUM_LastUrl == -1)
+            if (uplevel == -1)
             {
                 ans = new byte[url.Length];
                 Array.Copy(url, ans, url.Length);
             }
             else
             {
-                int _Temp;
+                int cutlen;
                 // A query-only url such as "?y=2" is appended without a '/' to parent cut at the
                 // '?' bytes_findbyte finds, or to all of parent.
                 if (url[0] == '?')
                 {
-                    _Temp = dalridor.belnelix_byte_function.bytes_findbyte(parent, '?', 1);
-                    if (_Temp == -1) _Temp = parent.Length;
-                    ans = new byte[_Temp + url.Length - _Url_Offset];
-                    Array.Copy(parent, ans, _Temp);
-                    Array.Copy(url, _Url_Offset, ans, _Temp, url.Length - _Url_Offset);
+                    cutlen = dalridor.belnelix_byte_function.bytes_findbyte(parent, '?', 1);
+                    if (cutlen == -1) cutlen = parent.Length;
+                    ans = new byte[cutlen + url.Length - _Url_Offset];
+                    Array.Copy(parent, ans, cutlen);
+                    Array.Copy(url, _Url_Offset, ans, cutlen, url.Length - _Url_Offset);
                 }
                 else
                 {
-                    _Temp = parent.Length;
+                    cutlen = parent.Length;
                     if (ifSchemeRelative)
                     {
-                        _Temp = dalridor.belnelix_byte_function.bytes_findbyte(parent, '/', 2);
-                        if (_Temp == -1) _Temp = parent.Length;
+                        cutlen = dalridor.belnelix_byte_function.bytes_findbyte(parent, '/', 2);
+                        if (cutlen == -1) cutlen = parent.Length;
                     }
                     else if (dalridor.belnelix_byte_function.bytes_findnum(parent, '/') > 2)
                     {
-                        int LLLLEEEE = dalridor.belnelix_byte_function.bytes_findnum(parent, '/') - NUM_LastUrl;
-                        if (LLLLEEEE <= 2) LLLLEEEE = 3;
-                        _Temp = dalridor.belnelix_byte_function.bytes_findbyte(parent, '/', LLLLEEEE);
-                        if (_Temp == -1) _Temp = parent.Length;
+                        int slashnum = dalridor.belnelix_byte_function.bytes_findnum(parent, '/') - uplevel;
+                        if (slashnum <= 2) slashnum = 3;
+                        cutlen = dalridor.belnelix_byte_function.bytes_findbyte(parent, '/', slashnum);
+                        if (cutlen == -1) cutlen = parent.Length;
                     }
                     // The extra byte holds the '/' joining the cut parent and the rest of url.
-                    ans = new byte[_Temp + url.Length - _Url_Offset + 1];
-                    Array.Copy(parent, ans, _Temp);
-                    ans[_Temp] = (byte)'/';
-                    Array.Copy(url, _Url_Offset, ans, _Temp + 1, url.Length - _Url_Offset);
+                    ans = new byte[cutlen + url.Length - _Url_Offset + 1];
+                    Array.Copy(parent, ans, cutlen);
+                    ans[cutlen] = (byte)'/';
+                    Array.Copy(url, _Url_Offset, ans, cutlen + 1, url.Length - _Url_Offset);
                 }
             }
             return ans;
@@ -769,12 +769,12 @@ namespace dalridor
                 if (ConLen != 864) return null;
                 // 6912 bits × 2 bytes = 13824, room for every bit set.
                 byte[] TwoByteCode = new byte[13824];
-                int _dex = 0;
+                int code_index = 0;
                 for (int i = 0; i < 864; i++)
                 {
                     if (con[i] > 0)
                     {
-                        int charNum = (int)con[i];
+                        int charNum = con[i];
                         // Bits are read from 7 down to 0, so within each byte the characters come
                         // out highest bit first, not in code order.
                         for (int k = 7; k >= 0; k--)
@@ -790,17 +790,17 @@ namespace dalridor
                             {
                                 int num = i * 8 + yushu;
                                 int num1 = num / 96;
-                                TwoByteCode[_dex] = (byte)(0xb0 + num1);
-                                _dex++;
+                                TwoByteCode[code_index] = (byte)(0xb0 + num1);
+                                code_index++;
                                 int num2 = num % 96;
-                                TwoByteCode[_dex] = (byte)(0xa0 + num2);
-                                _dex++;
+                                TwoByteCode[code_index] = (byte)(0xa0 + num2);
+                                code_index++;
                             }
                         }
                     }
                 }
-                Encoding unicode = Encoding.GetEncoding("gb2312");
-                string ansText = unicode.GetString(TwoByteCode, 0, _dex);
+                Encoding gb2312 = Encoding.GetEncoding("gb2312");
+                string ansText = gb2312.GetString(TwoByteCode, 0, code_index);
                 return ansText;
             }
             catch

@@ -30,19 +30,19 @@ namespace dalridor
             // 11 and above keeps num ≥ titlenum/4, and any other value keeps num ≥ titlenum. For
             // example, 100 keeps num ≥ 25.
             try {
-                int myavg = titlenum;
-                if (titlenum >= 4 && titlenum <= 4) myavg = titlenum - 1;
-                if (titlenum >= 5 && titlenum <= 10) myavg = titlenum / 2;
-                if (titlenum >= 11) myavg = titlenum / 4;
+                int keepmin = titlenum;
+                if (titlenum >= 4 && titlenum <= 4) keepmin = titlenum - 1;
+                if (titlenum >= 5 && titlenum <= 10) keepmin = titlenum / 2;
+                if (titlenum >= 11) keepmin = titlenum / 4;
                 for (int i = list.Count - 1; i >= 0; i--)
                 {
-                    if (list[i].num < myavg) list.RemoveAt(i);
+                    if (list[i].num < keepmin) list.RemoveAt(i);
                 }
             } catch {}
-            list.Sort(CompareDinosByLength);
+            list.Sort(comparebynumthenmark);
         }
         public System.Collections.Generic.List<Obejct_int> list = new System.Collections.Generic.List<Obejct_int>();
-        private static int CompareDinosByLength(Obejct_int x, Obejct_int y)
+        private static int comparebynumthenmark(Obejct_int x, Obejct_int y)
         {
             // Sorts by num descending, then by mark descending.
             if (y.num != x.num) return y.num.CompareTo(x.num);
@@ -122,10 +122,10 @@ namespace dalridor
                 byte[] indexbyte = BitConverter.GetBytes(i);
                 foreach (int singlegoup in indexlist[i])
                 {
-                    byte[] filermailbyte = BitConverter.GetBytes(singlegoup);
+                    byte[] groupidbyte = BitConverter.GetBytes(singlegoup);
                     Array.Copy(indexbyte, 0, ret, totalnum, 4);
                     totalnum += 4;
-                    Array.Copy(filermailbyte, 0, ret, totalnum, 4);
+                    Array.Copy(groupidbyte, 0, ret, totalnum, 4);
                     totalnum += 4;
                 }
             }
@@ -209,7 +209,7 @@ namespace dalridor
                 list.sort(100);
                 // A group must share more than 20% of the features. For example, 50 features need
                 // more than 10.
-                int maxnum = (int)(geteigen.Count * 2 / 10);
+                int maxnum = geteigen.Count * 2 / 10;
                 System.Text.StringBuilder info = new System.Text.StringBuilder(256);
                 int t = 0;
                 foreach (Obejct_int temp in list.list)
@@ -309,8 +309,7 @@ namespace dalridor
                         getmark[i] = 1;
                         foreach (var temp in rettemp[i])
                         {
-                            int number = temp;
-                            ret.add(number);
+                            ret.add(temp);
                         }
                         for (int j = i + 1; j < getmark.Length; j++)
                         {
@@ -321,8 +320,7 @@ namespace dalridor
                                 totalsamenum++;
                                 foreach (var temp in rettemp[j])
                                 {
-                                    int number = temp;
-                                    ret.add(number);
+                                    ret.add(temp);
                                 }
                                 getmark[j] = 1;
                             }
@@ -339,15 +337,15 @@ namespace dalridor
         {
             lock (this)
             {
-                int mypercent = 200;
-                System.Collections.Generic.List<int>[] rettemp = new System.Collections.Generic.List<int>[mypercent];
-                System.Array.Clear(rettemp, 0, mypercent);
+                int maxlistnum = 200;
+                System.Collections.Generic.List<int>[] rettemp = new System.Collections.Generic.List<int>[maxlistnum];
+                System.Array.Clear(rettemp, 0, maxlistnum);
                 // Keeps the 200 largest posting lists of size 4 or more, in descending size. A tie is
                 // placed ahead of the list already there.
                 foreach (System.Collections.Generic.List<int> temp in indexlist )//提取出最大前200个索引
                 {
                     if (temp.Count < 4) continue;
-                    for (int i = 0; i < mypercent; i++)
+                    for (int i = 0; i < maxlistnum; i++)
                     {
                         if (rettemp[i] == null)
                         {
@@ -356,7 +354,7 @@ namespace dalridor
                         }
                         if (temp.Count >= rettemp[i].Count)
                         {
-                            for (int j = mypercent - 1; j > i; j--)
+                            for (int j = maxlistnum - 1; j > i; j--)
                             {
                                 rettemp[j] = rettemp[j - 1];
                             }
@@ -365,8 +363,8 @@ namespace dalridor
                         }
                     }
                 }
-                int[] getmark = new int[mypercent];
-                System.Array.Clear(getmark, 0, mypercent) ;
+                int[] getmark = new int[maxlistnum];
+                System.Array.Clear(getmark, 0, maxlistnum) ;
                 //最简单直接的寻找最大数
                 System.Collections.Generic.List<getgroupnewsstore> ss = new System.Collections.Generic.List<getgroupnewsstore>();
                 getgroupnewsstore retfristgroup = getnewsgroup(rettemp, getmark);//第一组
@@ -399,20 +397,20 @@ namespace dalridor
             bool ret = true;
             // bengroupid must be read before the postings, because loading filters by it. A
             // missing entry sets -1 and fails.
-            int indexbengroupid = ss.find("bengroupid");
-            if (indexbengroupid >= 0)
+            int pos = ss.find("bengroupid");
+            if (pos >= 0)
             {
-                bengroupid = BitConverter.ToInt32(ss.savelist[indexbengroupid].con, 0);
+                bengroupid = BitConverter.ToInt32(ss.savelist[pos].con, 0);
             }
             else
             {
                 bengroupid = -1;
                 return false;
             }
-            indexbengroupid = ss.find("indexlistnum");
-            if (indexbengroupid >= 0)
+            pos = ss.find("indexlistnum");
+            if (pos >= 0)
             {
-                indexlistnum = BitConverter.ToInt32(ss.savelist[indexbengroupid].con, 0);
+                indexlistnum = BitConverter.ToInt32(ss.savelist[pos].con, 0);
             }
             else
             {
@@ -422,11 +420,11 @@ namespace dalridor
             // The lists are not cleared, so loading appends to any postings already held.
             if (indexlistnum > 0)
             {
-                indexbengroupid = ss.find("indexlist");
-                if (indexbengroupid >= 0)
+                pos = ss.find("indexlist");
+                if (pos >= 0)
                 {
                     int reloadnum = 0;
-                    int loadnumber = loadindexlist(ss.savelist[indexbengroupid].con, ref reloadnum );
+                    int loadnumber = loadindexlist(ss.savelist[pos].con, ref reloadnum );
                     // The stored count must equal the records read. Afterwards it becomes the
                     // number actually kept.
                     if (loadnumber != indexlistnum) return false;

@@ -371,9 +371,9 @@ namespace dalridor
                 }
                 return str;
             }
-            catch (Exception hh)
+            catch (Exception ex)
             {
-                Console.WriteLine(hh.Message.ToString());
+                Console.WriteLine(ex.Message);
                 return str;
             }
         }
@@ -444,8 +444,7 @@ namespace dalridor
                     {
                         foreach (string st in placeintitleandcontent)
                         {
-                            string str = st;
-                            back.Add(str);
+                            back.Add(st);
                         }
                     }
                 }
@@ -453,24 +452,22 @@ namespace dalridor
                 {
                     foreach (string st in placeincontent)
                     {
-                        string str = st;
-                        back.Add("正文内容" + str);
+                        back.Add("正文内容" + st);
                     }
                 }
 
             }
             foreach (string st in stylekeyword)
             {
-                string str = st;
-                if (style.IndexOf(str) >= 0)
+                if (style.IndexOf(st) >= 0)
                 {
-                    back.Add("新闻分类" + str);
+                    back.Add("新闻分类" + st);
                     // The name of the 类型 branch that contains the keyword goes into stylelist.
                     foreach (singenode s in list)
                     {
                         if (s.nodename == "类型")
                         {
-                            stylelist.Add(s.getfathername(str));
+                            stylelist.Add(s.getfathername(st));
                         }
                     }
                 }

@@ -88,9 +88,9 @@ namespace dalridor
             Int32 remain = len - 1;
             while (remain > 0)
             {
-                old_single_store templist = new old_single_store();
+                old_single_store tempsingle = new old_single_store();
 
-                int singlelength = templist.init(content, finger);
+                int singlelength = tempsingle.init(content, finger);
                 remain -= singlelength;
 
                 if (singlelength == 0)
@@ -98,7 +98,7 @@ namespace dalridor
                     return 0;
                 }
 
-                list.Add(templist);
+                list.Add(tempsingle);
 
                 finger += singlelength;
             }
@@ -123,9 +123,9 @@ namespace dalridor
 
             while (len > 0)
             {
-                old_single_store templist = new old_single_store();
+                old_single_store tempsingle = new old_single_store();
 
-                int singlelength = templist.init(content, finger);
+                int singlelength = tempsingle.init(content, finger);
                 len -= singlelength;
 
                 if (singlelength == 0)
@@ -133,7 +133,7 @@ namespace dalridor
                     return 0;
                 }
 
-                list.Add(templist);
+                list.Add(tempsingle);
 
                 finger += singlelength;
                 num += 1;

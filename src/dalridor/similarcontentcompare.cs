@@ -124,8 +124,8 @@ namespace dalridor
                 list.Remove(0, list.Length);
                 // Number of 9-character entries from the first pass; the derived entries below are
                 // cut only from these.
-                int seventeyfinger = finger;
-                string lastchar = "";
+                int firstpassnum = finger;
+                string lastclause = "";
                 for (int i = 0; i < con.Length; i++)
                 {
                     char single = con[i];
@@ -144,7 +144,7 @@ namespace dalridor
                         {
                             // Remember the clause before each comma so the second pass can use the
                             // one just before the final clause.
-                            lastchar = list.ToString();
+                            lastclause = list.ToString();
                             list.Remove(0, list.Length);
                             break;
                         }
@@ -155,9 +155,9 @@ namespace dalridor
                         // characters; the first 9 of the earlier clause are taken.
                         if (list.Length >= 9)
                         {
-                            if (lastchar.Length >= 9)
+                            if (lastclause.Length >= 9)
                             {
-                                result[finger] = lastchar.Substring(0, 9);
+                                result[finger] = lastclause.Substring(0, 9);
                                 finger++;
                                 if (finger >= max_sentence_num)
                                     return result;
@@ -165,7 +165,7 @@ namespace dalridor
 
                         }
                         list.Remove(0, list.Length);
-                        lastchar = "";
+                        lastclause = "";
                     }
                     else
                     {
@@ -176,59 +176,59 @@ namespace dalridor
                 // Every source entry has exactly 9 characters, so two-character cuts at offsets 1
                 // to 7 stay in range. Example: one qualifying sentence gives 1 entry + 7 cuts + 8
                 // single-character entries = 16.
-                if (seventeyfinger < max_sentence_num-1)
+                if (firstpassnum < max_sentence_num-1)
                 {
                     
-                    for (int i = 0; i < seventeyfinger; i++)
+                    for (int i = 0; i < firstpassnum; i++)
                     {
                         result[finger] = result[i].Substring(2, 2);
                         finger++;
                         if (finger >= max_sentence_num)
                             return result;
                     }
-                    for (int i = 0; i < seventeyfinger; i++)
+                    for (int i = 0; i < firstpassnum; i++)
                     {
                         result[finger] = result[i].Substring(4, 2);
                         finger++;
                         if (finger >= max_sentence_num)
                             return result;
                     }
-                    for (int i = 0; i < seventeyfinger; i++)
+                    for (int i = 0; i < firstpassnum; i++)
                     {
                         result[finger] = result[i].Substring(6, 2);
                         finger++;
                         if (finger >= max_sentence_num)
                             return result;
                     }
-                    for (int i = 0; i < seventeyfinger; i++)
+                    for (int i = 0; i < firstpassnum; i++)
                     {
                         result[finger] = result[i].Substring(1, 2);
                         finger++;
                         if (finger >= max_sentence_num)
                             return result;
                     }
-                    for (int i = 0; i < seventeyfinger; i++)
+                    for (int i = 0; i < firstpassnum; i++)
                     {
                         result[finger] = result[i].Substring(3, 2);
                         finger++;
                         if (finger >= max_sentence_num)
                             return result;
                     }
-                    for (int i = 0; i < seventeyfinger; i++)
+                    for (int i = 0; i < firstpassnum; i++)
                     {
                         result[finger] = result[i].Substring(5, 2);
                         finger++;
                         if (finger >= max_sentence_num)
                             return result;
                     }
-                    for (int i = 0; i < seventeyfinger; i++)
+                    for (int i = 0; i < firstpassnum; i++)
                     {
                         result[finger] = result[i].Substring(7, 2);
                         finger++;
                         if (finger >= max_sentence_num)
                             return result;
                     }
-                    for (int i = 0; i < seventeyfinger; i++)
+                    for (int i = 0; i < firstpassnum; i++)
                     {
                         con=result[i];
                         for (int j = 0; j < con.Length; j++)
@@ -464,7 +464,7 @@ namespace dalridor
                 {
                     string resulttitle = item1.Substring(0, 2);
                     byte[] signed=tmd5.ComputeHash(System.Text.Encoding.GetEncoding(936).GetBytes(resulttitle));
-                    result[finger] = (int)((uint)BitConverter.ToUInt32(signed, 0) % index_list.max_index_num);
+                    result[finger] = (int)(BitConverter.ToUInt32(signed, 0) % index_list.max_index_num);
                     finger++;
                 }
                 return result;

@@ -157,8 +157,8 @@ namespace dalridor
             }
             catch(Exception ex)
             {
-                Console.WriteLine(ex.Message.ToString());//异常处理       
-                Console.WriteLine(ex.StackTrace.ToString());
+                Console.WriteLine(ex.Message);//异常处理       
+                Console.WriteLine(ex.StackTrace);
             }
             return ifsame;
         }
