@@ -18,7 +18,7 @@ namespace orc_getchars
         /// Orders by similar, highest first. Scores are scaled by 10000 and truncated, so values
         /// closer than 0.0001 count as equal: 0.91234 and 0.91236 both become 9123.
         /// </summary>
-        private int CompareDinosByLength(char_lattice_singlestyle x, char_lattice_singlestyle y)
+        private int comparebysimilar(char_lattice_singlestyle x, char_lattice_singlestyle y)
         {
             int cx= (int)(x.similar * 10000);
             int cy = (int)(y.similar * 10000);
@@ -61,17 +61,17 @@ namespace orc_getchars
         }
         public void similar(char_lattice compare)
         {
-            pointnumindex rab = null;
+            pointnumindex numindex = null;
             foreach (char_lattice_singlestyle a in lists)
             {
                 // A fresh pointnumindex for each variant keeps one comparison's state from leaking
                 // into the next.
-                rab = new pointnumindex();
-                a.similarchar(compare, rab);
+                numindex = new pointnumindex();
+                a.similarchar(compare, numindex);
             }
 
             // Sorting after scoring leaves the best match at lists[0].
-            lists.Sort(CompareDinosByLength);
+            lists.Sort(comparebysimilar);
         }
         public List<char_lattice_singlestyle> lists = new List<char_lattice_singlestyle>();
     }
@@ -449,16 +449,14 @@ namespace orc_getchars
          public char_lattice findsimilarmethod1(char_lattice findlattice, ref int similarnum, ref double minfloat, pointnumindex numindex, List<char_lattice> personchangechar)
         {
             char_lattice bestchar = null;
-            char_lattice temp;
             double xishu;
             foreach (char_lattice aa in charlist)
             {
-               temp = aa;
-               xishu = temp.similarityface(findlattice, ref similarnum, numindex);
+               xishu = aa.similarityface(findlattice, ref similarnum, numindex);
                if (xishu > minfloat)
                {
                    minfloat = xishu;
-                   bestchar = temp;
+                   bestchar = aa;
                }
                // A near-exact face match ends the search at once.
                if (xishu > 0.98) break;
@@ -469,12 +467,11 @@ namespace orc_getchars
             {
                 foreach (char_lattice aa in charlist)
                 {
-                    temp = aa;
-                    xishu = temp.similaritymalposition (findlattice, ref similarnum, numindex);
+                    xishu = aa.similaritymalposition (findlattice, ref similarnum, numindex);
                     if (xishu > minfloat)
                     {
                         minfloat = xishu;
-                        bestchar = temp;
+                        bestchar = aa;
                     }
                     if (xishu > 0.85) break;
                 }
@@ -483,12 +480,11 @@ namespace orc_getchars
             {
                 foreach (char_lattice aa in charlist)
                 {
-                    temp = aa;
-                    xishu = temp.similarity_oppositionmalposition(findlattice, ref similarnum, numindex);
+                    xishu = aa.similarity_oppositionmalposition(findlattice, ref similarnum, numindex);
                     if (xishu > minfloat)
                     {
                         minfloat = xishu;
-                        bestchar = temp;
+                        bestchar = aa;
                     }
                     if (xishu > 0.85) break;
                 }
@@ -499,12 +495,11 @@ namespace orc_getchars
             // glyphs wins only by beating the best charlist score.
             foreach (char_lattice aa in personchangechar)
             {
-               temp = aa;
-               xishu = temp.similarityface(findlattice, ref similarnum, numindex);
+               xishu = aa.similarityface(findlattice, ref similarnum, numindex);
                if (xishu > minfloat)
                {
                    minfloat = xishu;
-                   bestchar = temp;
+                   bestchar = aa;
                }
                  if (xishu > 0.98) break;
             }
@@ -512,12 +507,11 @@ namespace orc_getchars
             {
             foreach (char_lattice aa in personchangechar)
             {
-                temp = aa;
-                    xishu = temp.similaritymalposition(findlattice, ref similarnum, numindex);
+                    xishu = aa.similaritymalposition(findlattice, ref similarnum, numindex);
                     if (xishu > minfloat)
                     {
                         minfloat = xishu;
-                        bestchar = temp;
+                        bestchar = aa;
                     }
                      if (xishu > 0.85) break;
             }
@@ -526,12 +520,11 @@ namespace orc_getchars
             {
                 foreach (char_lattice aa in personchangechar)
                 {
-                    temp = aa;
-                    xishu = temp.similarity_oppositionmalposition(findlattice, ref similarnum, numindex);
+                    xishu = aa.similarity_oppositionmalposition(findlattice, ref similarnum, numindex);
                     if (xishu > minfloat)
                     {
                         minfloat = xishu;
-                        bestchar = temp;
+                        bestchar = aa;
                     }
                     if (xishu > 0.85) break;
                 }
@@ -547,16 +540,14 @@ namespace orc_getchars
         {
             char_lattice bestchar = null;
             double maxfloat=0.69;
-            char_lattice temp;
             double xishu;
             foreach (char_lattice aa in charlistnum)
             {
-               temp = aa;
-               xishu = temp.similarityface(findlattice, ref similarnum, numindex);
+               xishu = aa.similarityface(findlattice, ref similarnum, numindex);
                if (xishu > maxfloat)
                {
                    maxfloat = xishu;
-                   bestchar = temp;
+                   bestchar = aa;
                }
                if (xishu > 0.9) break;
             }
@@ -564,12 +555,11 @@ namespace orc_getchars
             {
                 foreach (char_lattice aa in charlistnum)
                 {
-                    temp = aa;
-                    xishu = temp.similaritymalposition(findlattice, ref similarnum, numindex);
+                    xishu = aa.similaritymalposition(findlattice, ref similarnum, numindex);
                     if (xishu > maxfloat)
                     {
                         maxfloat = xishu;
-                        bestchar = temp;
+                        bestchar = aa;
                     }
                     if (xishu > 0.9) break;
                 }
@@ -578,12 +568,11 @@ namespace orc_getchars
             {
                 foreach (char_lattice aa in charlistnum)
                 {
-                    temp = aa;
-                    xishu = temp.similarity_oppositionmalposition(findlattice, ref similarnum, numindex);
+                    xishu = aa.similarity_oppositionmalposition(findlattice, ref similarnum, numindex);
                     if (xishu > maxfloat)
                     {
                         maxfloat = xishu;
-                        bestchar = temp;
+                        bestchar = aa;
                     }
                     if (xishu > 0.9) break;
                 }
@@ -602,16 +591,14 @@ namespace orc_getchars
         {
             char_lattice bestchar = null;
             double maxfloat = 0.69;
-            char_lattice temp;
             double xishu;
             foreach (char_lattice aa in charlistchar)
             {
-               temp = aa;
-               xishu = temp.similarityface(findlattice, ref similarnum, numindex);
+               xishu = aa.similarityface(findlattice, ref similarnum, numindex);
                if (xishu > maxfloat)
                {
                    maxfloat = xishu;
-                   bestchar = temp;
+                   bestchar = aa;
                }
                  if (xishu > 0.95) break;
             }
@@ -619,12 +606,11 @@ namespace orc_getchars
             {
             foreach (char_lattice aa in charlistchar)
             {
-                temp = aa;
-                xishu = temp.similaritymalposition(findlattice, ref similarnum, numindex);
+                xishu = aa.similaritymalposition(findlattice, ref similarnum, numindex);
                 if (xishu > maxfloat)
                 {
                     maxfloat = xishu;
-                    bestchar = temp;
+                    bestchar = aa;
                 }
                   if (xishu > 0.95) break;
             }
@@ -633,12 +619,11 @@ namespace orc_getchars
             {
                 foreach (char_lattice aa in charlistchar)
                 {
-                    temp = aa;
-                    xishu = temp.similarity_oppositionmalposition(findlattice, ref similarnum, numindex);
+                    xishu = aa.similarity_oppositionmalposition(findlattice, ref similarnum, numindex);
                     if (xishu > maxfloat)
                     {
                         maxfloat = xishu;
-                        bestchar = temp;
+                        bestchar = aa;
                     }
                     if (xishu > 0.95) break;
                 }
@@ -716,50 +701,50 @@ namespace orc_getchars
                 System.Drawing.Imaging.BitmapData bmpData = bmpImage.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
 
-                int kkk = 0;
-                int zz3 = bmpData.Stride;
+                int grayindex = 0;
+                int stride = bmpData.Stride;
                 // This is the row padding to skip. For 32 pixels it is 96 - 96 = 0, but it keeps
                 // the walk aligned if the size changes.
-                int zz2 = zz3 - bmpData.Width * 3;
+                int rowpadding = stride - bmpData.Width * 3;
 
                 IntPtr ptr = bmpData.Scan0;
 
                 int numBytes = bmpData.Stride * bmpImage.Size.Height;
-                byte[] rgbValues2 = new byte[bmpData.Stride * bmpImage.Size.Height];
+                byte[] rgbValues2 = new byte[numBytes];
 
                 System.Runtime.InteropServices.Marshal.Copy(ptr, rgbValues2, 0, numBytes);
                 // The bytes are copied out before unlocking, so the loops below read only the
                 // copy.
                 bmpImage.UnlockBits(bmpData);
 
-                int llll =0;
+                int byteindex =0;
 
                 for (int y = 0; y < bmpData.Height; y++)
                 {
 
                     for (int x2 = 0; x2 < bmpData.Width; x2++)
                     {
-                        byte red = rgbValues2[llll];
-                        llll++;
-                        byte green = rgbValues2[llll];
-                        llll++;
-                        byte bule = rgbValues2[llll];
-                        llll++;
+                        byte blue = rgbValues2[byteindex];
+                        byteindex++;
+                        byte green = rgbValues2[byteindex];
+                        byteindex++;
+                        byte red = rgbValues2[byteindex];
+                        byteindex++;
                         // In Format24bppRgb memory the bytes run blue, green, red, so the 0.299
-                        // weight lands on the third byte of each pixel.
-                        rgbValues[kkk] = (byte)(0.299 * bule + 0.587 * green + 0.114 * red);
+                        // weight lands on red, the third byte of each pixel.
+                        rgbValues[grayindex] = (byte)(0.299 * red + 0.587 * green + 0.114 * blue);
                         
                         // Gray values above yuzhi become white and the rest black. With 170, a
                         // gray of 128 becomes ink and 200 becomes paper.
-                        if (rgbValues[kkk] > yuzhi) rgbValues[kkk] = 255;
-                        else rgbValues[kkk] = 0;
-                        kkk++;
+                        if (rgbValues[grayindex] > yuzhi) rgbValues[grayindex] = 255;
+                        else rgbValues[grayindex] = 0;
+                        grayindex++;
                     }
-                    llll += zz2;
+                    byteindex += rowpadding;
                 }
                 char_lattice temp = new char_lattice();
                
-                int yyy = 0;
+                int inknum = 0;
                 word_lattice.clear();
                 for (int y = 0; y < 32; y++)
                 {
@@ -768,14 +753,14 @@ namespace orc_getchars
                         if (rgbValues[y * 32 + x2] == 0)
                         {
                             word_lattice.change_black(x2, y);
-                            yyy++;
+                            inknum++;
                         }
                     }
                 }
                 temp.putter(word_lattice );
                 temp.changechar(testcharstring[0]);
-                // yyy counts ink pixels. A code the font draws as nothing produces no glyph.
-                if (yyy > 0)  addsingle(temp);
+                // inknum counts ink pixels. A code the font draws as nothing produces no glyph.
+                if (inknum > 0)  addsingle(temp);
             }
         }
         // Row 0xA1 only, trail bytes 0xA2 to 0xFE.
@@ -803,41 +788,41 @@ namespace orc_getchars
                 System.Drawing.Imaging.BitmapData bmpData = bmpImage.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
 
-                int kkk = 0;
-                int zz3 = bmpData.Stride;
-                int zz2 = zz3 - bmpData.Width * 3;
+                int grayindex = 0;
+                int stride = bmpData.Stride;
+                int rowpadding = stride - bmpData.Width * 3;
 
                 IntPtr ptr = bmpData.Scan0;
 
                 int numBytes = bmpData.Stride * bmpImage.Size.Height;
-                byte[] rgbValues2 = new byte[bmpData.Stride * bmpImage.Size.Height];
+                byte[] rgbValues2 = new byte[numBytes];
 
                 System.Runtime.InteropServices.Marshal.Copy(ptr, rgbValues2, 0, numBytes);
                 bmpImage.UnlockBits(bmpData);
 
-                int llll = 0;
+                int byteindex = 0;
                 for (int y = 0; y < bmpData.Height; y++)
                 {
 
                     for (int x2 = 0; x2 < bmpData.Width; x2++)
                     {
-                        byte red = rgbValues2[llll];
-                        llll++;
-                        byte green = rgbValues2[llll];
-                        llll++;
-                        byte bule = rgbValues2[llll];
-                        llll++;
-                        rgbValues[kkk] = (byte)(0.299 * bule + 0.587 * green + 0.114 * red);
+                        byte blue = rgbValues2[byteindex];
+                        byteindex++;
+                        byte green = rgbValues2[byteindex];
+                        byteindex++;
+                        byte red = rgbValues2[byteindex];
+                        byteindex++;
+                        rgbValues[grayindex] = (byte)(0.299 * red + 0.587 * green + 0.114 * blue);
                         
-                        if (rgbValues[kkk] > yuzhi ) rgbValues[kkk] = 255;
-                        else rgbValues[kkk] = 0;
-                        kkk++;
+                        if (rgbValues[grayindex] > yuzhi ) rgbValues[grayindex] = 255;
+                        else rgbValues[grayindex] = 0;
+                        grayindex++;
                     }
-                    llll += zz2;
+                    byteindex += rowpadding;
                 }
                 char_lattice temp = new char_lattice();
                
-                int yyy = 0;
+                int inknum = 0;
                 word_lattice.clear();
                 for (int y = 0; y < 32; y++)
                 {
@@ -846,7 +831,7 @@ namespace orc_getchars
                         if (rgbValues[y * 32 + x2] == 0)
                         {
                             word_lattice.change_black(x2, y);
-                            yyy++;
+                            inknum++;
                         }
                     }
                 }
@@ -862,7 +847,7 @@ namespace orc_getchars
                 if (x == 8217) continue;
                 if (x == 65292) x = '，';
                 temp.changechar(x);
-                if (yyy > 0) addsingle(temp);
+                if (inknum > 0) addsingle(temp);
             }
         }
         // Row 0xA3, trail bytes 0xA1 to 0xFD.
@@ -888,41 +873,41 @@ namespace orc_getchars
                 System.Drawing.Imaging.BitmapData bmpData = bmpImage.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
 
-                int kkk = 0;
-                int zz3 = bmpData.Stride;
-                int zz2 = zz3 - bmpData.Width * 3;
+                int grayindex = 0;
+                int stride = bmpData.Stride;
+                int rowpadding = stride - bmpData.Width * 3;
 
                 IntPtr ptr = bmpData.Scan0;
 
                 int numBytes = bmpData.Stride * bmpImage.Size.Height;
-                byte[] rgbValues2 = new byte[bmpData.Stride * bmpImage.Size.Height];
+                byte[] rgbValues2 = new byte[numBytes];
 
                 System.Runtime.InteropServices.Marshal.Copy(ptr, rgbValues2, 0, numBytes);
                 bmpImage.UnlockBits(bmpData);
 
-                int llll = 0;
+                int byteindex = 0;
                 for (int y = 0; y < bmpData.Height; y++)
                 {
 
                     for (int x2 = 0; x2 < bmpData.Width; x2++)
                     {
-                        byte red = rgbValues2[llll];
-                        llll++;
-                        byte green = rgbValues2[llll];
-                        llll++;
-                        byte bule = rgbValues2[llll];
-                        llll++;
-                        rgbValues[kkk] = (byte)(0.299 * bule + 0.587 * green + 0.114 * red);
+                        byte blue = rgbValues2[byteindex];
+                        byteindex++;
+                        byte green = rgbValues2[byteindex];
+                        byteindex++;
+                        byte red = rgbValues2[byteindex];
+                        byteindex++;
+                        rgbValues[grayindex] = (byte)(0.299 * red + 0.587 * green + 0.114 * blue);
                         
-                        if (rgbValues[kkk] > yuzhi ) rgbValues[kkk] = 255;
-                        else rgbValues[kkk] = 0;
-                        kkk++;
+                        if (rgbValues[grayindex] > yuzhi ) rgbValues[grayindex] = 255;
+                        else rgbValues[grayindex] = 0;
+                        grayindex++;
                     }
-                    llll += zz2;
+                    byteindex += rowpadding;
                 }
                 char_lattice temp = new char_lattice();
                 
-                int yyy = 0;
+                int inknum = 0;
                 word_lattice.clear();
                 for (int y = 0; y < 32; y++)
                 {
@@ -931,7 +916,7 @@ namespace orc_getchars
                         if (rgbValues[y * 32 + x2] == 0)
                         {
                             word_lattice.change_black(x2, y);
-                            yyy++;
+                            inknum++;
                         }
                     }
                 }
@@ -998,7 +983,7 @@ namespace orc_getchars
                 if (x == 65343) x = '一';
 
                 temp.changechar(x);
-                if (yyy > 0)
+                if (inknum > 0)
                 {
                     // Digits and letters go into charlist as well as into their own list, so the
                     // general matcher can also find them.
@@ -1211,27 +1196,23 @@ namespace orc_getchars
         /// </summary>
         public bool setbestlist(System.Collections.Generic.List<char_lattice> testchars)
         {
-            char_lattice_list one;
             int tempindex;
-            char_lattice singlechar;
             string testkey;
             foreach (char_lattice_list ckl in lists)
             {
-                one = ckl;
                 tempindex = 0;
                 foreach (char_lattice temp in testchars)
                 {
-                    singlechar = temp;
-                    testkey = char_lattice_list.bytetostr(singlechar.lattice);
+                    testkey = char_lattice_list.bytetostr(temp.lattice);
 
-                    if (one.wordstore.ContainsKey(testkey) == true)
+                    if (ckl.wordstore.ContainsKey(testkey) == true)
                     {
                         tempindex++;
                     }
                 }
                 if (tempindex *2> testchars.Count)
                 {
-                    this.bestlist = one;
+                    this.bestlist = ckl;
                     
                     return true;
                 }
@@ -1240,36 +1221,34 @@ namespace orc_getchars
 
             // The second pass picks the set with the highest mean score. A sample adds its score
             // only when some glyph beats 0.8, and adds 0 otherwise.
-            double minvalue = 0;
-            int flag=0;
+            double bestvalue = 0;
+            int bestmatchnum=0;
             pointnumindex numindex = new pointnumindex();
             foreach (char_lattice_list ckl in lists)
             {
-                one =ckl ;
                 double realfloat = 0;
-                int tempflag=0;
+                int matchnum=0;
                 foreach (char_lattice tempchar in testchars)
                 {
-                    singlechar =tempchar;
                     double xishu = 0.8;
                     int similarnum = 0;
                     // An empty person list means only this set's own glyphs are compared.
-                    char_lattice toone = one.findsimilarmethod1 (singlechar, ref similarnum, ref xishu, numindex, new List<char_lattice>());
+                    char_lattice toone = ckl.findsimilarmethod1 (tempchar, ref similarnum, ref xishu, numindex, new List<char_lattice>());
                     if (toone != null) realfloat += xishu;
-                    if (xishu > 0.8) tempflag++;
+                    if (xishu > 0.8) matchnum++;
                 }
                 realfloat = realfloat / testchars.Count;
-                if (realfloat > minvalue)
+                if (realfloat > bestvalue)
                 {
-                    minvalue = realfloat;
-                    this.bestlist = one;
-                    flag = tempflag;
+                    bestvalue = realfloat;
+                    this.bestlist = ckl;
+                    bestmatchnum = matchnum;
                 }
             }
             // Returns false when fewer than a quarter of the samples matched in the chosen set;
             // with 10 samples at least 3 must match. bestlist stays changed even when false is
             // returned. With no samples it returns true and bestlist is left as it was.
-            if (flag*4 < testchars.Count) return false;
+            if (bestmatchnum*4 < testchars.Count) return false;
             return true;
 
 

@@ -608,9 +608,8 @@ namespace orc_getchars
             System.Drawing.Imaging.BitmapData bitmapData = bitmap.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
             IntPtr ptr = bitmapData.Scan0;
             int bytes = bitmapData.Stride * show_length;
-            int padding = bitmapData.Stride - img_weight;
-            byte[] rgbValues = new byte[bitmapData.Stride * show_length];
-            Array.Clear(rgbValues, 0, bitmapData.Stride * show_length);
+            byte[] rgbValues = new byte[bytes];
+            Array.Clear(rgbValues, 0, bytes);
             i = 0;
             while (i < show_length)
             {
@@ -697,9 +696,8 @@ namespace orc_getchars
             System.Drawing.Imaging.BitmapData bitmapData = bitmap.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
             IntPtr ptr = bitmapData.Scan0;
             int bytes = bitmapData.Stride * 256 * nzoom;
-            int padding = bitmapData.Stride - 200;
-            byte[] rgbValues = new byte[bitmapData.Stride * 256 * nzoom];
-            Array.Clear(rgbValues, 0, bitmapData.Stride * 256 * nzoom);
+            byte[] rgbValues = new byte[bytes];
+            Array.Clear(rgbValues, 0, bytes);
             int i = 0;
             while (i < 256 * nzoom)
             {
@@ -770,7 +768,7 @@ namespace orc_getchars
                 int csectheight = this.end_height - this.beg_height;
                 if (csectheight > 0 && csectheight < 32)
                 {
-                    totalheight += this.end_height - this.beg_height;
+                    totalheight += csectheight;
                     validheight++;
                 }
             }
@@ -1095,11 +1093,11 @@ namespace orc_getchars
             beg_weight = 0;
             if (lattice_str == null) return false;
             //小于这个数就是存在间隔
-            int ishavesec = 0;
+            int pixelindex = 0;
             int csectgap;
-            // copysixpoint ends as the smallest ink count among the lines added after the row's
+            // minlinepoint ends as the smallest ink count among the lines added after the row's
             // first line. A value of 10000 means none was added.
-            int copysixpoint = 10000;
+            int minlinepoint = 10000;
             // cend_height keeps where this scan began, so a too-tall block can be rescanned from
             // the same place.
             int cend_height=0;
@@ -1107,15 +1105,15 @@ namespace orc_getchars
             if (row_orientation == false)
             {
                 // row_orientation doubles as the resume flag. False restarts at the top of the
-                // image; true resumes on the line below the last row's end_height. ishavesec is
+                // image; true resumes on the line below the last row's end_height. pixelindex is
                 // the flat pixel index and moves in step with the line counter csectgap.
-                ishavesec = 0;
+                pixelindex = 0;
                 csectgap = 0;
                 cend_height = 0;
             }
             else
             {
-                ishavesec=(this.end_height + 1) * img_weight;
+                pixelindex=(this.end_height + 1) * img_weight;
                 csectgap = this.end_height + 1;
                 cend_height = this.end_height;
             }
@@ -1133,10 +1131,10 @@ namespace orc_getchars
                 {
                     // Values 0 and 1 count as ink. The marks this class writes (11-14, 64, 128,
                     // 192, 255) never do.
-                    if (this.lattice_str[ishavesec] <= 1) sumofblack++;//是起始行的条件
-                    ishavesec++;
+                    if (this.lattice_str[pixelindex] <= 1) sumofblack++;//是起始行的条件
+                    pixelindex++;
                 }
-                // The loop above has already moved ishavesec to the next line, so this reads the
+                // The loop above has already moved pixelindex to the next line, so this reads the
                 // line underneath. A start is accepted only when this line and the next together
                 // hold more than 10 ink pixels; 3 + 6 = 9 is passed over.
                 if (sumofblack > 0)
@@ -1145,7 +1143,7 @@ namespace orc_getchars
                     int nextnum = 0;
                     for (int i = 0; i < img_weight; i++)
                     {
-                        if (this.lattice_str[ishavesec + i] <= 1) nextnum++;
+                        if (this.lattice_str[pixelindex + i] <= 1) nextnum++;
                     }
                     if (nextnum + sumofblack > 10)
                     {
@@ -1164,7 +1162,6 @@ namespace orc_getchars
             end_height = csectgap;
             csectgap++;
             //找结束
-            int ngap;
             if (begok)
             {
                 begok = false;
@@ -1176,29 +1173,28 @@ namespace orc_getchars
                     int sumofblack = 0;
                     for (int i = 0; i < img_weight; i++)
                     {
-                        if (this.lattice_str[ishavesec] <= 1) sumofblack++;
-                        ishavesec++;
+                        if (this.lattice_str[pixelindex] <= 1) sumofblack++;
+                        pixelindex++;
                     }
-                    ngap = sumofblack;
                     if (sumofblack == 0)
                     {
                         begok = true;
                         break;
                     }
-                    if (end_height - beg_height>22 && ngap <= 2)
+                    if (end_height - beg_height>22 && sumofblack <= 2)
                     {
                         begok = true;
                         break;
                     }
-                    if (ngap <= mincon)
+                    if (sumofblack <= mincon)
                     {
                         begok = true;
                         break;
                     }
                     // Tracking the thinnest line means a retry with mincon set to it cuts no later
                     // than that line.
-                    if (copysixpoint > ngap)
-                        copysixpoint = ngap;
+                    if (minlinepoint > sumofblack)
+                        minlinepoint = sumofblack;
                     end_height = csectgap;
                 }
             }
@@ -1222,12 +1218,12 @@ namespace orc_getchars
                 if ((end_height - beg_height) > minh * 2 && !averagecharlen)
                 {
                     // Blocks over twice minh (over 24 lines for minh 12) are rescanned from
-                    // cend_height with mincon = copysixpoint, which splits touching text rows at
+                    // cend_height with mincon = minlinepoint, which splits touching text rows at
                     // their thinnest line. The averaging pass skips this so it measures raw block
                     // heights.
                     row_orientation = true;
                     end_height = cend_height;
-                    return getnewrowfromimg(minh, copysixpoint, averagecharlen);
+                    return getnewrowfromimg(minh, minlinepoint, averagecharlen);
                 }
                 //满足两个条件获取到行的信息
                 if ((getcolben() <0 || getcolben() > (bencol+300)) && !averagecharlen)
@@ -2104,28 +2100,28 @@ namespace orc_getchars
             // run is erased only when a non-ink pixel follows it, so a run that touches the right
             // edge stays.
             int firpoint = 0;
-            int numofdir = 0;
+            int numofblack = 0;
             for (int i = beg_height; i <= end_height; i++)
             {
                 firpoint = 0;
-                numofdir = 0;
+                numofblack = 0;
                 for (int j = 0; j < img_weight; j++)
                 {
                     if (lattice_str[i * img_weight + j] <= 1)
                     {
-                        numofdir++;
-                        if (numofdir == 1) firpoint = j;
+                        numofblack++;
+                        if (numofblack == 1) firpoint = j;
                     }
                     else
                     {
-                        if (numofdir> 21)
+                        if (numofblack> 21)
                         {
                             for (int k = firpoint; k < j; k++)
                             {
                                 lattice_str[i * img_weight + k] = 192;
                             }
                         }
-                        numofdir = 0;
+                        numofblack = 0;
                         firpoint = 0;
                     }
                 }
@@ -2146,8 +2142,8 @@ namespace orc_getchars
             char_lattice back = new char_lattice();
             charstore parentcore = new charstore();
             int i, j;
-            int quotero = 0;
-            int quoterm = 0;
+            int icalcol = 0;
+            int icalrow = 0;
             parentcore.clear();
             for (i = h_b; i <= h_e; i++)
             {
@@ -2155,12 +2151,12 @@ namespace orc_getchars
                 {
                     if (lattice_str[i * img_weight + j] <= 2)
                     {
-                        parentcore.change_black(quotero, quoterm);
+                        parentcore.change_black(icalcol, icalrow);
                     }
-                    quotero++;
+                    icalcol++;
                 }
-                quotero = 0;
-                quoterm++;
+                icalcol = 0;
+                icalrow++;
             }
             back.putter(parentcore);
             return back;
@@ -2578,13 +2574,13 @@ namespace orc_getchars
             #region 过滤广告文字
             try
             {
-                List<String> forpoint = new List<string>();
-                forpoint.Add("百度");
-                forpoint.Add("章节");
-                forpoint.Add("更新");
-                List<String> forpoint1 = new List<string>();
-                forpoint1.Add("笔趣阁");
-                forpoint1.Add("书迷楼");
+                List<String> adwords = new List<string>();
+                adwords.Add("百度");
+                adwords.Add("章节");
+                adwords.Add("更新");
+                List<String> sitenames = new List<string>();
+                sitenames.Add("笔趣阁");
+                sitenames.Add("书迷楼");
                 int nlinenum = 4;
                 // A 4-box window slides over all boxes, and a box may hold more than one
                 // character. In a window that contains a site name, the span runs from the box
@@ -2599,12 +2595,12 @@ namespace orc_getchars
                     }
                     bool ifok = false;
                     string findstr = "";
-                    foreach (string strstr in forpoint1)
+                    foreach (string sitename in sitenames)
                     {
-                        if (allregion.IndexOf(strstr) >= 0)
+                        if (allregion.IndexOf(sitename) >= 0)
                         {
                             ifok = true;
-                            findstr = strstr;
+                            findstr = sitename;
                         }
                     }
                     if (!ifok) continue;
@@ -2624,7 +2620,7 @@ namespace orc_getchars
                         }
                     }
                     // Growing left passes over non-Chinese boxes, then joins the run of Chinese
-                    // boxes before them. If that run contains a forpoint word, the span moves to
+                    // boxes before them. If that run contains an adwords word, the span moves to
                     // the box before the run and the loop repeats; a run without one stops it.
                     while (findposbeg - 1 >= 0)
                     {
@@ -2650,10 +2646,9 @@ namespace orc_getchars
                         Array.Reverse(save);
                         wbefore = new string(save);
                         bool ifextend = false;
-                        foreach (string sss in forpoint)
+                        foreach (string word in adwords)
                         {
-                            string ssssss = sss;
-                            if (wbefore.IndexOf(ssssss) >= 0)
+                            if (wbefore.IndexOf(word) >= 0)
                             {
                                 findposbeg = isaveb;
                                 ifextend = true;
@@ -2675,7 +2670,7 @@ namespace orc_getchars
                             findposend++;
                             continue;
                         }
-                        string wbefore = "";
+                        string wafter = "";
                         int isaveb = findposend + 1;
                         while (isaveb < savesinglestore.Count)
                         {
@@ -2685,16 +2680,15 @@ namespace orc_getchars
                             }
                             if (savesinglestore[isaveb].ifchineseword)
                             {
-                                wbefore += savesinglestore[isaveb].findchar;
+                                wafter += savesinglestore[isaveb].findchar;
                                 isaveb++;
                             }
                             else break;
                         }
                         bool ifextend = false;
-                        foreach (string sss in forpoint)
+                        foreach (string word in adwords)
                         {
-                            string ssssss = sss;
-                            if (wbefore.IndexOf(ssssss) >= 0)
+                            if (wafter.IndexOf(word) >= 0)
                             {
                                 findposend = isaveb;
                                 ifextend = true;
@@ -2720,11 +2714,11 @@ namespace orc_getchars
                     i = findposend;
                 }
             }
-            catch (Exception yy)
+            catch (Exception err)
             {
                 // An error abandons the rest of the filter, and boxes already marked stay notuse.
-                Console.WriteLine(yy.StackTrace);
-                Console.WriteLine(yy.Message);
+                Console.WriteLine(err.StackTrace);
+                Console.WriteLine(err.Message);
                 Console.WriteLine("过滤广告文字失败");
             }
             #endregion
@@ -2744,7 +2738,7 @@ namespace orc_getchars
             //识别字数
             int identifycharsnum = 0;
             //识别为100%的字数
-            int identify100persent = 0;
+            int identifygoodnum = 0;
             // Returns the mean similar_scale over all boxes of kept rows, notuse boxes included,
             // or 0 when there are none.
             double similar_scale_total = 0;
@@ -2759,7 +2753,7 @@ namespace orc_getchars
                     {
                         identifycharsnum++;
                         if (single.similar_scale > 0.8)
-                            identify100persent++;
+                            identifygoodnum++;
                     }
                     similar_scale_total += single.similar_scale;
                 }
@@ -2782,7 +2776,7 @@ namespace orc_getchars
             //识别字数
             int identifycharsnum = 0;
             //识别为100%的字数
-            int identify100persent = 0;
+            int identifygoodnum = 0;
             // Unlike getocrinfo, this leaves notuse boxes out. The rate is a percentage truncated
             // to one decimal: a mean of 0.8765 gives (int)876.5 / 10.0 = 87.6.
             double similar_scale_total = 0;
@@ -2798,13 +2792,13 @@ namespace orc_getchars
                     {
                         identifycharsnum++;
                         if (single.similar_scale > 0.8)
-                            identify100persent++;
+                            identifygoodnum++;
                     }
                     similar_scale_total += single.similar_scale;
                 }
             }
             return String.Format("全文:{0}行,有效{1}行。总共{2}个字,识别{3}个,有效{4}.识别率{5}", totalrowsnum, validrowsnum, totalcharsnum, identifycharsnum
-                ,identify100persent, (((int)(similar_scale_total / totalcharsnum * 1000)) / 10.0)) ;
+                ,identifygoodnum, (((int)(similar_scale_total / totalcharsnum * 1000)) / 10.0)) ;
         }
         /// <summary>
         /// 获得前N个
@@ -2928,7 +2922,7 @@ namespace orc_getchars
                         {
                             if (bset == -1 && (index - i) > 0)
                             {
-                                if (newchars[index - i] == '，' || newchars[index - i] == '。' || newchars[index - i] == (int)'^' || newchars[index - i] == (int)'>')
+                                if (newchars[index - i] == '，' || newchars[index - i] == '。' || newchars[index - i] == '^' || newchars[index - i] == '>')
                                     bset = index - i;
                             }
                             if (eset == -1 && (index + i) < newchars.Length)
@@ -2956,7 +2950,7 @@ namespace orc_getchars
                         {
                             if (bset == -1 && (index - i) > 0)
                             {
-                                if (newchars[index - i] == '，' || newchars[index - i] == '。' || newchars[index - i] == (int)'>')
+                                if (newchars[index - i] == '，' || newchars[index - i] == '。' || newchars[index - i] == '>')
                                     bset = index - i;
                             }
                             if (eset == -1 && (index + i) < newchars.Length)
@@ -2987,7 +2981,7 @@ namespace orc_getchars
                             if (bset == -1 && (index - i) > 0)
                             {
                                 if (newchars[index - i] == '(' || newchars[index - i] == (0xff08) || newchars[index - i] == (0x3010)
-                                || newchars[index - i] == (9678) || newchars[index - i] == (0xff3e) || newchars[index - i] == (int)'>') bset = index - i;
+                                || newchars[index - i] == (9678) || newchars[index - i] == (0xff3e) || newchars[index - i] == '>') bset = index - i;
                             }
                             if (eset == -1 && (index + i) < newchars.Length)
                             {
@@ -3030,11 +3024,11 @@ namespace orc_getchars
                     }
                 }
             }
-            catch (Exception yy)
+            catch (Exception err)
             {
                 // On error, the text as filtered so far is returned.
-                Console.WriteLine(yy.Message);
-                Console.WriteLine(yy.StackTrace);
+                Console.WriteLine(err.Message);
+                Console.WriteLine(err.StackTrace);
             }
             #endregion
             return newchars;
@@ -3116,24 +3110,24 @@ namespace orc_getchars
             char_single.clear();
             singlecharposition single = null;
             int rownum = 0;
-            int rowdelnum = 0;
+            int colnum = 0;
             #region 寻找字符
             foreach (rowcharslist rowchars in charslistfromimg.chars)
             {
                 if (rowchars.delrow) continue;
                 if (rowchars.rowchars.Count == 0) continue;
-                rowdelnum = 0;
+                colnum = 0;
                 foreach (singlecharposition thissingle in rowchars.rowchars)
                 {
                     if (thissingle.ifcontainpoint(x, y - rownum * 24))
                     {
                         single = thissingle;
                         selectrow = rownum;
-                        selectcol = rowdelnum;
+                        selectcol = colnum;
                         similarnum = thissingle.similar_scale;
                         break;
                     }
-                    rowdelnum++;
+                    colnum++;
                 }
                 rownum++;
                 if (single != null) break;
@@ -3245,7 +3239,7 @@ namespace orc_getchars
             if (single == null)
                 return stringback;
             int intwidth = single.end_char_w - single.ben_char_w;
-            int centluandefualt;
+            int cutwidth;
             char_lattice first = null;
             char_lattice last = null;
             if (intwidth > 10 && intwidth < 25)
@@ -3253,12 +3247,12 @@ namespace orc_getchars
                 // For two pieces with width 20 the guess is 20/2-2 = 8. The left piece tries right
                 // edges from ben+12 down to ben+8, and the right piece tries left edges from ben+8
                 // up to ben+12. Each stops at the first match.
-                centluandefualt = intwidth / 2 - 2;
+                cutwidth = intwidth / 2 - 2;
                 first = null;
                 last = null;
                 for (int i = 4; i >= 0; i--)
                 {
-                    this.getchar(single.beg_height, single.end_height, single.ben_char_w, single.ben_char_w + centluandefualt + i);
+                    this.getchar(single.beg_height, single.end_height, single.ben_char_w, single.ben_char_w + cutwidth + i);
                     first = charlist.findsimilarnum(char_single, ref similarnum, numindex, ref similar_num);
                     if (first!=null)
                     {
@@ -3267,7 +3261,7 @@ namespace orc_getchars
                 }
                 for (int i = 0; i < 5; i++)
                 {
-                    this.getchar(single.beg_height, single.end_height, single.ben_char_w + centluandefualt + i, single.end_char_w);
+                    this.getchar(single.beg_height, single.end_height, single.ben_char_w + cutwidth + i, single.end_char_w);
                     last = charlist.findsimilarnum(char_single, ref similarnum, numindex, ref similar_num);
                     if (last != null)
                     {
@@ -3286,15 +3280,15 @@ namespace orc_getchars
             else if (intwidth >= 25 && intwidth < 32)
             {
                 // Three pieces are width/3 wide; for width 27 they start at ben, ben+9 and ben+18,
-                // with the last capped at end_char_w. last holds the middle piece and center the
+                // with the last capped at end_char_w. center holds the middle piece and last the
                 // right one, so the string reads left to right.
-                centluandefualt = intwidth / 3;
+                cutwidth = intwidth / 3;
                 first = null;
                 last = null;
                 char_lattice center = null;
                 for (int i = 0; i < 3; i++)
                 {
-                    this.getchar(single.beg_height, single.end_height, single.ben_char_w, single.ben_char_w + centluandefualt + i);
+                    this.getchar(single.beg_height, single.end_height, single.ben_char_w, single.ben_char_w + cutwidth + i);
                     first = charlist.findsimilarnum(char_single, ref similarnum, numindex, ref similar_num);
                     if (first != null)
                     {
@@ -3303,30 +3297,30 @@ namespace orc_getchars
                 }
                 for (int i = 0; i < 3; i++)
                 {
-                    this.getchar(single.beg_height, single.end_height, single.ben_char_w + centluandefualt, single.ben_char_w + centluandefualt + centluandefualt + i);
-                    last = charlist.findsimilarnum(char_single, ref similarnum, numindex, ref similar_num);
-                    if (last != null)
-                    {
-                        break;
-                    }
-                }
-                for (int i = 0; i < 3; i++)
-                {
-                    int isaveend = single.ben_char_w + centluandefualt * 3 + i;
-                    if (isaveend > single.end_char_w)
-                        isaveend = single.end_char_w;
-                    this.getchar(single.beg_height, single.end_height, single.ben_char_w + centluandefualt * 2, isaveend);
+                    this.getchar(single.beg_height, single.end_height, single.ben_char_w + cutwidth, single.ben_char_w + cutwidth + cutwidth + i);
                     center = charlist.findsimilarnum(char_single, ref similarnum, numindex, ref similar_num);
                     if (center != null)
                     {
                         break;
                     }
                 }
-                if (first != null && last != null && center != null)
+                for (int i = 0; i < 3; i++)
+                {
+                    int isaveend = single.ben_char_w + cutwidth * 3 + i;
+                    if (isaveend > single.end_char_w)
+                        isaveend = single.end_char_w;
+                    this.getchar(single.beg_height, single.end_height, single.ben_char_w + cutwidth * 2, isaveend);
+                    last = charlist.findsimilarnum(char_single, ref similarnum, numindex, ref similar_num);
+                    if (last != null)
+                    {
+                        break;
+                    }
+                }
+                if (first != null && center != null && last != null)
                 {
                     stringback = stringback + first.showchar();
-                    stringback = stringback + last.showchar();
                     stringback = stringback + center.showchar();
+                    stringback = stringback + last.showchar();
                     similar_num = similar_num / 3;
                 }
             }
@@ -3349,17 +3343,17 @@ namespace orc_getchars
             if (single == null)
                 return stringback;
             int intwidth = single.end_char_w - single.ben_char_w;
-            int centluandefualt;
+            int cutwidth;
             char_lattice first = null;
             char_lattice last = null;
             if (intwidth > 10 && intwidth < 25)
             {
-                centluandefualt = intwidth / 2 - 1;
+                cutwidth = intwidth / 2 - 1;
                 first = null;
                 last = null;
                 for (int i = 5; i > -1; i--)
                 {
-                    this.getchar(single.beg_height, single.end_height, single.ben_char_w, single.ben_char_w + centluandefualt + i);
+                    this.getchar(single.beg_height, single.end_height, single.ben_char_w, single.ben_char_w + cutwidth + i);
                     first = charlist.findsimilarchar(char_single, ref similarnum, numindex, ref similar);
                     if (first != null)
                     {
@@ -3368,7 +3362,7 @@ namespace orc_getchars
                 }
                 for (int i = 0; i < 5; i++)
                 {
-                    this.getchar(single.beg_height, single.end_height, single.ben_char_w + centluandefualt + i, single.end_char_w);
+                    this.getchar(single.beg_height, single.end_height, single.ben_char_w + cutwidth + i, single.end_char_w);
                     last = charlist.findsimilarchar(char_single, ref similarnum, numindex, ref similar);
                     if (last != null)
                     {
@@ -3384,13 +3378,13 @@ namespace orc_getchars
             }
             if (intwidth > 25 && intwidth < 32)
             {
-                centluandefualt = intwidth / 3;
+                cutwidth = intwidth / 3;
                 first = null;
                 last = null;
                 char_lattice center = null;
                 for (int i = 0; i < 3; i++)
                 {
-                    this.getchar(single.beg_height, single.end_height, single.ben_char_w, single.ben_char_w + centluandefualt + i);
+                    this.getchar(single.beg_height, single.end_height, single.ben_char_w, single.ben_char_w + cutwidth + i);
                     first = charlist.findsimilarchar(char_single, ref similarnum, numindex, ref similar);
                     if (first != null)
                     {
@@ -3399,30 +3393,30 @@ namespace orc_getchars
                 }
                 for (int i = 0; i < 3; i++)
                 {
-                    this.getchar(single.beg_height, single.end_height, single.ben_char_w + centluandefualt, single.ben_char_w + centluandefualt + centluandefualt + i);
-                    last = charlist.findsimilarchar(char_single, ref similarnum, numindex, ref similar);
-                    if (last != null)
-                    {
-                        break;
-                    }
-                }
-                for (int i = 0; i < 3; i++)
-                {
-                    int isaveend = single.ben_char_w + centluandefualt * 3 + i;
-                    if (isaveend > single.end_char_w)
-                        isaveend = single.end_char_w;
-                    this.getchar(single.beg_height, single.end_height, single.ben_char_w + centluandefualt * 2, isaveend);
+                    this.getchar(single.beg_height, single.end_height, single.ben_char_w + cutwidth, single.ben_char_w + cutwidth + cutwidth + i);
                     center = charlist.findsimilarchar(char_single, ref similarnum, numindex, ref similar);
                     if (center != null)
                     {
                         break;
                     }
                 }
-                if (first != null && last != null && center != null)
+                for (int i = 0; i < 3; i++)
+                {
+                    int isaveend = single.ben_char_w + cutwidth * 3 + i;
+                    if (isaveend > single.end_char_w)
+                        isaveend = single.end_char_w;
+                    this.getchar(single.beg_height, single.end_height, single.ben_char_w + cutwidth * 2, isaveend);
+                    last = charlist.findsimilarchar(char_single, ref similarnum, numindex, ref similar);
+                    if (last != null)
+                    {
+                        break;
+                    }
+                }
+                if (first != null && center != null && last != null)
                 {
                     stringback = stringback + first.showchar();
-                    stringback = stringback + last.showchar();
                     stringback = stringback + center.showchar();
+                    stringback = stringback + last.showchar();
                     similar = similar / 3;
                 }
             }
@@ -3472,21 +3466,20 @@ namespace orc_getchars
             // Locked as 24bpp, each pixel is stored blue, green, red. Rows are Stride bytes long,
             // and the ncha padding bytes are skipped after each row.
             System.Drawing.Imaging.BitmapData map = bitmap.LockBits(area, System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            long changestyle = 0;
-            int changestride = map.Stride;
+            long pixelindex = 0;
             int ncha = map.Stride - map.Width * 3;
             IntPtr scan0 = map.Scan0;
             int totalSize = (map.Stride) * bitmap.Size.Height;
-            byte[] rgbValues = new byte[(map.Stride) * bitmap.Size.Height];
+            byte[] rgbValues = new byte[totalSize];
             System.Runtime.InteropServices.Marshal.Copy(scan0, rgbValues, 0, totalSize);
             bitmap.UnlockBits(map);
             //规定扫描设置
             //默认255的情况啊,扫描无效,有效%不及30%判定图像背景为白色,如果参数中强制判定背景为黑色那么就要去除filter1
             int position = 0;
             //将原图像转化为单色的图像
-            byte savey;
-            byte savec;
-            byte savem;
+            byte red;
+            byte green;
+            byte blue;
             int allcolor = 1;
             int nextcheck = 0;
             for (int i = 0; i < map.Height; i++)
@@ -3494,42 +3487,41 @@ namespace orc_getchars
                 for (int j = 0; j < map.Width; j++)
                 {
                     //R = 0.299f * r + 0.587f * g + 0.114f * b; 
-                    savem = rgbValues[position];
+                    blue = rgbValues[position];
                     position++;
-                    savec = rgbValues[position];
+                    green = rgbValues[position];
                     position++;
-                    savey = rgbValues[position];
+                    red = rgbValues[position];
                     position++;
                     //如果是备份成灰度灰色的就是
-                    lattice_strback[changestyle] = (byte)(0.299 * savey + 0.587 * savec + 0.114 * savem);
-                    int chwith = (Math.Abs(savey - savec) + Math.Abs(savey - savem) + Math.Abs(savec - savem)) / 3;
-                    // Gray is 0.299 R + 0.587 G + 0.114 B, with savey as red, savec as green and
-                    // savem as blue. Gray above threshold_color becomes background 255. Otherwise
-                    // it becomes ink 0, or 1 when the gray is exactly 0 and ignore0 is set.
-                    if (lattice_strback[changestyle] > threshold_color)
+                    lattice_strback[pixelindex] = (byte)(0.299 * red + 0.587 * green + 0.114 * blue);
+                    // Gray is 0.299 red + 0.587 green + 0.114 blue. Gray above threshold_color
+                    // becomes background 255. Otherwise it becomes ink 0, or 1 when the gray is
+                    // exactly 0 and ignore0 is set.
+                    if (lattice_strback[pixelindex] > threshold_color)
                     {
                         //大于阀值全部变成白色
-                        lattice_strback[changestyle] = 255;
+                        lattice_strback[pixelindex] = 255;
                     }
                     else
                     {
                         //本来用于记录正确率
                         allcolor++;
                         //保存0这个颜色的点防止是不加入扫描的
-                        if (lattice_strback[changestyle] == 0 && ignore0 == true)
+                        if (lattice_strback[pixelindex] == 0 && ignore0 == true)
                         {
 
                             //如果是背景为黑色的%大于30% 那么当判定背景为白色时这个值保存的就是为1的点了
-                            lattice_strback[changestyle] = 1;
+                            lattice_strback[pixelindex] = 1;
                         }
                         else
                         {
-                            lattice_strback[changestyle] = 0;
+                            lattice_strback[pixelindex] = 0;
                             nextcheck = 0;
                         }
 
                     }
-                    changestyle++;
+                    pixelindex++;
                 }
                 position = position + ncha;
             }

@@ -192,7 +192,7 @@ namespace orc_getchars
                 img_parameter = System.Text.Encoding.GetEncoding(936).GetBytes("src");
             }
             int i = ben;
-            int ij;
+            int valbeg;
             if (belnelix_byte_function.byte_icmp(con, i, img_pre, img_pre.Length) == false)
             {
                 return ret;
@@ -276,7 +276,7 @@ namespace orc_getchars
                     return ret;
                 }
             }
-            ij = i;
+            valbeg = i;
             while (con[i] != '\"' && con[i] != '\'' && con[i] != '>' && con[i] != ' ')
             {
                 i++;
@@ -285,9 +285,9 @@ namespace orc_getchars
                     return ret;
                 }
             }
-            // ji marks the end of the value; the rest of the tag is scanned to its '>' so
+            // valend marks the end of the value; the rest of the tag is scanned to its '>' so
             // con_offset lands after the whole tag.
-            int ji = i;
+            int valend = i;
             while (con[i] != '>')
             {
                 if (con[i] == '(')
@@ -321,13 +321,13 @@ namespace orc_getchars
             // Set before the empty-value check, so a caller can still move past a tag whose value
             // is empty.
             ret.con_offset = i + 1;
-            if (ji == ij)
+            if (valend == valbeg)
             {
                 return ret;
             }
             //检测域名是否符合规范
-            byte[] tempdis = new byte[ji - ij];
-            belnelix_byte_function.byte_upblankcopy(con, ij, ji, tempdis);
+            byte[] tempdis = new byte[valend - valbeg];
+            belnelix_byte_function.byte_upblankcopy(con, valbeg, valend, tempdis);
             for (int k = 0; k < tempdis.Length; k++)
             {
                 // Backslashes become '/' (byte 47).
@@ -578,7 +578,7 @@ namespace orc_getchars
             int buffSzie = 0;
             int readnum = 0;
             int splnum = 100;
-            byte[] tembuff = new byte[100];
+            byte[] tembuff = new byte[splnum];
             while (true)
             {
                 // Decompresses in 100-byte chunks until Read returns 0.
@@ -715,7 +715,7 @@ namespace orc_getchars
                 dalridor.belnelix_file_operate.savefile(sett, System.Text.Encoding.GetEncoding(936).GetBytes(""));
             }
             //程序所在目录下的setting.ini文件
-            inifile = new INIClass(exefilepath + "\\setting.ini");
+            inifile = new INIClass(sett);
             if (!inifile.ExistINIFile())
             {
                 return;

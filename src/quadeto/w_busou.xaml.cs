@@ -145,7 +145,7 @@ namespace quadeto
                 tb1.TextWrapping = TextWrapping.Wrap;
                 tb1.FontFamily = new FontFamily("宋体,Times New Roman");
                 tb1.FontSize = 14;
-                tb1.Text = s.ToString();
+                tb1.Text = s;
                 dicts.Items.Add(tb1);
             }
         }

@@ -224,14 +224,13 @@ namespace quadeto
                 int selectitem=0;
                 foreach (string item in bigarealist)
                 {
-                    string n_item = item;
-                    if (n_item == babyinfo.bigarea)
+                    if (item == babyinfo.bigarea)
                     {
                         selectitem = this.cbb_bigarea.Items.Count;
 
                     }
                     ComboBoxItem newitem = new ComboBoxItem();
-                    newitem.Content = n_item;
+                    newitem.Content = item;
                     this.cbb_bigarea.Items.Add(newitem);
                 }
                 this.cbb_bigarea.SelectedIndex = selectitem;
@@ -243,13 +242,12 @@ namespace quadeto
                 selectitem = 0;
                 foreach (string item in arealist)
                 {
-                    string n_item = item;
-                    if (n_item == babyinfo.area)
+                    if (item == babyinfo.area)
                     {
                         selectitem = this.cbb_area.Items.Count;
                     }
                     ComboBoxItem newitem = new ComboBoxItem();
-                    newitem.Content = n_item;
+                    newitem.Content = item;
                     this.cbb_area.Items.Add(newitem);
                 }
                 this.cbb_area.SelectedIndex = selectitem;
@@ -360,10 +358,10 @@ namespace quadeto
                 wuhang babyinfo_wuhang = new wuhang();
                 // The five-element values of each surname character are added together into one
                 // total.
-                foreach (char surname in babyinfo.babysurname)
+                foreach (char surnamechar in babyinfo.babysurname)
                 {
                     wuhang single_wuhang = new wuhang();
-                    localdict.outwuhang(surname.ToString(), single_wuhang);
+                    localdict.outwuhang(surnamechar.ToString(), single_wuhang);
                     babyinfo_wuhang.add(single_wuhang);
                 }
                 //计算得到宝宝五行
@@ -835,22 +833,22 @@ namespace quadeto
                 // not block the page, and true is still returned.
                 if (babyinfo.fathersurname.Length > 0 && babyinfo.mothersurname.Length > 0)
                 {
-                    bool ifchange = false;
+                    bool ifsurnamematch = false;
                     if (babyinfo.fathersurname == babyinfo.babysurname)
                     {
-                        ifchange = true;
+                        ifsurnamematch = true;
                     }
                     if (babyinfo.mothersurname == babyinfo.babysurname)
                     {
-                        ifchange = true;
+                        ifsurnamematch = true;
                     }
 
                     if (babyinfo.babysurname.IndexOf(babyinfo.fathersurname) >= 0 && babyinfo.babysurname.IndexOf(babyinfo.mothersurname) >= 0)
                     {
-                        ifchange = true;
+                        ifsurnamematch = true;
                     }
 
-                    if (ifchange == false)
+                    if (ifsurnamematch == false)
                     {
                         w_showmessage errmsg = new w_showmessage();
                         errmsg.init("操作提示", string.Format("宝宝姓：\"{0}\",如有误可至《设置》选项修改。", babyinfo.babysurname), 0);

@@ -278,16 +278,16 @@ namespace quadeto
         private int getsexsortstyle()
         {
             // 1 is boy and 2 is girl. The initial value is always overwritten.
-            int sortstyle = 1;
+            int sexsortstyle = 1;
             if (rb_require_boysex.IsChecked == true)
             {
-                sortstyle = 1;
+                sexsortstyle = 1;
             }
             else 
             {
-                sortstyle = 2;
+                sexsortstyle = 2;
             }
-            return sortstyle;
+            return sexsortstyle;
         }
 
         public void showbabyinfobutton()
@@ -377,14 +377,14 @@ namespace quadeto
 
                 //读取相似发音
                 this.initloaddes = "加载《声音文件》...";
-                string dictsoundfile = exefilepath + "\\data\\soundgroup.data";
-                if (!System.IO.File.Exists(dictsoundfile))
+                string soundgroupfile = exefilepath + "\\data\\soundgroup.data";
+                if (!System.IO.File.Exists(soundgroupfile))
                 {
                     System.Windows.MessageBox.Show("发音分组文件不存在!");
                 }
                 else
                 {
-                    if (!dictsoundgroup.loadfromfile_Compress(dictsoundfile))
+                    if (!dictsoundgroup.loadfromfile_Compress(soundgroupfile))
                     {
                         System.Windows.MessageBox.Show("发音分组资料库加载出错！");
                     }
@@ -453,14 +453,14 @@ namespace quadeto
 
                     //读取发音
                     this.initloaddes = "加载《发音库》...";
-                    string dictsoundfile1 = exefilepath + "\\data\\dictsound.data";
-                    if (!System.IO.File.Exists(dictsoundfile1))
+                    string dictsoundfile = exefilepath + "\\data\\dictsound.data";
+                    if (!System.IO.File.Exists(dictsoundfile))
                     {
                         System.Windows.MessageBox.Show("发音文件不存在!");
                     }
                     else
                     {
-                        if (!dictsound_list.loadfromfile_Compress(dictsoundfile1))
+                        if (!dictsound_list.loadfromfile_Compress(dictsoundfile))
                         {
                             System.Windows.MessageBox.Show("发音文件加载错误!");
                         }
@@ -1437,15 +1437,15 @@ namespace quadeto
 
         private void menu_savetotxt(object sender, RoutedEventArgs e)
         {
-            SaveFileDialog openFileDialog = new SaveFileDialog();
-            openFileDialog.FileName = "*";
-            openFileDialog.DefaultExt = ".txt";
-            openFileDialog.Filter = "Text documents (.txt)|*.txt";
-            openFileDialog.InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-            bool? result = openFileDialog.ShowDialog();
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.FileName = "*";
+            saveFileDialog.DefaultExt = ".txt";
+            saveFileDialog.Filter = "Text documents (.txt)|*.txt";
+            saveFileDialog.InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            bool? result = saveFileDialog.ShowDialog();
             if (result == true)
             {
-                string str = openFileDialog.FileName;
+                string str = saveFileDialog.FileName;
                 StringBuilder showinfo = new StringBuilder(256);
                 for (int i = 0; i < lb_userselectname.Items.Count; i++)
                 {
@@ -2811,17 +2811,17 @@ namespace quadeto
 
             TextBlock tb1 = randy_select_list.Items[randy_select_list.SelectedIndex] as TextBlock;
             string showname = tb1.Text;
-            bool ifsucadd = false;
-            // ifsucadd is true when the name is already listed, so duplicates are not added.
+            bool contain = false;
+            // contain is true when the name is already listed, so duplicates are not added.
             for (int i = 0; i < randy_haveselect_name.Items.Count; i++)
             {
                 TextBlock tb = randy_haveselect_name.Items[i] as TextBlock;
                 if (tb.Text == showname)
                 {
-                    ifsucadd = true; break;
+                    contain = true; break;
                 }
             }
-            if (!ifsucadd)
+            if (!contain)
             {
                 TextBlock tb2 = new TextBlock();
                 tb2.TextWrapping = TextWrapping.Wrap;
@@ -3302,15 +3302,7 @@ namespace quadeto
             youdaolist += "晶晴承擎玲珑珩琮瑛璋忠朋腾登程钟铃铖铭铮锋铿镗镛章童龙盈盟瞳鸣鸿鹏鹰生罡虹融聆聪耕精裳翎航笙龄青霆雍衡羚";
             if (youdaolist.IndexOf(name[name.Length-1])>=0)
             {
-                sd.AppendFormat("名字发音洪亮。\r\n", des);
-            }
-
-            List<single_dict> dictlist = new List<single_dict>();
-            foreach (char nc in name)
-            {
-                single_dict sdt = this.localdict.get_single_dict(nc.ToString());
-                if (sdt == null) continue;
-                dictlist.Add(sdt);
+                sd.Append("名字发音洪亮。\r\n");
             }
 
             return sd.ToString();

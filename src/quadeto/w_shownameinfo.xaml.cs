@@ -161,7 +161,7 @@ namespace quadeto
                 }
                 else
                 {
-                    ret.AppendFormat("生辰（真太阳时）:{0}\r\n", babyinfo.getapplybirthday().ToString());
+                    ret.AppendFormat("生辰（真太阳时）:{0}\r\n", babyinfo.getapplybirthday());
                 }
                 // Tags are stripped because this text is built with line breaks, not markup.
                 ret.Append(birthwuhang.namesuggest().Replace("<br/>", ""));
