@@ -231,8 +231,8 @@ using System;using dalridor;using System.Collections.Generic;using System.Text;u
                     {
                         // Uses the last character. An empty name throws IndexOutOfRangeException,
                         // which is caught and fails the rule.
-                        char lastname = singlename.name[singlename.name.Length - 1];
-                        if (require_info1.IndexOf(lastname) >= 0)
+                        char lastchar = singlename.name[singlename.name.Length - 1];
+                        if (require_info1.IndexOf(lastchar) >= 0)
                         {
                             return true;
                         }
@@ -285,21 +285,21 @@ using System;using dalridor;using System.Collections.Generic;using System.Text;u
                 }
                 else if (operatestyle == 33 || operatestyle == 34)
                 {
-                    string[] busoulist = null;
+                    string[] bihualist = null;
                     if (operatestyle == 33)
                     {
-                        busoulist = singlename.bihuastr.Split(';');
+                        bihualist = singlename.bihuastr.Split(';');
                     }
                     else
                     {
-                        busoulist = singlename.bihuakangxi.Split(';');
+                        bihualist = singlename.bihuakangxi.Split(';');
                     }
                     // Sums the per-character stroke counts. Empty and non-numeric parts are
                     // skipped, so "7;12;" gives 19. A total of 0 means no stroke data and fails.
                     // require_info1 "=" tests equality, ">" tests greater, and anything else tests
                     // less than require_info2. A non-integer require_info2 throws to the caller.
                     int value = 0;
-                    foreach (string v in busoulist)
+                    foreach (string v in bihualist)
                     {
                         try
                         {
@@ -341,19 +341,19 @@ using System;using dalridor;using System.Collections.Generic;using System.Text;u
                 }
                 else if (operatestyle == 1 || operatestyle == 2)
                 {
-                    string[] busoulist = null;
+                    string[] bihualist = null;
                     if (operatestyle == 1)
                     {
-                        busoulist = singlename.bihuastr.Split(';');
+                        bihualist = singlename.bihuastr.Split(';');
                     }
                     else
                     {
-                        busoulist = singlename.bihuakangxi.Split(';');
+                        bihualist = singlename.bihuakangxi.Split(';');
                     }
-                    if (busoulist.Length <= 0) return false;
+                    if (bihualist.Length <= 0) return false;
                     // Only the first character's stroke count is used. Unlike the sum in rules
                     // 33/34, this parse is unguarded, so a non-numeric entry throws to the caller.
-                    int value = Convert.ToInt32(busoulist[0]);
+                    int value = Convert.ToInt32(bihualist[0]);
                     if (value == 0)
                     {
                         return false;
@@ -412,18 +412,18 @@ using System;using dalridor;using System.Collections.Generic;using System.Text;u
                 }
                 else if (operatestyle == 1 || operatestyle == 2)
                 {
-                    string[] busoulist = null;
+                    string[] bihualist = null;
                     if (operatestyle == 1)
                     {
-                        busoulist = singlename.bihuastr.Split(';');
+                        bihualist = singlename.bihuastr.Split(';');
                     }
                     else
                     {
-                        busoulist = singlename.bihuakangxi.Split(';');
+                        bihualist = singlename.bihuakangxi.Split(';');
                     }
                     // Needs at least two stroke entries. For "7;12" the value is 12.
-                    if (busoulist.Length <= 1) return false;
-                    int value = Convert.ToInt32(busoulist[1]);
+                    if (bihualist.Length <= 1) return false;
+                    int value = Convert.ToInt32(bihualist[1]);
                     if (value == 0)
                     {
                         return false;

@@ -375,7 +375,7 @@ namespace babygetname
                 ret.Blocks.Add(par);
 
                 par = new Paragraph();
-                run = new Run(string.Format("操作提示：", babysurname));
+                run = new Run("操作提示：");
                 par.Inlines.Add(run);
                 ret.Blocks.Add(par);
 
@@ -411,14 +411,14 @@ namespace babygetname
                 ret.Blocks.Add(par);
 
                 par = new Paragraph();
-                run = new Run(string.Format("基本信息", babysurname));
+                run = new Run("基本信息");
                 par.FontWeight = FontWeights.Bold;
                 par.Inlines.Add(run);
                 ret.Blocks.Add(par);
                 ret.Blocks.Add(show_base_info());
 
                 par = new Paragraph();
-                run = new Run(string.Format("必要条件", babysurname));
+                run = new Run("必要条件");
                 par.FontWeight = FontWeights.Bold;
                 par.Inlines.Add(run);
                 ret.Blocks.Add(par);
@@ -426,15 +426,15 @@ namespace babygetname
 
                 // The optional-conditions heading is added only when at least one optional item
                 // exists, so no empty section appears.
-                List debug = show_morecondition_info();
-                if (debug.ListItems.Count > 0)
+                List morecondition = show_morecondition_info();
+                if (morecondition.ListItems.Count > 0)
                 {
                     par = new Paragraph();
-                    run = new Run(string.Format("可选条件", babysurname));
+                    run = new Run("可选条件");
                     par.FontWeight = FontWeights.Bold;
                     par.Inlines.Add(run);
                     ret.Blocks.Add(par);
-                    ret.Blocks.Add(debug);
+                    ret.Blocks.Add(morecondition);
                 }
             }
             return ret;
@@ -769,10 +769,10 @@ namespace babygetname
         {
             if (birthday != "")
             {
-                double dt = areadata.getjindu(bigarea, area);
+                double jindu = areadata.getjindu(bigarea, area);
                 // DateTime.ToString() uses the current culture. The later Convert.ToDateTime calls
                 // parse it back under that same culture.
-                solarbirthday = c_namefunction.countsolartime.solartime(dt, Convert.ToDateTime(birthday)).ToString();
+                solarbirthday = c_namefunction.countsolartime.solartime(jindu, Convert.ToDateTime(birthday)).ToString();
             }
         }
     }

@@ -229,7 +229,7 @@ namespace babygetname
         /// <summary>
         /// Sorts by num in descending order.
         /// </summary>
-        private static int CompareDinosByLength(stylestr x, stylestr y)
+        private static int comparebynum(stylestr x, stylestr y)
         {
             return y.num - x.num;
         }

@@ -239,11 +239,11 @@ namespace babygetname
         {
             List<string> list = new List<string>();
             single_dict sd;
-            foreach(string stro in busou)
+            foreach(string onebusou in busou)
             {
                 // A radical that the dictionary does not know never appears in any result,
                 // whatever num is.
-                sd = dicts.get_single_dict(stro);
+                sd = dicts.get_single_dict(onebusou);
                 if (sd == null)
                 {
                     continue;
@@ -253,14 +253,14 @@ namespace babygetname
                 {
                     if (sd.bihua == num)
                     {
-                        list.Add(stro);
+                        list.Add(onebusou);
                     }
                 }
                 else
                 {
                     if (sd.bihua >= num)
                     {
-                        list.Add(stro);
+                        list.Add(onebusou);
                     }
                 }
             }

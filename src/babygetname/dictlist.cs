@@ -85,7 +85,7 @@ namespace babygetname
         /// Orders by nameusecount, highest first: an entry used 30 times sorts before one used 12
         /// times.
         /// </summary>
-        private static int CompareDinosByLength(single_dict x,
+        private static int comparebyusecount(single_dict x,
             single_dict y)
         {
             return y.nameusecount - x.nameusecount;
@@ -98,7 +98,7 @@ namespace babygetname
             // writes out.
             List<single_dict> re = new List<single_dict>();
             re.AddRange(list);
-            re.Sort(CompareDinosByLength);
+            re.Sort(comparebyusecount);
 
             List<string> re2 = new List<string>();
             foreach (single_dict one in re)
@@ -189,8 +189,8 @@ namespace babygetname
             // joined by commas.
             foreach (char one in name)
             {
-                single_dict singel = get_single_dict(one.ToString());
-                if (singel == null) continue;
+                single_dict single = get_single_dict(one.ToString());
+                if (single == null) continue;
 
                 if(builder.Length>0)
                     builder.Append(",");
@@ -198,11 +198,11 @@ namespace babygetname
                 if (surlen > 0)
                 {
                     surlen--;
-                    builder.Append(singel.getsinglepinyin(true));
+                    builder.Append(single.getsinglepinyin(true));
                 }
                 else
                 {
-                    builder.Append(singel.getsinglepinyin(false));
+                    builder.Append(single.getsinglepinyin(false));
                 }
             }
             return builder.ToString();
@@ -609,7 +609,7 @@ namespace babygetname
             try
             {
                 int re = 1;
-                bool select = false;
+                bool haslowstyle = false;
                 foreach (char one in name)
                 {
                     single_dict value = this.get_single_dict(one.ToString());
@@ -620,7 +620,7 @@ namespace babygetname
                     // unknown name gives 1.
                     if (value.dictstyle <= 5)
                     {
-                        select = true;
+                        haslowstyle = true;
                     }
                     else if (value.dictstyle == 7)
                     {
@@ -628,7 +628,7 @@ namespace babygetname
                     }
 
                 }
-                if (select) re = 0;
+                if (haslowstyle) re = 0;
                 return re;
             }
             catch

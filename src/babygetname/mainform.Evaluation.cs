@@ -118,14 +118,14 @@ namespace babygetname
                 //计算人均用
                 double dividenum = (double)localnames.countrypersonnum / (double)(localnames.nowcount);
                 //计算男女使用比例
-                double mannum = 50.0;
-                double womannum = 50.0;
+                double manpercent = 50.0;
+                double womanpercent = 50.0;
                 // With no recorded users of either sex, the 50/50 default stays in place and the
                 // division by zero is avoided.
                 if ((selname.mannum + selname.womannum) > 0)
                 {
-                    mannum = selname.mannum * 100.0 / (double)(selname.mannum + selname.womannum);
-                    womannum = 100.0 - mannum;
+                    manpercent = selname.mannum * 100.0 / (double)(selname.mannum + selname.womannum);
+                    womanpercent = 100.0 - manpercent;
                 }
                 allstring.AppendFormat("<h1>{0}</h1>\r\n", surname + name);
                 allstring.AppendFormat("<h2><B><font size=\"5\">使用频率：</font></B><br/>\r\n</h2>");
@@ -134,11 +134,11 @@ namespace babygetname
                                         (int)((double)(selname.mannum + selname.womannum) * dividenum),
                                         selname.showuselevel());
                 allstring.AppendFormat("男女比例:<br/>\r\n男性：{0:.0}% 女性{1:.0}%。<br/>\r\n",
-                                        mannum,
-                                        womannum);
+                                        manpercent,
+                                        womanpercent);
                 //现在仅对姓做点评
-                surnamenumlist surlist = new surnamenumlist();
-                int pm = surlist.getnum(surname);
+                surnamenumlist surnamenum = new surnamenumlist();
+                int pm = surnamenum.getnum(surname);
                 // A surname missing from surnamenumlist produces no per-surname count and no
                 // commentary.
                 if (pm > 0)
@@ -228,11 +228,11 @@ namespace babygetname
 				{
 					chinesedatetime cd = new chinesedatetime();
 					cd.calculate(Convert.ToDateTime(babyinfo.birthday));
-					wuhang chinesedt = new wuhang();
-					cd.getinfo(chinesedt);
+					wuhang birthwuhang = new wuhang();
+					cd.getinfo(birthwuhang);
 					allstring.AppendFormat("<h2><b>生辰:</b>{0}<br/>\r\n</h2>", Convert.ToDateTime(babyinfo.birthday).ToString("yyyy年MM月dd日H点"));
-					allstring.AppendFormat("{0}", chinesedt.namesuggest());
-					wuhangresult.add(chinesedt);
+					allstring.AppendFormat("{0}", birthwuhang.namesuggest());
+					wuhangresult.add(birthwuhang);
 					allstring.AppendFormat("<h2><b>综合五行:</b>{0}<br/>\r\n</h2>",wuhangresult.outshow());
 					allstring.AppendFormat("平衡打分:<b>{0}</b><br/>",wuhangresult.marking());
 					allstring.AppendFormat("{0}",wuhangresult.markingstr().Replace("\r\n", "\r\n<br/>"));
@@ -265,22 +265,20 @@ namespace babygetname
                 string[] strs = one_single_dict.virtue.Split(';');
                 foreach (string s in strs)
                 {
-                    string oneline = s;
-                    if (oneline.Length == 0) continue;
-                    if (!goodvirtue.Contains(oneline))
+                    if (s.Length == 0) continue;
+                    if (!goodvirtue.Contains(s))
                     {
-                        goodvirtue.Add(oneline);
+                        goodvirtue.Add(s);
                     }
                 }
 
                 strs = one_single_dict.weakness.Split(';');
                 foreach (string s in strs)
                 {
-                    string oneline = s;
-                    if (oneline.Length == 0) continue;
-                    if (!badvirtue.Contains(oneline))
+                    if (s.Length == 0) continue;
+                    if (!badvirtue.Contains(s))
                     {
-                        badvirtue.Add(oneline);
+                        badvirtue.Add(s);
                     }
                 }
             }
@@ -291,21 +289,20 @@ namespace babygetname
                 allstring.AppendLine("<tr><td><font size=4><b>优点：</b></font></td></tr>");
                 foreach (string one_goodvirtue in goodvirtue)
                 {
-                    string oneline = one_goodvirtue;
                     try
                     {
-                        int lpos = oneline.IndexOf(":");
+                        int lpos = one_goodvirtue.IndexOf(":");
                         if (lpos >= 0)
                         {
                             // The text before the first ':' is shown in bold. The colon itself
                             // starts the second part, so it stays visible.
                             allstring.AppendFormat("<tr><td>★<b>{0}</b>{1}<br/></td></tr>\r\n",
-                                                   oneline.Substring(0, lpos), oneline.Substring(lpos, oneline.Length - lpos));
+                                                   one_goodvirtue.Substring(0, lpos), one_goodvirtue.Substring(lpos, one_goodvirtue.Length - lpos));
                         }
                         else
                         {
                             allstring.AppendFormat("<tr><td>★{0}<br/></td></tr>\r\n",
-                                                   oneline);
+                                                   one_goodvirtue);
                         }
                     }
                     catch { }
@@ -320,11 +317,10 @@ namespace babygetname
                 allstring.AppendLine("<tr><td><font size=4><b>注意点：</b></font></td></tr>");
                 foreach (string one_badvirtue in badvirtue)
                 {
-                    string oneline = one_badvirtue;
                     try
                     {
                         allstring.AppendFormat("<tr><td><font color=\"#FF9999\">☆{0}</font><br/></td></tr>\r\n",
-                                               oneline);
+                                               one_badvirtue);
                     }
                     catch { }
                 }
@@ -489,18 +485,18 @@ namespace babygetname
             string estimate_sex_retinfo="";
             List<string> estimate_sex_ret = babyname_estimate.estimate_sex(name, blessing_list ,ref estimate_sex_retstyle, ref estimate_sex_retinfo);
             //---------------男女
-            int sextyye=0;
+            int sextype=0;
             // A name found in localnames uses its recorded sex, and the estimator's explanation is
             // dropped. Otherwise the estimated sex and its reason are shown.
             if (selname == null)
             {
                 estimatestring.Append(showestimateitem_sex(estimate_sex_retstyle,estimate_sex_retinfo, "licolorone"));
-                sextyye=estimate_sex_retstyle;
+                sextype=estimate_sex_retstyle;
             }
             else
             {
                 estimatestring.Append(showestimateitem_sex(selname.getsex(),"", "licolorone"));
-                sextyye=selname.getsex();
+                sextype=selname.getsex();
             }
             //---------------寓意
             estimatestring.Append(showestimateitem_bless(estimate_sex_ret,  "licolortwo"));
@@ -558,7 +554,7 @@ namespace babygetname
             string sextip="";
             // These labels must stay in step with the ones in showestimateitem_sex, because the
             // same 0 to 3 codes feed both the HTML and this plain-text summary.
-            switch (sextyye)
+            switch (sextype)
             {
                 case 0:
                     sextip = "适用性：男女通用";
@@ -579,9 +575,9 @@ namespace babygetname
             // Plain-text summary returned through the ref parameter. It holds the name with its
             // pinyin, the sex label, each blessing line and, when present, the poem source.
             baiduzhidao = string.Format("{0}_{1}\r\n\r\n{2}\r\n", totalname, totalpingyin, sextip);
-            foreach (string esbl in estimate_sex_ret)
+            foreach (string blessline in estimate_sex_ret)
             {
-                baiduzhidao = baiduzhidao + string.Format("{0}\r\n\r\n", esbl);
+                baiduzhidao = baiduzhidao + string.Format("{0}\r\n\r\n", blessline);
             }
             if (selname != null)
             {
@@ -685,9 +681,9 @@ namespace babygetname
             ret.Append(showstr);
             if (estimate_sex_ret.Count > 0)
             {
-                foreach (string esrs in estimate_sex_ret)
+                foreach (string blessline in estimate_sex_ret)
                 {
-                    ret.AppendFormat("<br>{0}", esrs);
+                    ret.AppendFormat("<br>{0}", blessline);
                 }
             }
             ret.Append("</li>");
@@ -837,14 +833,14 @@ namespace babygetname
             string newsurname = tb_selectname_surname.Text.Trim();
             if(newsurname.Length==0)return;
             //查看指定文件是否存在，否则重新生成
-            int selecttyle = 0;
+            int selectsex = 0;
             if (rb_boy.Checked)
             {
-                selecttyle = 1;
+                selectsex = 1;
             }
             else if (rb_girl.Checked)
             {
-                selecttyle = 2;
+                selectsex = 2;
             }
             // At most two passes are made. The data file is generated only when it is missing, and
             // the loop stops as soon as the filter dialog reports success.
@@ -868,7 +864,7 @@ namespace babygetname
             }
             main_select_run selectfrm = new main_select_run();
             selectfrm.main = this;
-            selectfrm.select = selecttyle;
+            selectfrm.select = selectsex;
             selectfrm.selectfilename = string.Format("{0}\\userdata\\{1}.data", inifilepath, newsurname);
             selectfrm.ShowDialog();
             if (selectfrm.operatesuc == true)
@@ -881,24 +877,24 @@ namespace babygetname
         }
         void showselectname()
         {
-            int tp = 0;
+            int pagecount = 0;
             // Page count is a ceiling division. For example, 45 names at 20 per page give 3 pages.
             // pagenum is zero-based, so the caption shows pagenum + 1.
             if ((totalcanuse % everypagenum) == 0)
             {
-                tp = totalcanuse / everypagenum;
+                pagecount = totalcanuse / everypagenum;
             }
             else
             {
-                tp = totalcanuse / everypagenum + 1;
+                pagecount = totalcanuse / everypagenum + 1;
             }
             if (totalcanuse == 0)
             {
-                gb_selectname_showname.Text = string.Format("无备选名字");
+                gb_selectname_showname.Text = "无备选名字";
             }
             else
             {
-                gb_selectname_showname.Text = string.Format("备选共{0}个{1}/{2}页", totalcanuse, pagenum + 1, tp);
+                gb_selectname_showname.Text = string.Format("备选共{0}个{1}/{2}页", totalcanuse, pagenum + 1, pagecount);
             }
             List<selectname> namelist = allselectname.showname(pagenum, everypagenum);
             dgv_selectname_show.Rows.Clear();

@@ -128,11 +128,9 @@ namespace babygetname
             // Latin letters, digits, punctuation and characters stored as surrogate pairs are not
             // counted, and an empty string gives 0.
             int count = 0;
-            char word;
             foreach (var t in i)
             {
-                word = t;
-                if (word >= 0x4e00 && word <= 0x9fcb)
+                if (t >= 0x4e00 && t <= 0x9fcb)
                     count++;
             }
             return count;
@@ -263,11 +261,9 @@ namespace babygetname
             }
             string dotext = tb_surname.Text.Trim() + tb_name.Text.Trim();
             List<single_dict> lsd = new List<single_dict>();
-            char cc;
             foreach (char item in dotext)
             {
-                cc = item;
-                single_dict tempd = localdict.get_single_dict(cc.ToString());
+                single_dict tempd = localdict.get_single_dict(item.ToString());
                 // Characters missing from localdict are skipped, so nothing is read for them.
                 if (tempd == null) continue;
                 lsd.Add(tempd);
@@ -283,11 +279,9 @@ namespace babygetname
             string name = dgv_selectname_show.Rows[i].Cells[0].Value.ToString();
             //计算发音
             List<single_dict> lsd = new List<single_dict>();
-            char cc;
             foreach (char item in name)
             {
-                cc = item;
-                single_dict tempd = localdict.get_single_dict(cc.ToString());
+                single_dict tempd = localdict.get_single_dict(item.ToString());
                 if (tempd == null) continue;
                 lsd.Add(tempd);
             }
@@ -322,11 +316,9 @@ namespace babygetname
             string i = lb_selectname_reserve.Items[lb_selectname_reserve.SelectedIndex].ToString();
             //计算发音
             List<single_dict> lsd = new List<single_dict>();
-            char cc;
             foreach (char item in i)
             {
-                cc = item;
-                single_dict tempd = localdict.get_single_dict(cc.ToString());
+                single_dict tempd = localdict.get_single_dict(item.ToString());
                 if (tempd == null) continue;
                 lsd.Add(tempd);
             }
@@ -789,20 +781,20 @@ namespace babygetname
 
         private void btn_jisuan_Click(object sender, EventArgs e)
         {
-            chinesedatetime cdf = new chinesedatetime();
+            chinesedatetime cd = new chinesedatetime();
             // Convert.ToDateTime throws on empty or unparsable text, which is why cbb_time returns
             // early on an empty box.
             DateTime dt = Convert.ToDateTime(tb_birthday.Text);
             // The hour box index is added as hours, so index 0 keeps midnight and index 15 gives
             // 15:00. With no selection the index is -1, which gives 23:00 of the previous day.
             dt = dt.AddHours(cbb_time.SelectedIndex);
-            if (cdf.calculate(dt))
+            if (cd.calculate(dt))
             {
                 wuhang wh = new wuhang();
-                string all = cdf.getinfo(wh);
+                string all = cd.getinfo(wh);
                 WriteHtml(all, wb_showbazi);
                 tabControl1.SelectedTab = tabPage2;
-                WriteHtml(starlist.showhtml(cdf.getxinzuo()), wb_star_show);
+                WriteHtml(starlist.showhtml(cd.getxinzuo()), wb_star_show);
             }
             else
             {
@@ -817,9 +809,9 @@ namespace babygetname
                 // Code page 936 is GBK, so the HTML reaches the browser as GBK bytes. Characters
                 // GBK cannot encode become question marks.
                 byte[] bp = System.Text.Encoding.GetEncoding(936).GetBytes(s);
-                System.IO.Stream hh = new System.IO.MemoryStream(bp);
-                hh.Seek(0, System.IO.SeekOrigin.Begin);
-                axWb.DocumentStream = hh;
+                System.IO.Stream stream = new System.IO.MemoryStream(bp);
+                stream.Seek(0, System.IO.SeekOrigin.Begin);
+                axWb.DocumentStream = stream;
                 return true;
             }
             catch

@@ -78,28 +78,28 @@ namespace babygetname
         /// </summary>
         private string tuijianreason(string name)
         {
-            StringBuilder sd = new StringBuilder(256);
+            StringBuilder reason = new StringBuilder(256);
             string des = localnames.getpoem(name);
             if (des.Length > 0)
             {
-                sd.AppendFormat("{0} ", des.Replace("\r\n", ""));
+                reason.AppendFormat("{0} ", des.Replace("\r\n", ""));
             }
             foreach (char nc in name)
             {
                 dictblessing db = blessing_list.getsingle(nc.ToString());
                 if (db != null)
                 {
-                    sd.AppendFormat("{0}:{1} ", db.dict, db.dictinfo);
+                    reason.AppendFormat("{0}:{1} ", db.dict, db.dictinfo);
                 }
             }
-            string youdaolist = "丰东丛丞公兵冰凌凝争刚兢邦防阳陵隆卿冈功农仓伶倾升充京亭诚廷芒苍芳苓英茗荣莺莹菁菱萌萍营蓬蓉藤蘅征迎逢通平工弘庚庭康庸帮常名呈";
-            youdaolist += "骢宏宗容婷嫦峥峰崇崧嵘嵩彤彰声扬拥汀沧沣泓洪洋清淞溟溶滢澎潼瀛纲经绒绳缨坪城堂塘增恭恒惊情冬赓赢方成灯灵烽枫杭松桐棠榕樱昂昌明星";
-            youdaolist += "晶晴承擎玲珑珩琮瑛璋忠朋腾登程钟铃铖铭铮锋铿镗镛章童龙盈盟瞳鸣鸿鹏鹰生罡虹融聆聪耕精裳翎航笙龄青霆雍衡羚";
-            if (youdaolist.IndexOf(name[name.Length - 1]) >= 0)
+            string hongliangdict = "丰东丛丞公兵冰凌凝争刚兢邦防阳陵隆卿冈功农仓伶倾升充京亭诚廷芒苍芳苓英茗荣莺莹菁菱萌萍营蓬蓉藤蘅征迎逢通平工弘庚庭康庸帮常名呈";
+            hongliangdict += "骢宏宗容婷嫦峥峰崇崧嵘嵩彤彰声扬拥汀沧沣泓洪洋清淞溟溶滢澎潼瀛纲经绒绳缨坪城堂塘增恭恒惊情冬赓赢方成灯灵烽枫杭松桐棠榕樱昂昌明星";
+            hongliangdict += "晶晴承擎玲珑珩琮瑛璋忠朋腾登程钟铃铖铭铮锋铿镗镛章童龙盈盟瞳鸣鸿鹏鹰生罡虹融聆聪耕精裳翎航笙龄青霆雍衡羚";
+            if (hongliangdict.IndexOf(name[name.Length - 1]) >= 0)
             {
-                sd.Append("名字发音洪亮。");
+                reason.Append("名字发音洪亮。");
             }
-            return sd.ToString().Trim();
+            return reason.ToString().Trim();
         }
 
         private void lb_waitselect_MouseEnter(object sender, EventArgs e)

@@ -440,8 +440,8 @@ namespace babygetname
 			{
 				// A blessing's character set is the concatenation of one or more style lists.
 				// Unchecking clears it with an empty string.
-				string abc=localdict.getstylelist(38)+localdict.getstylelist(39);
-				requirelists.change("祝福平安顺利",true,0,13,abc,"");
+				string blessdict=localdict.getstylelist(38)+localdict.getstylelist(39);
+				requirelists.change("祝福平安顺利",true,0,13,blessdict,"");
 			}
 			else
 			{
@@ -500,9 +500,9 @@ namespace babygetname
 				// 喜, 欢 and ‘ fill indexes 0 to 3. If the format strings in the cell-click handler
 				// change, this index must change too. An out-of-range index is swallowed by the
 				// catch.
-				string abc=this.tsmi_nolike1.Text.ToString()[4].ToString();
-				bool aa=addnotlike(abc);
-				if(aa)
+				string dict=this.tsmi_nolike1.Text[4].ToString();
+				bool added=addnotlike(dict);
+				if(added)
 				{
 					updatenolikeselect();
 				}
@@ -519,9 +519,9 @@ namespace babygetname
 			{
 				// Same rule as the first menu item: index 4 is the first character after the
 				// four-character prefix "不喜欢‘".
-				string abc=this.tsmi_nolike2.Text.ToString()[4].ToString();
-				bool aa=addnotlike(abc);
-				if(aa)
+				string dict=this.tsmi_nolike2.Text[4].ToString();
+				bool added=addnotlike(dict);
+				if(added)
 				{
 					updatenolikeselect();
 				}
@@ -630,8 +630,8 @@ namespace babygetname
 			if(!showclickchange)return;
 			if(cb_blessing_haoxue.Checked==true)
 			{
-				string abc=localdict.getstylelist(25)+localdict.getstylelist(36);
-				requirelists.change("祝福聪明好学",true,0,13,abc,"");
+				string blessdict=localdict.getstylelist(25)+localdict.getstylelist(36);
+				requirelists.change("祝福聪明好学",true,0,13,blessdict,"");
 			}
 			else
 			{
@@ -646,8 +646,8 @@ namespace babygetname
 			if(!showclickchange)return;
 			if(cb_blessing_meili.Checked==true)
 			{
-				string abc=localdict.getstylelist(29);
-				requirelists.change("英俊/美丽",true,0,13,abc,"");
+				string blessdict=localdict.getstylelist(29);
+				requirelists.change("英俊/美丽",true,0,13,blessdict,"");
 			}
 			else
 			{
@@ -661,8 +661,8 @@ namespace babygetname
 			if(!showclickchange)return;
 			if(cb_blessing_shentijiankang.Checked==true)
 			{
-				string abc=localdict.getstylelist(28)+localdict.getstylelist(43);
-				requirelists.change("身体健康",true,0,13,abc,"");
+				string blessdict=localdict.getstylelist(28)+localdict.getstylelist(43);
+				requirelists.change("身体健康",true,0,13,blessdict,"");
 			}
 			else
 			{
@@ -676,8 +676,8 @@ namespace babygetname
 			if(!showclickchange)return;
 			if(cb_blessing_zhengzhi.Checked==true)
 			{
-				string abc=localdict.getstylelist(37)+localdict.getstylelist(20);
-				requirelists.change("为人正直",true,0,13,abc,"");
+				string blessdict=localdict.getstylelist(37)+localdict.getstylelist(20);
+				requirelists.change("为人正直",true,0,13,blessdict,"");
 			}
 			else
 			{
@@ -691,8 +691,8 @@ namespace babygetname
 			if(!showclickchange)return;
 			if(cb_blessing_shiye.Checked==true)
 			{
-				string abc=localdict.getstylelist(41);
-				requirelists.change("事业有成",true,0,13,abc,"");
+				string blessdict=localdict.getstylelist(41);
+				requirelists.change("事业有成",true,0,13,blessdict,"");
 			}
 			else
 			{
@@ -706,8 +706,8 @@ namespace babygetname
 			if(!showclickchange)return;
 			if(cb_blessing_guanyun.Checked==true)
 			{
-				string abc=localdict.getstylelist(24)+localdict.getstylelist(45);
-				requirelists.change("官运亨通",true,0,13,abc,"");
+				string blessdict=localdict.getstylelist(24)+localdict.getstylelist(45);
+				requirelists.change("官运亨通",true,0,13,blessdict,"");
 			}
 			else
 			{
@@ -721,8 +721,8 @@ namespace babygetname
 			if(!showclickchange)return;
 			if(cb_blessing_youzhi.Checked==true)
 			{
-				string abc=localdict.getstylelist(27)+localdict.getstylelist(44);
-				requirelists.change("坚强有志",true,0,13,abc,"");
+				string blessdict=localdict.getstylelist(27)+localdict.getstylelist(44);
+				requirelists.change("坚强有志",true,0,13,blessdict,"");
 			}
 			else
 			{
@@ -736,8 +736,8 @@ namespace babygetname
 			if(!showclickchange)return;
 			if(cb_blessing_caifu.Checked==true)
 			{
-				string abc=localdict.getstylelist(42);
-				requirelists.change("财运滚滚",true,0,13,abc,"");
+				string blessdict=localdict.getstylelist(42);
+				requirelists.change("财运滚滚",true,0,13,blessdict,"");
 			}
 			else
 			{
@@ -751,8 +751,8 @@ namespace babygetname
 			if(!showclickchange)return;
 			if(cb_blessing_leguan.Checked==true)
 			{
-				string abc=localdict.getstylelist(19)+localdict.getstylelist(23)+localdict.getstylelist(40);
-				requirelists.change("乐观活泼",true,0,13,abc,"");
+				string blessdict=localdict.getstylelist(19)+localdict.getstylelist(23)+localdict.getstylelist(40);
+				requirelists.change("乐观活泼",true,0,13,blessdict,"");
 			}
 			else
 			{

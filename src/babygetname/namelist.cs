@@ -209,12 +209,12 @@ namespace babygetname
                 int t = mannum + womannum;
                 if (t != 0)
                 {
-                    int bb = mannum * 100 / t;
-                    if (bb > 60)
+                    int manpercent = mannum * 100 / t;
+                    if (manpercent > 60)
                     {
                         sex = 1;
                     }
-                    else if (bb < 40)
+                    else if (manpercent < 40)
                     {
                         sex = 2;
                     }
@@ -238,12 +238,12 @@ namespace babygetname
                 int t = mannum + womannum;
                 if (t != 0)
                 {
-                    int bb = mannum * 100 / t;
-                    if (bb > 75)
+                    int manpercent = mannum * 100 / t;
+                    if (manpercent > 75)
                     {
                         sex = 1;
                     }
-                    else if (bb < 25)
+                    else if (manpercent < 25)
                     {
                         sex = 2;
                     }
@@ -549,18 +549,18 @@ namespace babygetname
             }
             List<single_dict> dictadd = new List<single_dict>();
             string out1 = "";
-            bool b1 = true;
+            bool alldictfound = true;
             List<singlename> removelist = new List<singlename>();
             foreach (singlename name in list)
             {
                 dictadd.Clear();
-                b1 = true;
+                alldictfound = true;
                 foreach (char c in name.name)
                 {
                     single_dict sd = dicts.get_single_dict(c.ToString());
                     if (sd == null)
                     {
-                        b1 = false;
+                        alldictfound = false;
                         break;
                     }
                     else
@@ -568,7 +568,7 @@ namespace babygetname
                         dictadd.Add(sd);
                     }
                 }
-                if (!b1)
+                if (!alldictfound)
                 {
                     // Removal is deferred to after the loop, because changing list inside foreach
                     // throws InvalidOperationException. Only list loses these names; indexlist is
@@ -606,17 +606,17 @@ namespace babygetname
         public List<string> needshowname()
         {
             List<string> ret = new List<string>();
-            List<singlename> realdict = new List<singlename>();
+            List<singlename> shownames = new List<singlename>();
             foreach (singlename name in list)
             {
                 if (name.use == 0)
                     continue;
                 if (name.handchange != 1)
                     continue;
-                realdict.Add(name);
+                shownames.Add(name);
             }
-            realdict.Sort(indexsort);
-            foreach (singlename name in realdict)
+            shownames.Sort(indexsort);
+            foreach (singlename name in shownames)
             {
                 ret.Add(name.name);
             }

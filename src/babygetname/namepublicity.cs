@@ -79,7 +79,7 @@ namespace babygetname
 
         public byte[] madetobyte()
         {
-            dalridor.belnelix_classsave_function monster = new dalridor.belnelix_classsave_function();
+            dalridor.belnelix_classsave_function save = new dalridor.belnelix_classsave_function();
 
             byte[] tempbyte = new byte[totalnamelist.Count];
             for (int num = 0; num < totalnamelist.Count; num++)
@@ -92,10 +92,10 @@ namespace babygetname
 
             // The name is written as code page 936 (GBK) bytes, and init decodes it with the same
             // code page.
-            monster.addsingle("name", Encoding.GetEncoding(936).GetBytes(name));
+            save.addsingle("name", Encoding.GetEncoding(936).GetBytes(name));
 
-            monster.addsingle("totalnamelist", tempbyte);
-            return monster.makebyte();
+            save.addsingle("totalnamelist", tempbyte);
+            return save.makebyte();
         }
 
         /// <summary>
@@ -107,10 +107,10 @@ namespace babygetname
         {
             totalnamelist.Clear();
 
-            dalridor.belnelix_classsave_function monster = new dalridor.belnelix_classsave_function();
-            monster.initfrombyte(con);
+            dalridor.belnelix_classsave_function save = new dalridor.belnelix_classsave_function();
+            save.initfrombyte(con);
             bool result = true;
-            int num = monster.find("name", 0);
+            int num = save.find("name", 0);
             if (num == -1)
             {
                 result = false;
@@ -119,25 +119,25 @@ namespace babygetname
             else
             {
 
-                name = Encoding.GetEncoding(936).GetString(monster.savelist[num].con);
+                name = Encoding.GetEncoding(936).GetString(save.savelist[num].con);
             }
 
-            num = monster.find("totalnamelist", 0);
+            num = save.find("totalnamelist", 0);
             if (num == -1)
             {
                 result = false;
             }
             else
             {
-                for (int temp = 0; temp < monster.savelist[num].con.Length; temp++)
+                for (int temp = 0; temp < save.savelist[num].con.Length; temp++)
                 {
                     singletotalname singletotalname = new singletotalname();
                     // Full names are rebuilt from the current surname order rather than read from
                     // the data.
                     singletotalname.totalname = commonsurname.surname[temp] + name;
                     singletotalname.surnameposition = temp;
-                    singletotalname.publicity = monster.savelist[num].con[temp] >> 4;
-                    singletotalname.badinfluence = monster.savelist[num].con[temp] & 0x0f;
+                    singletotalname.publicity = save.savelist[num].con[temp] >> 4;
+                    singletotalname.badinfluence = save.savelist[num].con[temp] & 0x0f;
                     totalnamelist.Add(singletotalname);
                 }
             }

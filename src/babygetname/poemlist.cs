@@ -258,10 +258,10 @@ namespace babygetname
             int index = sf.find("timelist", startindex);
             while (index >= 0)
             {
-                poemperson ss = new poemperson();
-                if (ss.init(sf.savelist[index].con))
+                poemperson person = new poemperson();
+                if (person.init(sf.savelist[index].con))
                 {
-                    timelist.Add(ss);
+                    timelist.Add(person);
                 }
                 startindex = index + 1;
                 index = sf.find("timelist", startindex);
@@ -357,9 +357,9 @@ namespace babygetname
             {
                 foreach (poemperson personlist in timelist.timelist)
                 {
-                    foreach (singlepoem singlelist in personlist.poemlist)
+                    foreach (singlepoem onepoem in personlist.poemlist)
                     {
-                        templist.Add(singlelist);
+                        templist.Add(onepoem);
                     }
                 }
             }
@@ -377,11 +377,11 @@ namespace babygetname
         }
         public bool loadfromfile_Compress(string filename)
         {
-            byte[] tncon = belnelix_classsave_function.loadtofile_Compress(filename);
-            if (tncon == null) return false;
+            byte[] con = belnelix_classsave_function.loadtofile_Compress(filename);
+            if (con == null) return false;
             // init's result is ignored, so a file without "maxid" still returns true, with maxid
             // left as it was.
-            init(tncon);
+            init(con);
             return true;
         }
         public bool savetofile_Compress(string filename)
@@ -394,11 +394,10 @@ namespace babygetname
             //先根据作者查找，再根据年代查找，都没有则新建年代
             foreach (poemtimelist t in list)
             {
-                poemtimelist ts = t;
-                poemperson ss=ts.getpoemperson(addsingle.author);
-                if (ss != null)
+                poemperson person=t.getpoemperson(addsingle.author);
+                if (person != null)
                 {
-                    if (ss.add(addsingle))
+                    if (person.add(addsingle))
                     {
                         addsingle.id = maxid++;
                         return true;
@@ -409,10 +408,9 @@ namespace babygetname
             }
             foreach (poemtimelist t in list)
             {
-                poemtimelist ts = t;
-                if (ts.poemtime == addsingle.poemtime)
+                if (t.poemtime == addsingle.poemtime)
                 {
-                    if (ts.add(addsingle))
+                    if (t.add(addsingle))
                     {
                         addsingle.id = maxid++;
                         return true;
@@ -422,12 +420,12 @@ namespace babygetname
                 }
             }
             //没有找到，需要插入
-             poemtimelist tts = new poemtimelist();
-            tts.poemtime = addsingle.poemtime;
-            tts.add(addsingle);
-            // tts.add cannot fail on a new era, so this path always assigns an id.
+             poemtimelist newtimeitem = new poemtimelist();
+            newtimeitem.poemtime = addsingle.poemtime;
+            newtimeitem.add(addsingle);
+            // newtimeitem.add cannot fail on a new era, so this path always assigns an id.
             addsingle.id = maxid++;
-            list.Add(tts);
+            list.Add(newtimeitem);
 
 
             return true;
@@ -439,11 +437,11 @@ namespace babygetname
             List<singlepoem> retlist = new List<singlepoem>();
             // One-character names always give an empty list. An empty name matches every poem.
             if (name.Length == 1) return retlist;
-            foreach (singlepoem singlelist in templist)
+            foreach (singlepoem onepoem in templist)
             {
-                if (singlelist.poemcontent.IndexOf(name) >= 0)
+                if (onepoem.poemcontent.IndexOf(name) >= 0)
                 {
-                    retlist.Add(singlelist);
+                    retlist.Add(onepoem);
                 }
             }
             return retlist;

@@ -37,7 +37,7 @@ namespace babygetname
                 {
                 int num = 0;
                 showposion = 0 ;
-                Random rrr = new Random();
+                Random ran = new Random();
                 //
                 wuhang wuhangval = new wuhang();
                 chinesedatetime cdt;
@@ -89,30 +89,30 @@ namespace babygetname
                         int e = localdict.youhuatuijian(temp.name) ;
                         if (e == 0)
                         {
-                            temp.commentindex = rrr.Next(100000);
+                            temp.commentindex = ran.Next(100000);
                         }
                         else
                         {
-                            temp.commentindex = 100000 + rrr.Next(100000) * e;
+                            temp.commentindex = 100000 + ran.Next(100000) * e;
                         }
                         }
                     else if ( style == 2 )
-                        temp.commentindex = rrr.Next( 100000 ) ;
+                        temp.commentindex = ran.Next( 100000 ) ;
                     // The five-element mark is the high-order part. Without style 3 and a
                     // birthday, every name gets the same 100 * 100000 offset.
                     int wuhanganalysis = 100;
                     if ( style == 3 && babyinfo.birthday != "" )
                         {
-                        wuhang t33 = new wuhang() ;
-                        string t = surname + temp.name ;
-                        foreach ( char ch in t )
+                        wuhang namewuhang = new wuhang() ;
+                        string totalname = surname + temp.name ;
+                        foreach ( char ch in totalname )
                             {
-                            wuhang t1 = new wuhang();
-                            localdict.outwuhang ( ch.ToString() , (wuhang)t1 ) ;
-                            t33.add ( t1 );
+                            wuhang onewuhang = new wuhang();
+                            localdict.outwuhang ( ch.ToString() , onewuhang ) ;
+                            namewuhang.add ( onewuhang );
                             }
-                        t33.add ( wuhangval );
-                        wuhanganalysis = t33.marking();
+                        namewuhang.add ( wuhangval );
+                        wuhanganalysis = namewuhang.marking();
                         }
                     temp.commentindex = wuhanganalysis * 100000 + temp.commentindex;
                     //

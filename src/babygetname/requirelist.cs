@@ -491,14 +491,14 @@ namespace babygetname
         /// Overwrites every field of the first entry named name; returns false and adds nothing
         /// when no entry has that name.
         /// </summary>
-        public bool change(string name, bool use, int sytle, int operatestyle, string info1, string info2)
+        public bool change(string name, bool use, int style, int operatestyle, string info1, string info2)
         {
             foreach(requirement item in list)
             {
                 if (item.requirename==name)
                 {
                     item.userequire = use;
-                    item.style = sytle;
+                    item.style = style;
                     item.operatestyle = operatestyle;
                     item.require_info1 = info1;
                     item.require_info2 = info2;

@@ -214,10 +214,8 @@ namespace babygetname
                 {
                 haveweakness = 1;
                 }
-            single_dict ij ;
             foreach ( single_dict temp in namelist )
                 {
-                ij = (single_dict)temp ;
                 // The separator goes only between characters, e.g. stroke counts 7 and 12 give
                 // "7;12".
                 if (bihuastr.Length != 0)
@@ -225,8 +223,8 @@ namespace babygetname
                     bihuastr += ";";
                     bihuakangxi += ";";
                 }
-                bihuastr+= ij.bihua.ToString() ;
-                bihuakangxi += ij.kangxibihua.ToString();
+                bihuastr+= temp.bihua.ToString() ;
+                bihuakangxi += temp.kangxibihua.ToString();
                 }
             //
             FractionalNumber = 100 ; //第一次计算分数
@@ -290,11 +288,10 @@ namespace babygetname
             FractionalNumber = FractionalNumber + (similarsoundscore );
             foreach ( single_dict temp in namelist )
                 {
-                ij = (single_dict)temp ;
                 // Every syllable is followed by a comma, including the last one, e.g. two
                 // characters give "a,b,".
-                namesound = namesound + string.Format( "{0}," , ij.getsinglepinyin (false) ) ;
-                namebusou = namebusou + ij.busou ;
+                namesound = namesound + string.Format( "{0}," , temp.getsinglepinyin (false) ) ;
+                namebusou = namebusou + temp.busou ;
                 }
             namelevel = singlename.uselevel;
             // The index keys must be built last, after the score, sex and famousnum are final.
@@ -314,17 +311,15 @@ namespace babygetname
             {
                 haveweakness = 1;
             }
-            single_dict ij;
             foreach (single_dict temp in namelist)
             {
-                ij = (single_dict)temp;
                 if (bihuastr.Length != 0)
                 {
                     bihuastr += ";";
                     bihuakangxi += ";";
                 }
-                bihuastr += ij.bihua.ToString();
-                bihuakangxi += ij.kangxibihua.ToString();
+                bihuastr += temp.bihua.ToString();
+                bihuakangxi += temp.kangxibihua.ToString();
             }
             //
             FractionalNumber = 100; //第一次计算分数
@@ -380,9 +375,8 @@ namespace babygetname
             FractionalNumber = FractionalNumber + (similarsoundscore);
             foreach (single_dict temp in namelist)
             {
-                ij = (single_dict)temp;
-                namesound = namesound + string.Format("{0},", ij.getsinglepinyin(false));
-                namebusou = namebusou + ij.busou;
+                namesound = namesound + string.Format("{0},", temp.getsinglepinyin(false));
+                namebusou = namebusou + temp.busou;
             }
             namelevel = singlename.uselevel;
             initboyindex();

@@ -18,11 +18,11 @@ namespace babygetname
         /// <summary>
         /// Both comparers sort in descending order.
         /// </summary>
-        static int CompareDinosByboyindex(selectname x, selectname y)
+        static int comparebyboyindex(selectname x, selectname y)
         {
             return y.boyindex - x.boyindex;
         }
-        static int CompareDinosBygrilindex(selectname x, selectname y)
+        static int comparebygirlindex(selectname x, selectname y)
         {
             return y.girlindex - x.girlindex;
         }
@@ -49,7 +49,7 @@ namespace babygetname
             List<single_dict> surlist = new List<single_dict>() ;
             foreach ( char ch in SurName )
                 {
-                single_dict sur = ( single_dict )localdict.get_single_dict( ch.ToString() ) ;
+                single_dict sur = localdict.get_single_dict( ch.ToString() ) ;
                 surlist.Add( sur ) ;
                 }
             runnum = 0;
@@ -135,7 +135,7 @@ namespace babygetname
                 List<single_dict> surlist = new List<single_dict>();
                 foreach (char ch in SurName)
                 {
-                    single_dict sur = (single_dict)localdict.get_single_dict(ch.ToString());
+                    single_dict sur = localdict.get_single_dict(ch.ToString());
                     surlist.Add(sur);
                 }
                 runnum = 0;
@@ -232,9 +232,9 @@ namespace babygetname
             {
             // 1 sorts by boyindex, and any other value sorts by girlindex.
             if( selectsex == 1 )
-                list.Sort ( CompareDinosByboyindex ) ;
+                list.Sort ( comparebyboyindex ) ;
             else
-                list.Sort ( CompareDinosBygrilindex ) ;
+                list.Sort ( comparebygirlindex ) ;
             }
         /// <summary>
         /// 输出一页的名字
@@ -248,15 +248,15 @@ namespace babygetname
                 pagenum = 0;
             // Pages count only usable names, so page 2 with 20 per page skips the first 40 names
             // that have canuse set.
-            int denominator = everypagenum * pagenum ;
+            int skipnum = everypagenum * pagenum ;
             System.Collections.Generic.List<selectname> selectlist = new System.Collections.Generic.List<selectname>();
             foreach(selectname temp in list)
                 {
                 if( temp.canuse )
                     {
-                    if ( denominator > 0 )
+                    if ( skipnum > 0 )
                     {
-                        denominator--;
+                        skipnum--;
                     }
                     else
                         {
@@ -279,7 +279,7 @@ namespace babygetname
             belnelix_classsave_function svefunction = new belnelix_classsave_function() ;
             for ( int counter = 0 ; counter < list.Count ; counter++ )
                 {
-                svefunction.addsingle("list", ( ( selectname )list[counter] ).madetobyte2()) ;
+                svefunction.addsingle("list", list[counter].madetobyte2()) ;
                 }
             svefunction.addsingle("fileversion", (System.Text.Encoding.GetEncoding(936)).GetBytes(fileversion));
             svefunction.addsingle("SurName", System.Text.Encoding.GetEncoding(936).GetBytes(SurName));

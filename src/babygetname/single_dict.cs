@@ -47,32 +47,32 @@ namespace babygetname
         /// </summary>
         public byte[] madetobyte()
         {
-            dalridor.hkw_classsave_function zu = new dalridor.hkw_classsave_function();
-            zu.addsingle("sourceurl", Encoding.GetEncoding(936).GetBytes(this.sourceurl));
-            zu.addsingle("dict", Encoding.GetEncoding(936).GetBytes(this.dict));
-            zu.addsingle("pinyin", Encoding.GetEncoding(936).GetBytes(this.pinyin));
-            zu.addsingle("commentpinyin", Encoding.GetEncoding(936).GetBytes(this.commentpinyin));
-            zu.addsingle("busou", Encoding.GetEncoding(936).GetBytes(this.busou));
-            zu.addsingle("dictinfo", Encoding.GetEncoding(936).GetBytes(this.dictinfo));
-            zu.addsingle("dictlonginfo", Encoding.GetEncoding(936).GetBytes(this.dictlonginfo));
-            zu.addsingle("bihua", BitConverter.GetBytes(this.bihua));
-            zu.addsingle("dictstyle", BitConverter.GetBytes(this.dictstyle));
-            zu.addsingle("personchange", BitConverter.GetBytes(this.personchange));
-            zu.addsingle("remarks", Encoding.GetEncoding(936).GetBytes(this.remarks));
-            zu.addsingle("bishun", Encoding.GetEncoding(936).GetBytes(this.bishun));
-            zu.addsingle("toomanyread", BitConverter.GetBytes(this.toomanyread));
-            zu.addsingle("kangxibihua", BitConverter.GetBytes(this.kangxibihua));
-            zu.addsingle("dictstructure", BitConverter.GetBytes(this.dictstructure));
+            dalridor.hkw_classsave_function save = new dalridor.hkw_classsave_function();
+            save.addsingle("sourceurl", Encoding.GetEncoding(936).GetBytes(this.sourceurl));
+            save.addsingle("dict", Encoding.GetEncoding(936).GetBytes(this.dict));
+            save.addsingle("pinyin", Encoding.GetEncoding(936).GetBytes(this.pinyin));
+            save.addsingle("commentpinyin", Encoding.GetEncoding(936).GetBytes(this.commentpinyin));
+            save.addsingle("busou", Encoding.GetEncoding(936).GetBytes(this.busou));
+            save.addsingle("dictinfo", Encoding.GetEncoding(936).GetBytes(this.dictinfo));
+            save.addsingle("dictlonginfo", Encoding.GetEncoding(936).GetBytes(this.dictlonginfo));
+            save.addsingle("bihua", BitConverter.GetBytes(this.bihua));
+            save.addsingle("dictstyle", BitConverter.GetBytes(this.dictstyle));
+            save.addsingle("personchange", BitConverter.GetBytes(this.personchange));
+            save.addsingle("remarks", Encoding.GetEncoding(936).GetBytes(this.remarks));
+            save.addsingle("bishun", Encoding.GetEncoding(936).GetBytes(this.bishun));
+            save.addsingle("toomanyread", BitConverter.GetBytes(this.toomanyread));
+            save.addsingle("kangxibihua", BitConverter.GetBytes(this.kangxibihua));
+            save.addsingle("dictstructure", BitConverter.GetBytes(this.dictstructure));
             // usestyle is written as 8 bytes and five_elements as 4. init reads them back with
             // ToUInt64 and ToUInt32, so the field types and those readers must change together.
-            zu.addsingle("usestyle", BitConverter.GetBytes(this.usestyle));
-            zu.addsingle("five_elements", BitConverter.GetBytes(this.five_elements));
-            zu.addsingle("weakness", Encoding.GetEncoding(936).GetBytes(this.weakness));
-            zu.addsingle("virtue", Encoding.GetEncoding(936).GetBytes(this.virtue));
-            zu.addsingle("nameusecount", BitConverter.GetBytes(this.nameusecount));
-            zu.addsingle("wuhangstr", Encoding.GetEncoding(936).GetBytes(this.wuhangstr));
+            save.addsingle("usestyle", BitConverter.GetBytes(this.usestyle));
+            save.addsingle("five_elements", BitConverter.GetBytes(this.five_elements));
+            save.addsingle("weakness", Encoding.GetEncoding(936).GetBytes(this.weakness));
+            save.addsingle("virtue", Encoding.GetEncoding(936).GetBytes(this.virtue));
+            save.addsingle("nameusecount", BitConverter.GetBytes(this.nameusecount));
+            save.addsingle("wuhangstr", Encoding.GetEncoding(936).GetBytes(this.wuhangstr));
 
-            return zu.makebyte();
+            return save.makebyte();
         }
 
         /// <summary>
@@ -82,161 +82,161 @@ namespace babygetname
         /// </summary>
         public bool init(byte[] con)
         {
-            dalridor.hkw_classsave_function zu = new dalridor.hkw_classsave_function();
-            zu.initfrombyte(con);
+            dalridor.hkw_classsave_function save = new dalridor.hkw_classsave_function();
+            save.initfrombyte(con);
             bool yes = true;
 
-            int index = zu.find("dict", 0);
+            int index = save.find("dict", 0);
             if (index == -1)
             {
                 yes = false;
             }
             else
-                this.dict = Encoding.GetEncoding(936).GetString(zu.savelist[index].con);
-            index = zu.find("sourceurl", 0);
+                this.dict = Encoding.GetEncoding(936).GetString(save.savelist[index].con);
+            index = save.find("sourceurl", 0);
             if (index == -1)
             {
                 this.sourceurl = "";
             }
             else
-                this.sourceurl = Encoding.GetEncoding(936).GetString(zu.savelist[index].con);
-            index = zu.find("bishun", 0);
+                this.sourceurl = Encoding.GetEncoding(936).GetString(save.savelist[index].con);
+            index = save.find("bishun", 0);
             if (index == -1)
             {
                 this.bishun = "";
             }
             else
-                this.bishun = Encoding.GetEncoding(936).GetString(zu.savelist[index].con);
-            index = zu.find("pinyin", 0);
+                this.bishun = Encoding.GetEncoding(936).GetString(save.savelist[index].con);
+            index = save.find("pinyin", 0);
             if (index == -1)
             {
                 this.pinyin = "";
             }
             else
-                this.pinyin = Encoding.GetEncoding(936).GetString(zu.savelist[index].con);
-            index = zu.find("commentpinyin", 0);
+                this.pinyin = Encoding.GetEncoding(936).GetString(save.savelist[index].con);
+            index = save.find("commentpinyin", 0);
             if (index == -1)
             {
                 this.commentpinyin = "";
             }
             else
-                this.commentpinyin = Encoding.GetEncoding(936).GetString(zu.savelist[index].con);
-            index = zu.find("busou", 0);
+                this.commentpinyin = Encoding.GetEncoding(936).GetString(save.savelist[index].con);
+            index = save.find("busou", 0);
             if (index == -1)
             {
                 this.busou = "";
             }
             else
-                this.busou = Encoding.GetEncoding(936).GetString(zu.savelist[index].con);
-            index = zu.find("dictinfo", 0);
+                this.busou = Encoding.GetEncoding(936).GetString(save.savelist[index].con);
+            index = save.find("dictinfo", 0);
             if (index == -1)
             {
                 this.dictinfo = "";
             }
             else
-                this.dictinfo = Encoding.GetEncoding(936).GetString(zu.savelist[index].con);
-            index = zu.find("dictlonginfo", 0);
+                this.dictinfo = Encoding.GetEncoding(936).GetString(save.savelist[index].con);
+            index = save.find("dictlonginfo", 0);
             if (index == -1)
             {
                 this.dictlonginfo = "";
             }
             else
-                this.dictlonginfo = Encoding.GetEncoding(936).GetString(zu.savelist[index].con);
-            index = zu.find("bihua", 0);
+                this.dictlonginfo = Encoding.GetEncoding(936).GetString(save.savelist[index].con);
+            index = save.find("bihua", 0);
             if (index == -1)
             {
                 yes = false;
             }            
             else
-                this.bihua = BitConverter.ToInt32(zu.savelist[index].con, 0);
-            index = zu.find("dictstyle", 0);
+                this.bihua = BitConverter.ToInt32(save.savelist[index].con, 0);
+            index = save.find("dictstyle", 0);
             if (index == -1)
             {
                 yes = false;
             }
             else
-                this.dictstyle = BitConverter.ToInt32(zu.savelist[index].con, 0);
-            index = zu.find("personchange", 0);
+                this.dictstyle = BitConverter.ToInt32(save.savelist[index].con, 0);
+            index = save.find("personchange", 0);
             if (index == -1)
             {
                 this.personchange = 0;
             }
             else
-                this.personchange = BitConverter.ToInt32(zu.savelist[index].con, 0);
-            index = zu.find("remarks", 0);
+                this.personchange = BitConverter.ToInt32(save.savelist[index].con, 0);
+            index = save.find("remarks", 0);
             if (index == -1)
             {
                 this.remarks = "";
             }
             else
-                this.remarks = Encoding.GetEncoding(936).GetString(zu.savelist[index].con);
+                this.remarks = Encoding.GetEncoding(936).GetString(save.savelist[index].con);
           
-            index = zu.find("toomanyread", 0);
+            index = save.find("toomanyread", 0);
             if (index == -1)
             {
                 this.toomanyread = 0;
             }
             else
-                this.toomanyread = BitConverter.ToInt32(zu.savelist[index].con, 0);
+                this.toomanyread = BitConverter.ToInt32(save.savelist[index].con, 0);
 
-            index = zu.find("kangxibihua", 0);
+            index = save.find("kangxibihua", 0);
             if (index == -1)
             {
                 this.kangxibihua = 0;
             }
             else
-                this.kangxibihua = BitConverter.ToInt32(zu.savelist[index].con, 0);
-            index = zu.find("dictstructure", 0);
+                this.kangxibihua = BitConverter.ToInt32(save.savelist[index].con, 0);
+            index = save.find("dictstructure", 0);
             if (index == -1)
             {
                 this.dictstructure = 0;
             }
             else
-                this.dictstructure = BitConverter.ToInt32(zu.savelist[index].con, 0);
-            index = zu.find("usestyle", 0);
+                this.dictstructure = BitConverter.ToInt32(save.savelist[index].con, 0);
+            index = save.find("usestyle", 0);
             if (index == -1)
             {
                 this.usestyle = 0;
             }
             else
-                this.usestyle = BitConverter.ToUInt64(zu.savelist[index].con, 0);
-            index = zu.find("five_elements", 0);
+                this.usestyle = BitConverter.ToUInt64(save.savelist[index].con, 0);
+            index = save.find("five_elements", 0);
             if (index == -1)
             {
                 this.five_elements = 0;
             }
             else
-                this.five_elements = BitConverter.ToUInt32(zu.savelist[index].con, 0);
+                this.five_elements = BitConverter.ToUInt32(save.savelist[index].con, 0);
 
-            index = zu.find("weakness", 0);
+            index = save.find("weakness", 0);
             if (index == -1)
             {
                 this.weakness = "";
             }
             else
-                this.weakness = Encoding.GetEncoding(936).GetString(zu.savelist[index].con);
+                this.weakness = Encoding.GetEncoding(936).GetString(save.savelist[index].con);
 
-            index = zu.find("virtue", 0);
+            index = save.find("virtue", 0);
             if (index == -1)
             {
                 this.virtue = "";
             }
             else
-                this.virtue = Encoding.GetEncoding(936).GetString(zu.savelist[index].con);
-            index = zu.find("nameusecount", 0);
+                this.virtue = Encoding.GetEncoding(936).GetString(save.savelist[index].con);
+            index = save.find("nameusecount", 0);
             if (index == -1)
             {
                 this.nameusecount = 0;
             }
             else
-                this.nameusecount = BitConverter.ToInt32(zu.savelist[index].con, 0);
-            index = zu.find("wuhangstr", 0);
+                this.nameusecount = BitConverter.ToInt32(save.savelist[index].con, 0);
+            index = save.find("wuhangstr", 0);
             if (index == -1)
             {
                 this.wuhangstr = "";
             }
             else
-                this.wuhangstr = Encoding.GetEncoding(936).GetString(zu.savelist[index].con);
+                this.wuhangstr = Encoding.GetEncoding(936).GetString(save.savelist[index].con);
 
             return yes;
         }
@@ -260,14 +260,12 @@ namespace babygetname
             }
             soundlist soundlist1 = new soundlist();
             StringBuilder sbuilder = new StringBuilder(10);
-            char charsound;
-            int iv;
+            int tone;
             foreach (char sound in spinyin)
             {
-                charsound = sound;
-                iv = soundlist1.getshendiao(charsound);
-                if (iv > 0)
-                    sbuilder.Append(iv);
+                tone = soundlist1.getshendiao(sound);
+                if (tone > 0)
+                    sbuilder.Append(tone);
             }
 
             if (sbuilder.Length == 0)
@@ -286,15 +284,13 @@ namespace babygetname
             
             StringBuilder sbuilder = new StringBuilder(12);
             int shengdiao = 0;
-            char charsound;
-            int iv;
+            int tone;
             foreach (char sound in spinyin)
             {
-                charsound = sound;
-                iv = -1;
-                sbuilder.Append(list.change(charsound, ref iv).ToString());
-                if (iv != -1)
-                    shengdiao = iv;
+                tone = -1;
+                sbuilder.Append(list.change(sound, ref tone).ToString());
+                if (tone != -1)
+                    shengdiao = tone;
             }
             sbuilder.AppendFormat("{0}", shengdiao);
             return sbuilder.ToString();

@@ -11,13 +11,13 @@ namespace babygetname
         UInt32 totallen = 0;
         string WAVE = "";
         string FMT = "";
-        UInt32 filternum = 0;
+        UInt32 fmtlen = 0;
         UInt16 style = 0;
         UInt16 soundnum = 0;
         UInt32 rate = 0;
         UInt32 secondnum = 0;
-        UInt16 trimcount = 0;
-        UInt16 samplecount = 0;
+        UInt16 blockalign = 0;
+        UInt16 bitspersample = 0;
         string data = "";
         UInt32 datalen = 0;
         byte[] datecon = null;
@@ -45,13 +45,13 @@ namespace babygetname
                     return rs;
                 WAVE = Encoding.ASCII.GetString(con, 8, 4);
                 FMT = Encoding.ASCII.GetString(con, 12, 4);
-                filternum = System.BitConverter.ToUInt32(con, 16);
+                fmtlen = System.BitConverter.ToUInt32(con, 16);
                 style = System.BitConverter.ToUInt16(con, 20);
                 soundnum = System.BitConverter.ToUInt16(con, 22);
                 rate = System.BitConverter.ToUInt32(con, 24);
                 secondnum = System.BitConverter.ToUInt32(con, 28);
-                trimcount = System.BitConverter.ToUInt16(con, 32);
-                samplecount = System.BitConverter.ToUInt16(con, 34);
+                blockalign = System.BitConverter.ToUInt16(con, 32);
+                bitspersample = System.BitConverter.ToUInt16(con, 34);
                 data = Encoding.ASCII.GetString(con, 36, 4);
                 datalen = System.BitConverter.ToUInt32(con, 40);
                 datecon = new byte[datalen];
@@ -96,13 +96,13 @@ namespace babygetname
             System.Array.Copy(System.BitConverter.GetBytes(totallen), 0, rs, 4, 4);
             System.Array.Copy(Encoding.ASCII.GetBytes("WAVE"), 0, rs, 8, 4);
             System.Array.Copy(Encoding.ASCII.GetBytes("fmt "), 0, rs, 12, 4);
-            System.Array.Copy(System.BitConverter.GetBytes(filternum), 0, rs, 16, 4);
+            System.Array.Copy(System.BitConverter.GetBytes(fmtlen), 0, rs, 16, 4);
             System.Array.Copy(System.BitConverter.GetBytes(style), 0, rs, 20, 2);
             System.Array.Copy(System.BitConverter.GetBytes(soundnum), 0, rs, 22, 2);
             System.Array.Copy(System.BitConverter.GetBytes(rate), 0, rs, 24, 4);
             System.Array.Copy(System.BitConverter.GetBytes(secondnum), 0, rs, 28, 4);
-            System.Array.Copy(System.BitConverter.GetBytes(trimcount), 0, rs, 32, 2);
-            System.Array.Copy(System.BitConverter.GetBytes(samplecount), 0, rs, 34, 2);
+            System.Array.Copy(System.BitConverter.GetBytes(blockalign), 0, rs, 32, 2);
+            System.Array.Copy(System.BitConverter.GetBytes(bitspersample), 0, rs, 34, 2);
             System.Array.Copy(Encoding.ASCII.GetBytes("data"), 0, rs, 36, 4);
             System.Array.Copy(System.BitConverter.GetBytes(datalen), 0, rs, 40, 4);
             if (datecon != null)
@@ -125,13 +125,13 @@ namespace babygetname
                 totallen = wav.totallen;
                 WAVE = wav.WAVE;
                 FMT = wav.FMT;
-                filternum = wav.filternum;
+                fmtlen = wav.fmtlen;
                 style = wav.style;
                 soundnum = wav.soundnum;
                 rate = wav.rate;
                 secondnum = wav.secondnum;
-                trimcount = wav.trimcount;
-                samplecount = wav.samplecount;
+                blockalign = wav.blockalign;
+                bitspersample = wav.bitspersample;
                 data = wav.data;
                 datalen = wav.datalen;
                 datecon = wav.datecon;
@@ -141,12 +141,12 @@ namespace babygetname
                 // Inserts secondnum/10 bytes of 0x80 between clips. If secondnum is bytes per
                 // second, this is a 100 ms gap: 8000 gives 800 bytes. Only the first clip's header
                 // is kept, so all clips should share one format.
-                int time = (int)secondnum / 10;
-                byte[] newcon = new byte[datecon.Length + time + wav.datecon.Length];
+                int gaplen = (int)secondnum / 10;
+                byte[] newcon = new byte[datecon.Length + gaplen + wav.datecon.Length];
                 for (int i = 0; i < newcon.Length; i++)
                     newcon[i] = 0x80;
                 System.Array.Copy(datecon, newcon, datecon.Length);
-                System.Array.Copy(wav.datecon, 0, newcon, datecon.Length + time, wav.datecon.Length);
+                System.Array.Copy(wav.datecon, 0, newcon, datecon.Length + gaplen, wav.datecon.Length);
                 datecon = newcon;
             }
         }

@@ -114,9 +114,8 @@ namespace babygetname
             // match.
             foreach(char item in wordsound)
             {
-                char checkch = item;
                 //加密读音声调进行初始化
-                char ablechar = yinbiao.change(checkch);
+                char ablechar = yinbiao.change(item);
                 soundtemp.Append(ablechar);
             }
             similarsound = soundtemp.ToString();

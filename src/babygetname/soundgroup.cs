@@ -207,8 +207,7 @@ namespace babygetname
             List<String> ret = new List<string>();
             foreach (singledictsound show in this.list)
             {
-                singledictsound single = (singledictsound)show;
-                if (single.soundgroupid1 == -1) ret.Add(single.sound);
+                if (show.soundgroupid1 == -1) ret.Add(show.sound);
             }
             // Walks the snapshot in ret, so updating entries does not disturb the enumeration. A
             // sound with no grouped look-alike opens a new group. Later look-alikes in the same
@@ -226,8 +225,7 @@ namespace babygetname
             ret = new List<string>();
             foreach (singledictsound show in this.list)
             {
-                singledictsound single = (singledictsound)show;
-                if (single.soundgroupid1 == -1) ret.Add(single.sound);
+                if (show.soundgroupid1 == -1) ret.Add(show.sound);
             }
             return ret;
         }
@@ -271,25 +269,24 @@ namespace babygetname
             sound = this.change(sound);
             List<String> ret = new List<string>();
 
-            HashSet<int> test = new HashSet<int>();
+            HashSet<int> usedgroupid = new HashSet<int>();
             foreach (singledictsound show in this.list)
             {
-                singledictsound single = (singledictsound)show;
-                if (single.soundgroupid1 == -1)
+                if (show.soundgroupid1 == -1)
                 {
                     continue;
                 }
                 else
                 {
-                    if (test.Contains(single.soundgroupid1))
+                    if (usedgroupid.Contains(show.soundgroupid1))
                     {
                         continue;
                     }
 
-                    if (this.change(single.sound) == sound)
+                    if (this.change(show.sound) == sound)
                     {
-                        ret.Add(single.sound);
-                        test.Add(single.soundgroupid1);
+                        ret.Add(show.sound);
+                        usedgroupid.Add(show.soundgroupid1);
                     }
                 }
             }
@@ -304,12 +301,11 @@ namespace babygetname
         {
             foreach (singledictsound show in this.list)
             {
-                singledictsound single = (singledictsound)show;
-                if (single.sound == sound)
+                if (show.sound == sound)
                 {
-                    if (single.soundgroupid1 == -1)
+                    if (show.soundgroupid1 == -1)
                     {
-                        single.soundgroupid1 = this.id1;
+                        show.soundgroupid1 = this.id1;
                         this.id1++;
                     }
                     break;
@@ -326,19 +322,17 @@ namespace babygetname
             singledictsound single1 = null;
             foreach (singledictsound show in this.list)
             {
-                singledictsound single = (singledictsound)show;
-                if (single.sound == sound)
+                if (show.sound == sound)
                 {
-                    single1 = single;
+                    single1 = show;
                     break;
                 }
             }
             foreach (singledictsound show in this.list)
             {
-                singledictsound single = (singledictsound)show;
-                if (single.sound == aim)
+                if (show.sound == aim)
                 {
-                    single1.soundgroupid1 = single.soundgroupid1;
+                    single1.soundgroupid1 = show.soundgroupid1;
                     break;
                 }
             }

@@ -125,19 +125,16 @@ namespace babygetname
             try
             {
                 StringBuilder builder = new StringBuilder(32);
-                char j;
                 foreach (char h in sound1)
                 {
-                    j = h;
-                    builder.Append(this.change(j));
+                    builder.Append(this.change(h));
                 }
                 sound1 = builder.ToString();
 
                 builder.Remove(0, builder.Length);
                 foreach (char h in sound2)
                 {
-                    j = h;
-                    builder.Append(this.change(j));
+                    builder.Append(this.change(h));
                 }
                 sound2 = builder.ToString();
 
@@ -166,11 +163,9 @@ namespace babygetname
         public string outwithoutshendaio(string pinyin)
         {
             StringBuilder builder = new StringBuilder(64);
-            char j;
             foreach (char h in pinyin)
             {
-                j = h;
-                builder.Append(this.change(j));
+                builder.Append(this.change(h));
             }
             return builder.ToString();
         }
@@ -182,16 +177,14 @@ namespace babygetname
         {
             StringBuilder builder = new StringBuilder(64);
             int changshendiao = 0;
-            char j;
-            int jj;
+            int tone;
             foreach (char h in pinyin)
             {
-                j = h;
-                jj = -1;
-                builder.Append(this.change(j, ref jj));
-                if (jj != -1)
+                tone = -1;
+                builder.Append(this.change(h, ref tone));
+                if (tone != -1)
                 {
-                    changshendiao = jj;
+                    changshendiao = tone;
                 }
             }
             builder.Append(changshendiao.ToString());

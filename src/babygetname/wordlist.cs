@@ -46,30 +46,30 @@ namespace babygetname
             hcf.initfrombyte(con);
             int inumber = 0;
             // Find returns the first index at or after the start position, or -1. Starting at
-            // icompare + 1 each time visits every entry once.
-            int icompare = hcf.find("list", inumber);
+            // index + 1 each time visits every entry once.
+            int index = hcf.find("list", inumber);
             soundlist soundlist = new soundlist();
             list.Clear();
-            listtemp.Clear();
-            while (icompare >= 0)
+            wordindex.Clear();
+            while (index >= 0)
             {
                 singleword singleword = new singleword("");
                 // Entries that fail singleword.init are dropped. For a repeated word, the first
                 // one read is kept.
-                if(singleword.init(hcf.savelist[icompare].con, soundlist))
+                if(singleword.init(hcf.savelist[index].con, soundlist))
                 {
-                    if (listtemp.ContainsKey(singleword.word))
+                    if (wordindex.ContainsKey(singleword.word))
                     {
                         //排除重复字
                     }
                     else
                     {
-                        listtemp.Add(singleword.word, singleword);
+                        wordindex.Add(singleword.word, singleword);
                         list.Add(singleword);
                     }
                 }
-                inumber = icompare + 1;
-                icompare = hcf.find("list", inumber);
+                inumber = index + 1;
+                index = hcf.find("list", inumber);
             }
 
             return iret;
@@ -132,7 +132,7 @@ namespace babygetname
         /// <summary>
         /// 地方用字列表
         /// </summary>
-        private Dictionary<string, singleword> listtemp = new Dictionary<string, singleword>();
+        private Dictionary<string, singleword> wordindex = new Dictionary<string, singleword>();
 
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace babygetname
         public bool add(string word,string wordsound,int level)
         {
             // A repeated word is refused. The new entry has personchange 0 and no similarsound,
-            // and it enters neither listtemp nor the sound sets.
+            // and it enters neither wordindex nor the sound sets.
             foreach(singleword single in list)
             {
                 if(single.word==word)
@@ -273,8 +273,7 @@ namespace babygetname
                 List<single_dict> singlelist = new List<single_dict>();
                 foreach (char one in single.word)
                 {
-                    char checkch = one;
-                    single_dict tempdict = dict.get_single_dict(checkch.ToString());
+                    single_dict tempdict = dict.get_single_dict(one.ToString());
                     if(tempdict!=null)
                     {
                         singlelist.Add(tempdict);
@@ -302,9 +301,8 @@ namespace babygetname
             // looked up in the sets.
             foreach (char item in sound)
             {
-                char checkch = item;
                 //加密读音声调进行初始化
-                char ablechar = yinbiao.change(checkch);
+                char ablechar = yinbiao.change(item);
                 strtemp.Append(ablechar);
             }
             // Level 4 takes precedence. A sound in both sets scores −10, a sound only in
@@ -327,14 +325,13 @@ namespace babygetname
         public string estimatestr(string sound, soundlist yinbiao,string nameword)
         {
             // Lookup order: level-4 words sharing the sound, then level-3 words, then the wordinfo
-            // of nameword from listtemp. When none applies, the result is "".
+            // of nameword from wordindex. When none applies, the result is "".
             string iret = "";
             StringBuilder strtemp = new StringBuilder(36);
             foreach (char item in sound)
             {
-                char checkch = item;
                 //加密读音声调进行初始化
-                char ablechar = yinbiao.change(checkch);
+                char ablechar = yinbiao.change(item);
                 strtemp.Append(ablechar);
             }
             if (badword.Contains(strtemp.ToString()))
@@ -342,16 +339,15 @@ namespace babygetname
                 // Lists every level-4 word with the same similarsound, joined by commas.
                 foreach(singleword item in list)
                 {
-                    singleword si = item;
-                    if (si.level != 4)
+                    if (item.level != 4)
                         continue;
-                    if (si.similarsound == strtemp.ToString())
+                    if (item.similarsound == strtemp.ToString())
                     {
                         if (iret.Length != 0)
                         {
                             iret += ",";
                         }
-                        iret += si.word;
+                        iret += item.word;
                     }
                 }
             }
@@ -359,22 +355,21 @@ namespace babygetname
             {
                 foreach (singleword item in list)
                 {
-                    singleword si = item;
-                    if (si.level != 3)
+                    if (item.level != 3)
                         continue;
-                    if (si.similarsound == strtemp.ToString())
+                    if (item.similarsound == strtemp.ToString())
                     {
                         if (iret.Length != 0)
                         {
                             iret += ",";
                         }
-                        iret += si.word;
+                        iret += item.word;
                     }
                 }
-            }else if(listtemp.ContainsKey(nameword))
+            }else if(wordindex.ContainsKey(nameword))
             {
                 //单个字的情况 2020.11.4 修复
-                iret += listtemp[nameword].wordinfo;
+                iret += wordindex[nameword].wordinfo;
             }
             return iret;
         }
@@ -386,12 +381,12 @@ namespace babygetname
         /// <param name="con">字的释义</param>
         public void changewordinfo(string word, string con)
         {
-            // Only words loaded from a file are in listtemp. Words added with add are ignored
-            // here. listtemp holds the same objects as list, so the change also shows through
+            // Only words loaded from a file are in wordindex. Words added with add are ignored
+            // here. wordindex holds the same objects as list, so the change also shows through
             // list.
-            if(listtemp.ContainsKey(word))
+            if(wordindex.ContainsKey(word))
             {
-                listtemp[word].wordinfo = con;
+                wordindex[word].wordinfo = con;
             }
         }
 

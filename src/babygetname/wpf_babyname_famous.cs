@@ -18,25 +18,25 @@ namespace babygetname
             // init fails are dropped. Always returns true.
             bool ret = true;
 
-            belnelix_classsave_function svae = new belnelix_classsave_function();
-            svae.initfrombyte(con);
+            belnelix_classsave_function save = new belnelix_classsave_function();
+            save.initfrombyte(con);
 
             int i = 0;
 
             //读入下一个关键字
             
             famouslist.Clear();
-            int j = svae.find("famouslist", i);
+            int j = save.find("famouslist", i);
             while (j >= 0)
             {
-                singlefamous diction = new singlefamous();
-                if (diction.init(svae.savelist[j].con))
+                singlefamous single = new singlefamous();
+                if (single.init(save.savelist[j].con))
                 {
-                    famouslist.Add(diction);
+                    famouslist.Add(single);
                 }
                 // Searching again from the next position visits each entry once.
                 i = j + 1;
-                j = svae.find("famouslist", i);
+                j = save.find("famouslist", i);
             }
 
 
@@ -76,12 +76,12 @@ namespace babygetname
             for (int i = 0; i < famouslist.Count; i++)
             {
                 inperson = famouslist[i];
-                // For a repeated name, templist keeps the first person only. Later ones still
+                // For a repeated name, famousindex keeps the first person only. Later ones still
                 // appear in the sound indexes.
-                if (!templist.ContainsKey(inperson.famousname))
+                if (!famousindex.ContainsKey(inperson.famousname))
                 {
 
-                    templist.Add(inperson.famousname, inperson);
+                    famousindex.Add(inperson.famousname, inperson);
                 }
 
                 string soundnum = "";//全音同音
@@ -92,16 +92,16 @@ namespace babygetname
 
 
 
-                List<int> NewTempmodel;
+                List<int> indexlist;
                 if (samesoundindex.ContainsKey(soundnum))
                 {
                     samesoundindex[soundnum].Add(i);
                 }
                 else
                 {
-                    NewTempmodel = new List<int>();
-                    NewTempmodel.Add(i);
-                    samesoundindex.Add(soundnum, new List<int>(NewTempmodel));
+                    indexlist = new List<int>();
+                    indexlist.Add(i);
+                    samesoundindex.Add(soundnum, new List<int>(indexlist));
                 }
 
                 if (similarsoundindex.ContainsKey(similarsoundnum))
@@ -110,9 +110,9 @@ namespace babygetname
                 }
                 else
                 {
-                    NewTempmodel = new List<int>();
-                    NewTempmodel.Add(i);
-                    similarsoundindex.Add(similarsoundnum, new List<int>(NewTempmodel));
+                    indexlist = new List<int>();
+                    indexlist.Add(i);
+                    similarsoundindex.Add(similarsoundnum, new List<int>(indexlist));
                 }
 
 
@@ -155,7 +155,6 @@ namespace babygetname
                     ref soundnum, ref similarsoundnum);
             //==2
             List<int> tempindex;
-            int tempint;
 
             #region 全同音
 
@@ -167,12 +166,11 @@ namespace babygetname
 
                 foreach (int i in tempindex)
                 {
-                    tempint = i;
-                    if (hs.Contains(tempint))
+                    if (hs.Contains(i))
                         continue;
 
-                    retset.Add(famouslist[tempint]);
-                    hs.Add(tempint);
+                    retset.Add(famouslist[i]);
+                    hs.Add(i);
 
                 }
             }
@@ -190,12 +188,11 @@ namespace babygetname
                 foreach (int i in tempindex)
                 {
 
-                    tempint = i;
-                    if (hs.Contains(tempint))
+                    if (hs.Contains(i))
                         continue;
 
-                    retset.Add(famouslist[tempint]);
-                    hs.Add(tempint);
+                    retset.Add(famouslist[i]);
+                    hs.Add(i);
 
                 }
             }
@@ -229,13 +226,12 @@ namespace babygetname
 
                     foreach (int i in tempindex)
                     {
-                        tempint = i;
-                        if (hs.Contains(tempint))
+                        if (hs.Contains(i))
                             continue;
 
-                        retset.Add(famouslist[tempint]);
+                        retset.Add(famouslist[i]);
 
-                        hs.Add(tempint);
+                        hs.Add(i);
 
                     }
                 }
@@ -247,12 +243,11 @@ namespace babygetname
                     foreach (int i in tempindex)
                     {
 
-                        tempint = i;
-                        if (hs.Contains(tempint))
+                        if (hs.Contains(i))
                             continue;
 
-                        retset.Add(famouslist[tempint]);
-                        hs.Add(tempint);
+                        retset.Add(famouslist[i]);
+                        hs.Add(i);
 
                     }
                 }
@@ -274,9 +269,9 @@ namespace babygetname
         /// </summary>
         public singlefamous get_single(string name)
         {
-            if (templist.ContainsKey(name))
+            if (famousindex.ContainsKey(name))
             {
-                return templist[name];
+                return famousindex[name];
             }
             else
             {
@@ -288,8 +283,8 @@ namespace babygetname
 
         public singlefamous getfamousperson(string name)
         {
-            if (templist.ContainsKey(name))
-                return templist[name];
+            if (famousindex.ContainsKey(name))
+                return famousindex[name];
             else
                 return null;
         }
@@ -304,7 +299,7 @@ namespace babygetname
         /// <summary>
         /// Keyed by famousname; holds the first person loaded under each name.
         /// </summary>
-        Dictionary<string, singlefamous> templist = new Dictionary<string, singlefamous>();
+        Dictionary<string, singlefamous> famousindex = new Dictionary<string, singlefamous>();
     }
 
 }

@@ -226,7 +226,7 @@ namespace babygetname
         /// Sorting by the random index in ascending order shuffles the names. Values from Next are
         /// non-negative, so the subtraction cannot overflow.
         /// </summary>
-        private static int CompareDinosByLength(single_randy x, single_randy y)
+        private static int comparebyindex(single_randy x, single_randy y)
         {
             return x.index - y.index;
         }
@@ -248,7 +248,7 @@ namespace babygetname
                 temp.index = ran.Next();
                 this.namelist.Add(temp);
             }
-            namelist.Sort(CompareDinosByLength);
+            namelist.Sort(comparebyindex);
             // Up to 8 names go straight to the name stage with one box. Above that, boxnum is
             // Count / 8 rounded up: 20 names give 3 boxes.
             if (namelist.Count <= 8)

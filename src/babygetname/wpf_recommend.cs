@@ -43,13 +43,12 @@ namespace babygetname
             //将所有的可供筛选的数据转移到列表中
             foreach (selectname temp in allselectname.list)
             {
-                selectname single = temp;
                 // Names marked as unusable by the filter are dropped. So is any namesex other than
                 // 0, 1 or 2.
-                if (single.canuse == false) continue;
-                else if(single.namesex == 0) unisexlist.Add(single);
-                else if(single.namesex == 1)  manlist.Add(single);
-                else if(single.namesex == 2) womanlist.Add(single);
+                if (temp.canuse == false) continue;
+                else if(temp.namesex == 0) unisexlist.Add(temp);
+                else if(temp.namesex == 1)  manlist.Add(temp);
+                else if(temp.namesex == 2) womanlist.Add(temp);
             }
             //做一个选择数据的数组
             List<System.Collections.Generic.List<selectname>> cutlist = new List<List<selectname>>();
@@ -61,7 +60,7 @@ namespace babygetname
 
             //对每个排序
             //基礎評價系統是一組以十萬為倍數的隨機數，作爲吉兇加成的系數
-            Random sb = new Random(DateTime.Now.Millisecond);
+            Random ran = new Random(DateTime.Now.Millisecond);
             wuhang wholewuhang = new wuhang();
             // With an empty birthday, wholewuhang stays as newly constructed and does not reflect
             // the birth date.
@@ -79,30 +78,29 @@ namespace babygetname
             {
                 foreach (var temp in singlegrouplist)
                 {
-                    selectname single = temp;
 
                     // sortstyle 0 is the normal ranking, 1 is purely random and any other value is
                     // the smart ranking.
                     if (sortstyle == 0)
                     {//正常排序
-                        int baseweight = localdict.youhuatuijian(single.name);
+                        int baseweight = localdict.youhuatuijian(temp.name);
                         // Names with no recommendation weight get 0..99999. Weighted names start
                         // at 100000. For example, weight 3 and roll 500 give 100000 + 1500 =
                         // 101500.
-                        if (baseweight == 0) single.commentindex = sb.Next(100000);
-                        else single.commentindex = 100000 + sb.Next(100000) * baseweight;
+                        if (baseweight == 0) temp.commentindex = ran.Next(100000);
+                        else temp.commentindex = 100000 + ran.Next(100000) * baseweight;
 
                         // Each unit of personal preference adds 1,000,000. For example, like 2 on
                         // top of 101500 gives 2,101,500.
-                        single.commentindex += personpraise.getlike(single, localdict) * 1000000;
+                        temp.commentindex += personpraise.getlike(temp, localdict) * 1000000;
                     }
-                    else if (sortstyle == 1) single.commentindex = sb.Next();//純粹隨機排序
+                    else if (sortstyle == 1) temp.commentindex = ran.Next();//純粹隨機排序
                     else
                     {//智能排序
                         //先進行基礎推薦排序(多基礎打分系統)
-                        int baseweight = localdict.youhuatuijian(single.name);
-                        if (baseweight == 0) single.commentindex = sb.Next(100000);
-                        else single.commentindex = 100000 + sb.Next(100000) * baseweight;
+                        int baseweight = localdict.youhuatuijian(temp.name);
+                        if (baseweight == 0) temp.commentindex = ran.Next(100000);
+                        else temp.commentindex = 100000 + ran.Next(100000) * baseweight;
 
                         //獲取八字的基礎評分
                         if (babyinfo.getbirthday() != "")
@@ -112,7 +110,7 @@ namespace babygetname
                             // and base 34567 give 8,034,567.
                             int wholepoint = 100;
                             wuhang mainwuhang = new wuhang();
-                            string newname = babyinfo.babysurname + single.name;
+                            string newname = babyinfo.babysurname + temp.name;
                             foreach (char st in newname)
                             {
                                 wuhang t = new wuhang();
@@ -121,7 +119,7 @@ namespace babygetname
                             }
                             mainwuhang.add(wholewuhang);
                             wholepoint = mainwuhang.marking();
-                            single.commentindex = wholepoint * 100000 + single.commentindex;
+                            temp.commentindex = wholepoint * 100000 + temp.commentindex;
                         }
                     }
                 }
@@ -163,9 +161,8 @@ namespace babygetname
             allselectname.selectsex(sexsortstyle);
             foreach (selectname temp in allselectname.list)
                  {
-                     selectname single = temp;
-                     if (single.canuse == false) continue;
-                      list.Add(single);
+                     if (temp.canuse == false) continue;
+                      list.Add(temp);
                  }
             return list.Count;
         }
@@ -176,18 +173,18 @@ namespace babygetname
             {
                 // Absolute index of the entry. For example, page 2 with 10 per page covers entries
                 // 20..29.
-                int realshowestpage = showpage * everypageshownum + i;
-                if (realshowestpage >= list.Count) break;
+                int showindex = showpage * everypageshownum + i;
+                if (showindex >= list.Count) break;
                 bool willxuanzhong = false;
                 // This "name(sex)" text is the key looked up in the user's selection, so its
                 // format must match what was stored there.
-                string showname1 = list[realshowestpage].name + "(";
-                if (list[realshowestpage].namesex == 0) showname1 += "通用";
-                else if (list[realshowestpage].namesex == 1) showname1 += "男";
+                string showname1 = list[showindex].name + "(";
+                if (list[showindex].namesex == 0) showname1 += "通用";
+                else if (list[showindex].namesex == 1) showname1 += "男";
                 else showname1 += "女";
                 showname1 += ")";
                 if (userselect.checkcontain(showname1)) willxuanzhong = true;
-                string fullname = babyinfo.babysurname + list[realshowestpage].name;
+                string fullname = babyinfo.babysurname + list[showindex].name;
                 //需要再统计五行
                 wuhang thiswuhang = null;
                 // thiswuhang stays null without a birthday, and addname receives that null.
@@ -200,29 +197,29 @@ namespace babygetname
                         localdict.outwuhang(temp.ToString(), t);
                         thiswuhang.add(t);
                     }
-                    chinesedatetime tempreck = new chinesedatetime();
-                    tempreck.calculate(Convert.ToDateTime(babyinfo.getapplybirthday()), Convert.ToDateTime(babyinfo.getbirthday()));
+                    chinesedatetime mytime = new chinesedatetime();
+                    mytime.calculate(Convert.ToDateTime(babyinfo.getapplybirthday()), Convert.ToDateTime(babyinfo.getbirthday()));
                     var anotherwuhang = new wuhang();
-                    tempreck.getinfo(anotherwuhang);
+                    mytime.getinfo(anotherwuhang);
                     thiswuhang.add(anotherwuhang);
                 }
                 string nameinfo = "";
                 if (showstyle == 0)
                 {
-                    nameinfo = localdict.namecomment(list[realshowestpage].name);
+                    nameinfo = localdict.namecomment(list[showindex].name);
                 }
                 else
                 {
                     try
                     {
-                        nameinfo = main.shownamelistinfo(babyinfo.babysurname, list[realshowestpage].name);
+                        nameinfo = main.shownamelistinfo(babyinfo.babysurname, list[showindex].name);
                     }
                     catch
                     {
-                        nameinfo = string.Format("拼音：{0} 综合评分：{1}", localdict.getnamepinyin(list[realshowestpage].name, 0).Replace(",", " "), list[realshowestpage].FractionalNumber);
+                        nameinfo = string.Format("拼音：{0} 综合评分：{1}", localdict.getnamepinyin(list[showindex].name, 0).Replace(",", " "), list[showindex].FractionalNumber);
                     }
                 }                    
-                showname.addname(babyinfo.babysurname, list[realshowestpage].name, nameinfo, list[realshowestpage].namesex, list[realshowestpage].FractionalNumber, willxuanzhong, thiswuhang);
+                showname.addname(babyinfo.babysurname, list[showindex].name, nameinfo, list[showindex].namesex, list[showindex].FractionalNumber, willxuanzhong, thiswuhang);
             }
             showname.showname(); 
             System.Text.StringBuilder sb = new System.Text.StringBuilder(128);

@@ -57,7 +57,7 @@ namespace babygetname
                 document.Blocks.Add(list);
 
                 para = new Paragraph();
-                run = new Run(string.Format("基本解释:"));
+                run = new Run("基本解释:");
                 para.Inlines.Add(run);
                 document.Blocks.Add(para);
                 para = new Paragraph();
@@ -133,52 +133,52 @@ namespace babygetname
             // 5 with no sound hits give 100 − 1 − 2 = 97.
             allscore += score_sound_all;
 
-            int before_soundmusic = 0;
-            var before_soundmusicstr = "";
+            int readscore = 0;
+            var readinfo = "";
             var soundmusicinfo = "";
 
-            var estimate_ret = babyname_estimate.estimate_mode(surlist, namelist, ref before_soundmusic, ref before_soundmusicstr, ref soundmusicinfo);
+            var estimate_ret = babyname_estimate.estimate_mode(surlist, namelist, ref readscore, ref readinfo, ref soundmusicinfo);
             var showstr = madetoestimateitem("音律", estimate_ret, soundmusicinfo);
 
             mylist.ListItems.Add(madetoListItem(showstr, estimate_ret));
 
-            showstr = madetoestimateitem("读音", before_soundmusic, before_soundmusicstr);
-            mylist.ListItems.Add(madetoListItem(showstr, before_soundmusic));
+            showstr = madetoestimateitem("读音", readscore, readinfo);
+            mylist.ListItems.Add(madetoListItem(showstr, readscore));
             allscore -= (5 - estimate_ret);
-            allscore -= (5 - before_soundmusic);
+            allscore -= (5 - readscore);
 
             // Shown as 5 plus the summed sound score, so a name with no hits shows 5.
             showstr = madetoestimateitem("包含词及谐音词", score_sound_all + 5, soundinfo);
             mylist.ListItems.Add(madetoListItem(showstr, score_sound_all + 5));
 
             //结构评估：字形、整体
-            int score = 0;
-            var scoreinfo = "";
+            int writescore = 0;
             var layoutinfo = "";
-            var bailayoutresult = babyname_estimate.estimate_layout(surlist, namelist, ref score, ref scoreinfo, ref layoutinfo, surname, name);
+            var writeinfo = "";
+            var layoutscore = babyname_estimate.estimate_layout(surlist, namelist, ref writescore, ref layoutinfo, ref writeinfo, surname, name);
 
-            allscore -= (5 - bailayoutresult);
-            allscore -= (5 - score);
+            allscore -= (5 - layoutscore);
+            allscore -= (5 - writescore);
 
-            showstr = madetoestimateitem("整体字形结构", bailayoutresult, scoreinfo);
-            mylist.ListItems.Add(madetoListItem(showstr, bailayoutresult));
-            showstr = madetoestimateitem("书写难度", score, layoutinfo);
-            mylist.ListItems.Add(madetoListItem(showstr, score));
+            showstr = madetoestimateitem("整体字形结构", layoutscore, layoutinfo);
+            mylist.ListItems.Add(madetoListItem(showstr, layoutscore));
+            showstr = madetoestimateitem("书写难度", writescore, writeinfo);
+            mylist.ListItems.Add(madetoListItem(showstr, writescore));
 
-            int lastcount = babyname_estimate.estimate_busou(surlist, namelist);
+            int busouscore = babyname_estimate.estimate_busou(surlist, namelist);
 
-            allscore -= (5 - lastcount);
+            allscore -= (5 - busouscore);
             // Only a full 5 counts as clean; any lower value attaches the repeated-radical note.
-            if (lastcount != 5)
+            if (busouscore != 5)
             {
-                showstr = madetoestimateitem("整体构成", lastcount, "姓名中部首重复");
+                showstr = madetoestimateitem("整体构成", busouscore, "姓名中部首重复");
             }
             else
             {
-                showstr = madetoestimateitem("整体构成", lastcount, "");
+                showstr = madetoestimateitem("整体构成", busouscore, "");
             }
 
-            mylist.ListItems.Add(madetoListItem(showstr, lastcount));
+            mylist.ListItems.Add(madetoListItem(showstr, busouscore));
 
             var baddictinfo = "";
             int baddictscore = babyname_estimate.estimate_ifbaddict(namelist, ref baddictinfo);
@@ -274,7 +274,7 @@ namespace babygetname
             // the meaning section.
             if (tempfamous == null)
             {
-                mylist.ListItems.Add(madetoListItem(string.Format("社会影响力：默默无闻"), 5));
+                mylist.ListItems.Add(madetoListItem("社会影响力：默默无闻", 5));
             }
             else
             {
@@ -323,14 +323,14 @@ namespace babygetname
             {
                 firstinfo = "取自诗词：";
             }
-            System.Text.StringBuilder windowtitle = new System.Text.StringBuilder(128);
-            windowtitle.Append(firstinfo);
+            System.Text.StringBuilder ret = new System.Text.StringBuilder(128);
+            ret.Append(firstinfo);
 
             if (poeminfo.Length > 0)
             {
-                windowtitle.AppendFormat("\r\n{0}", poeminfo);
+                ret.AppendFormat("\r\n{0}", poeminfo);
             }
-            return windowtitle.ToString();
+            return ret.ToString();
         }
         /// <summary>
         /// An empty list reads as no meaning; otherwise each entry goes on its own line with its
@@ -339,7 +339,7 @@ namespace babygetname
         static string showestimateitem_bless(List<string> estimate_sex_ret)
         {
             var firstinfo = "";
-            System.Text.StringBuilder windowtitle = new System.Text.StringBuilder(128);
+            System.Text.StringBuilder ret = new System.Text.StringBuilder(128);
             if (estimate_sex_ret.Count == 0)
             {
                 firstinfo = "无寓意";
@@ -348,15 +348,15 @@ namespace babygetname
             {
                 firstinfo = "包含如下寓意:";
             }
-            windowtitle.Append(firstinfo);
+            ret.Append(firstinfo);
             if (estimate_sex_ret.Count > 0)
             {
                 foreach (var singlewish in estimate_sex_ret)
                 {
-                    windowtitle.AppendFormat("\r\n{0}", singlewish.Replace("\r\n", ""));
+                    ret.AppendFormat("\r\n{0}", singlewish.Replace("\r\n", ""));
                 }
             }
-            return windowtitle.ToString();
+            return ret.ToString();
         }
         /// <summary>
         /// Codes 0–3 map to unisex, male, female and flawed; any other code shows as
@@ -566,12 +566,12 @@ namespace babygetname
             var document = new FlowDocument();
             try
             {
-                Paragraph consumption = new Paragraph();
+                Paragraph titlepara = new Paragraph();
                 Run texttemp = new Run(string.Format("{0}{1}点评:", surname, name));
-                consumption.Inlines.Add(texttemp);
-                consumption.FontWeight = FontWeights.Bold;
-                consumption.FontSize = 20;
-                document.Blocks.Add(consumption);
+                titlepara.Inlines.Add(texttemp);
+                titlepara.FontWeight = FontWeights.Bold;
+                titlepara.FontSize = 20;
+                document.Blocks.Add(titlepara);
 
                 var nametable = localdict.getlist(name);
                 HashSet<string> totalvirtue = new HashSet<string>();
@@ -614,26 +614,25 @@ namespace babygetname
                 // remark is shown only with weaknesses.
                 if (totalvirtue.Count > 0)
                 {
-                    consumption = new Paragraph();
-                    texttemp = new Run(string.Format("优点：", surname, name));
-                    consumption.Inlines.Add(texttemp);
-                    consumption.FontWeight = FontWeights.Bold;
-                    document.Blocks.Add(consumption);
+                    titlepara = new Paragraph();
+                    texttemp = new Run("优点：");
+                    titlepara.Inlines.Add(texttemp);
+                    titlepara.FontWeight = FontWeights.Bold;
+                    document.Blocks.Add(titlepara);
                     var newlist = new List();
 
                     foreach (var onevirtue in totalvirtue)
                     {
-                        string temp = onevirtue;
                         var para = new Paragraph();
-                        int addpos = temp.IndexOf(':');
+                        int addpos = onevirtue.IndexOf(':');
                         Run run = null;
                         if (addpos >= 0)
                         {
-                            run = new Run(string.Format("{0}{1}", temp.Substring(0, addpos), temp.Substring(addpos, temp.Length - addpos)));
+                            run = new Run(string.Format("{0}{1}", onevirtue.Substring(0, addpos), onevirtue.Substring(addpos, onevirtue.Length - addpos)));
                         }
                         else
                         {
-                            run = new Run(string.Format("{0}", temp));
+                            run = new Run(string.Format("{0}", onevirtue));
                         }
 
                         para.Inlines.Add(run);
@@ -644,30 +643,29 @@ namespace babygetname
                 }
                 if (totalweakness.Count > 0)
                 {
-                    consumption = new Paragraph();
-                    texttemp = new Run(string.Format("注意点：", surname, name));
-                    consumption.Inlines.Add(texttemp);
-                    consumption.FontWeight = FontWeights.Bold;
-                    document.Blocks.Add(consumption);
+                    titlepara = new Paragraph();
+                    texttemp = new Run("注意点：");
+                    titlepara.Inlines.Add(texttemp);
+                    titlepara.FontWeight = FontWeights.Bold;
+                    document.Blocks.Add(titlepara);
                     var newlist = new List();
 
-                    foreach (var onevirtue in totalweakness)
+                    foreach (var oneweakness in totalweakness)
                     {
-                        string temp = onevirtue;
                         var para = new Paragraph();
-                        int addpos = temp.IndexOf(':');
+                        int addpos = oneweakness.IndexOf(':');
                         Run run = null;
-                        run = new Run(string.Format("{0}", temp));
+                        run = new Run(string.Format("{0}", oneweakness));
 
                         para.Inlines.Add(run);
                         var item = new ListItem(para);
                         newlist.ListItems.Add(item);
                     }
                     document.Blocks.Add(newlist);
-                    consumption = new Paragraph();
-                    texttemp = new Run(string.Format("（世上没有十全十美的事，自己满意就行）"));
-                    consumption.Inlines.Add(texttemp);
-                    document.Blocks.Add(consumption);
+                    titlepara = new Paragraph();
+                    texttemp = new Run("（世上没有十全十美的事，自己满意就行）");
+                    titlepara.Inlines.Add(texttemp);
+                    document.Blocks.Add(titlepara);
                 }
             }
             catch (Exception ex)
@@ -840,35 +838,35 @@ namespace babygetname
         /// </summary>
         public static List<Point> getfivepolygon(double center_x, double center_y, double distance)
         {
-            List<Point> sevenPolygon = new List<Point>();
+            List<Point> polygon_array = new List<Point>();
             ///先算传入的位置
-            sevenPolygon.Add(new Point(center_x, center_y - distance));
+            polygon_array.Add(new Point(center_x, center_y - distance));
             // Screen Y grows downward, so subtracting the sine moves a vertex up. At radius 90
             // this vertex sits 18° above horizontal, at about (cx + 85.6, cy − 27.8). The next two
             // vertices sit 54° below horizontal on either side.
-            sevenPolygon.Add(new Point(center_x + Math.Cos(0.3141592653589793) * distance, center_y - Math.Sin(0.3141592653589793) * distance));
-            sevenPolygon.Add(new Point(center_x + Math.Cos(0.9424777960769379) * distance, center_y + Math.Sin(0.9424777960769379) * distance));
-            sevenPolygon.Add(new Point(center_x - Math.Cos(0.9424777960769379) * distance, center_y + Math.Sin(0.9424777960769379) * distance));
-            sevenPolygon.Add(new Point(center_x - Math.Cos(0.3141592653589793) * distance, center_y - Math.Sin(0.3141592653589793) * distance));
+            polygon_array.Add(new Point(center_x + Math.Cos(0.3141592653589793) * distance, center_y - Math.Sin(0.3141592653589793) * distance));
+            polygon_array.Add(new Point(center_x + Math.Cos(0.9424777960769379) * distance, center_y + Math.Sin(0.9424777960769379) * distance));
+            polygon_array.Add(new Point(center_x - Math.Cos(0.9424777960769379) * distance, center_y + Math.Sin(0.9424777960769379) * distance));
+            polygon_array.Add(new Point(center_x - Math.Cos(0.3141592653589793) * distance, center_y - Math.Sin(0.3141592653589793) * distance));
 
-            return sevenPolygon;
+            return polygon_array;
         }
         public static List<Point> getfivepolygon(double center_x, double center_y, List<double> distance)
         {
-            List<Point> sevenPolygon = new List<Point>();
+            List<Point> polygon_array = new List<Point>();
             // Anything but exactly five radii gives an empty list, and the polygon built from it
             // draws nothing.
             if (distance.Count != 5)
             {
-                return sevenPolygon;
+                return polygon_array;
             }
             ///先算传入的位置
-            sevenPolygon.Add(new Point(center_x, center_y - distance[0]));
-            sevenPolygon.Add(new Point(center_x + Math.Cos(0.3141592653589793) * distance[1], center_y - Math.Sin(0.3141592653589793) * distance[1]));
-            sevenPolygon.Add(new Point(center_x + Math.Cos(0.9424777960769379) * distance[2], center_y + Math.Sin(0.9424777960769379) * distance[2]));
-            sevenPolygon.Add(new Point(center_x - Math.Cos(0.9424777960769379) * distance[3], center_y + Math.Sin(0.9424777960769379) * distance[3]));
-            sevenPolygon.Add(new Point(center_x - Math.Cos(0.3141592653589793) * distance[4], center_y - Math.Sin(0.3141592653589793) * distance[4]));
-            return sevenPolygon;
+            polygon_array.Add(new Point(center_x, center_y - distance[0]));
+            polygon_array.Add(new Point(center_x + Math.Cos(0.3141592653589793) * distance[1], center_y - Math.Sin(0.3141592653589793) * distance[1]));
+            polygon_array.Add(new Point(center_x + Math.Cos(0.9424777960769379) * distance[2], center_y + Math.Sin(0.9424777960769379) * distance[2]));
+            polygon_array.Add(new Point(center_x - Math.Cos(0.9424777960769379) * distance[3], center_y + Math.Sin(0.9424777960769379) * distance[3]));
+            polygon_array.Add(new Point(center_x - Math.Cos(0.3141592653589793) * distance[4], center_y - Math.Sin(0.3141592653589793) * distance[4]));
+            return polygon_array;
         }
 
         /// <summary>

@@ -125,7 +125,7 @@ namespace babygetname
         }
         public void show(wpf_showname single)
         {
-            bingdata = single;
+            binddata = single;
             g_showname.Visibility = Visibility.Visible;
 
             // A one-character given name gets two spaces after the surname; longer names are
@@ -384,25 +384,25 @@ namespace babygetname
         {
             if (b_show_info.Name == objectname)
             {
-                return bingdata;
+                return binddata;
             }
             else if (this.b_show_sound.Name == objectname)
             {
-                return bingdata;
+                return binddata;
             }
             else if (c_show_select.Name == objectname)
             {
-                return bingdata;
+                return binddata;
             }
             else if (g_showname.Name == objectname)
             {
-                return bingdata;
+                return binddata;
             }
             return null;
         }
         public void cleardata()
         {
-            bingdata = null;
+            binddata = null;
         }
         public Grid g_showname = null;
         TextBlock t_show_name = null;
@@ -414,7 +414,7 @@ namespace babygetname
         CheckBox c_show_select = null;
         Button b_show_info = null;
         Button b_show_sound = null;
-        wpf_showname bingdata = null;
+        wpf_showname binddata = null;
 
 
     }

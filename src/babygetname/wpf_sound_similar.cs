@@ -36,14 +36,14 @@ namespace babygetname
         }
         public bool loadfromfile_Compress(string filename)
         {
-            byte[] savevlue = belnelix_classsave_function.loadtofile_Compress(filename);
-            if (savevlue == null)
+            byte[] con = belnelix_classsave_function.loadtofile_Compress(filename);
+            if (con == null)
             {
                 return false;
             }
             else
             {
-                init(savevlue);
+                init(con);
                 return true;
             }
         }
@@ -58,11 +58,11 @@ namespace babygetname
         public void getsoundnum(string sound, ref string samesoundid, ref string similarsoundid)
         {
             string[] lsoundarry = sound.Split(new char[] { ',' });
-            foreach(string tempsoudn in lsoundarry)
+            foreach(string onesound in lsoundarry)
             {
-                if (list.ContainsKey(tempsoudn))
+                if (list.ContainsKey(onesound))
                 {
-                    singledictsound tempsingle = list[tempsoudn];
+                    singledictsound tempsingle = list[onesound];
                     samesoundid += string.Format("{0},", tempsingle.id.ToString());
                     similarsoundid += string.Format("{0},", tempsingle.soundgroupid1.ToString());
                 }

@@ -92,27 +92,25 @@ namespace babygetname
             // Clearing first means the counts come only from this string. Characters other than
             // the five elements are ignored, so "金金水x" gives jin=2 and shui=1.
             clear();
-            char singlech;
             foreach (char w in wuhangcon)
             {
-                singlech = w;
-                if (singlech == '金')
+                if (w == '金')
                 {
                     jin++;
                 }
-                else if (singlech == '木')
+                else if (w == '木')
                 {
                     mu++;
                 }
-                else if (singlech == '水')
+                else if (w == '水')
                 {
                     shui++;
                 }
-                else if (singlech == '火')
+                else if (w == '火')
                 {
                     huo++;
                 }
-                else if (singlech == '土')
+                else if (w == '土')
                 {
                     tu++;
                 }
@@ -512,7 +510,7 @@ namespace babygetname
             double fshui=shui;
             double fhuo=huo;
             double ftu=tu;
-            double marking=0;
+            double distance=0;
 
 
             // Each element is scaled by 1.2^(generating count − controlling count), following the
@@ -540,15 +538,15 @@ namespace babygetname
             fhuo = Math.Abs(20 - fhuo) * Math.Abs(20 - fhuo);
             ftu = Math.Abs(20 - ftu) * Math.Abs(20 - ftu);
 
-            marking = fjin + fmu + fshui + fhuo + ftu;
+            distance = fjin + fmu + fshui + fhuo + ftu;
 
             // This is the Euclidean distance from a perfectly even spread. For example, counts of
             // all 1 give 0. Jin=8 alone gives sqrt(80² + 4·20²) ≈ 89.4.
-            marking = Math.Sqrt(marking);
+            distance = Math.Sqrt(distance);
 
             // The result is truncated toward zero, so it lies between 10 and 100. The
             // single-element example above gives 100 − 89.4 → 10, and an even spread gives 100.
-            return (int)( 100- marking);
+            return (int)( 100- distance);
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace c_namefunction
     public class countsolartime
     {
         [DllImport("bename.dll")]
-        static extern UInt32 getfalsesolartime(double weidu, UInt32 unixtime);
+        static extern UInt32 getfalsesolartime(double jindu, UInt32 unixtime);
         [DllImport("bename.dll")]
         static extern UInt32 getsolartime(double jindu, UInt32 unixtime);
         //计算假太阳时
@@ -19,8 +19,8 @@ namespace c_namefunction
             {
                 // Any failure, including a missing bename.dll, returns the input time unchanged.
                 UInt32 unixtime = UNIX_TIMESTAMP(time);
-                UInt32 rsin = getfalsesolartime(jindu, unixtime);
-                return FROM_UNIXTIME(rsin);
+                UInt32 solarunixtime = getfalsesolartime(jindu, unixtime);
+                return FROM_UNIXTIME(solarunixtime);
             }
             catch { return time; }
         }
@@ -30,8 +30,8 @@ namespace c_namefunction
             try
             {
                 UInt32 unixtime = UNIX_TIMESTAMP(time);
-                UInt32 rsin = getsolartime(jindu, unixtime);
-                return FROM_UNIXTIME(rsin);
+                UInt32 solarunixtime = getsolartime(jindu, unixtime);
+                return FROM_UNIXTIME(solarunixtime);
             }
             catch { return time; }
         }
