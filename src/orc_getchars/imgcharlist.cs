@@ -2737,7 +2737,7 @@ namespace orc_getchars
             int totalcharsnum = 0;
             //识别字数
             int identifycharsnum = 0;
-            //识别为100%的字数
+            //识别相似度高于0.8的字数
             int identifygoodnum = 0;
             // Returns the mean similar_scale over all boxes of kept rows, notuse boxes included,
             // or 0 when there are none.
@@ -2775,7 +2775,7 @@ namespace orc_getchars
             int totalcharsnum = 0;
             //识别字数
             int identifycharsnum = 0;
-            //识别为100%的字数
+            //识别相似度高于0.8的字数
             int identifygoodnum = 0;
             // Unlike getocrinfo, this leaves notuse boxes out. The rate is a percentage truncated
             // to one decimal: a mean of 0.8765 gives (int)876.5 / 10.0 = 87.6.
