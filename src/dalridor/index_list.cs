@@ -196,13 +196,10 @@ namespace dalridor
                     if (index >= max_index_num) continue;
                     foreach (int groupid in indexlist[index])
                     {
-                        if (index < max_index_num)
-                        {
-                            var newss = new Obejct_int();
-                            newss.mark = groupid;
-                            newss.num++;
-                            list.add(newss);
-                        }
+                        var newss = new Obejct_int();
+                        newss.mark = groupid;
+                        newss.num++;
+                        list.add(newss);
                     }
                 }
                 // With 100 this keeps only groups sharing at least 25 features.
