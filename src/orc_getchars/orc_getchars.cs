@@ -475,63 +475,9 @@ namespace orc_getchars
         //保存到临时文件夹，路径通过path传入
         public static string autosave(byte[] savecon, string path)
         {
-            // The file name comes from the local time to the millisecond and always ends in
-            // ".gif", whatever the content. If the name exists or creating the file throws, it
-            // waits one second and tries again, except that a missing or unwritable folder
-            // throws to the caller.
-            System.IO.FileStream tempfilest;
-            System.Text.StringBuilder strb = new System.Text.StringBuilder(100);
-            System.IO.BinaryWriter bitwt;
-            while (true)
-            {
-                try
-                {
-                    DateTime datime = System.DateTime.Now;
-                    strb.Remove(0, strb.Length);
-                    // Gives path\ followed by 17 digits (4 for the year, then 2 each for month,
-                    // day, hour, minute and second, then 3 for milliseconds) and then ".gif".
-                    strb.AppendFormat("{0}\\{1:0000}{2:00}{3:00}{4:00}{5:00}{6:00}{7:000}.{8}", path, datime.Year, datime.Month, datime.Day, datime.Hour, datime.Minute, datime.Second, datime.Millisecond, "gif");
-                    if (System.IO.File.Exists(strb.ToString()) == false)
-                    {
-                        tempfilest = new System.IO.FileStream(strb.ToString(), System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite, System.IO.FileShare.Read);
-                        bitwt = new System.IO.BinaryWriter(tempfilest);
-                        break;
-                    }
-                    else
-                    {
-                        System.Threading.Thread.Sleep(1000);
-                    }
-                }
-                catch (System.IO.DirectoryNotFoundException)
-                {
-                    throw;
-                }
-                catch (System.UnauthorizedAccessException)
-                {
-                    throw;
-                }
-                catch
-                {
-                    System.Threading.Thread.Sleep(1000);
-                }
-            }
-            // With a null savecon the file is created empty.
-            if (savecon != null)
-            {
-                bitwt.Write(savecon);
-                bitwt.Flush();
-            }
-            if (bitwt != null)
-            {
-                bitwt.Close();
-                bitwt = null;
-            }
-            if (tempfilest != null)
-            {
-                tempfilest.Dispose();
-                tempfilest = null;
-            }
-            return strb.ToString();
+            // The log function's autosave does the same: a millisecond-named ".gif" file in path,
+            // retried each second, with a missing or unwritable folder thrown to the caller.
+            return belnelix_log_function.autosave(savecon, path);
         }
         //删除已经使用过的临时图像文件
         public void deltempimg()
