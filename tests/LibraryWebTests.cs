@@ -168,6 +168,10 @@ namespace tests
                 Assert.Equal(30, marked.Split(new[] { web.url("/n/1.html") }, StringSplitOptions.None).Length - 1);
                 // "//host/path" keeps the page's scheme and leaves its host
                 Assert.Equal("http://g.cn/css/a.css", localweb.ungbk(html_operate.bytes_addhttp(gbk("//g.cn/css/a.css"), gbk("http://a.com/x/y.html"))));
+                // a round of the list fetches every start URL that takes part, not just the first
+                rule.initurllist.initurllist[1].url = web.url("/sport/");
+                rule.circledownload();
+                Assert.Contains(web.requests, r => r.Contains("/sport/"));
 
                 string file = Path.Combine(TempFolder.Create(), "rule.url");
                 Assert.True(rule.savetofile(file));

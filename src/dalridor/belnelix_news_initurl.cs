@@ -650,10 +650,9 @@ namespace dalridor
         /// </summary>
         public void circledownload()
         {
-            // Clears url_gather for each entry with circlesearch 0 until the first entry with a
-            // non-zero value. That entry is downloaded with checking and the method returns, so
-            // later entries are untouched. Example: values 0,1,1 clear entry 0, download entry 1
-            // and skip entry 2.
+            // Clears url_gather for each entry with circlesearch 0 and downloads, with checking,
+            // each entry with a non-zero value. Example: values 0,1,1 clear entry 0 and download
+            // entries 1 and 2.
             int all;
             all = this.initurllist.initurllist.Count;
             for (int i = 0; i < all; i++)
@@ -667,7 +666,6 @@ namespace dalridor
                 else
                 {
                     this.download(single, true);
-                    return;
                 }
             }
 
