@@ -197,9 +197,9 @@ namespace dalridor
                         continue;
                     }
                     // A failed URL goes back to the tail of needdownlist, so it is retried later,
-                    // possibly by another thread with another proxy. The proxy used for it is
-                    // dropped from the pool.
-                    addneeddown(urls);
+                    // possibly by another thread with another proxy, until it has failed three
+                    // times. The proxy used for it is dropped from the pool.
+                    if (++urls.failnum < 3) addneeddown(urls);
                     urls = null;
 
                     //出现错误

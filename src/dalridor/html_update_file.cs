@@ -47,6 +47,10 @@ namespace dalridor
         private string mark;
         private int encode = 1;
         private byte[] htmlcontent = null;
+        /// <summary>
+        /// Failed downloads so far; belnelix_get_proxy gives the URL up after three.
+        /// </summary>
+        public int failnum = 0;
         public needdownurl(string htmlurl, string htmlmark)
         {
             url = htmlurl;
