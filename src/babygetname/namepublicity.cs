@@ -191,12 +191,22 @@ namespace babygetname
 
             foreach (singletotalname single in totalnamelist)
             {
-                // Retries the same name with no limit until the lookup succeeds.
+                // A lookup that succeeds without a count (no results) leaves these untouched, so
+                // they start at 0 for each name rather than keeping the previous name's values.
+                publicity = 0;
+                badinfluence = 0;
+                // Tries the same name up to three times, a second apart. A name whose lookup keeps
+                // failing keeps the scores it had: 0, "not fetched", in a new list.
+                int tries = 0;
                 while (!getclass.getpublicityinfluence(single.totalname, ref publicity, ref badinfluence))
                 {
                     Console.WriteLine("百度获取知名度失败");
-                    
+                    if (++tries == 3)
+                        break;
+                    System.Threading.Thread.Sleep(1000);
                 }
+                if (tries == 3)
+                    continue;
 
                 // Shifting up by one keeps 0 meaning "not fetched", and the cap keeps the value
                 // within four bits. A raw 0 becomes 1; a raw 20 becomes 15.
